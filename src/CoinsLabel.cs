@@ -1,0 +1,19 @@
+using UnityEngine;
+
+[RequireComponent(typeof(UILabel))]
+public class CoinsLabel : MonoBehaviour
+{
+    private UILabel label;
+
+    private void Start()
+    {
+        label = GetComponent<UILabel>();
+    }
+
+    private void Update()
+    {
+        // Pattern groups digits per current culture, e.g. 1234567 shows 1,234,567.
+        label.text = string.Format("{0:###,###}", UserPrefs.totalCoins);
+    }
+
+}

@@ -1,0 +1,10 @@
+using UnityEngine;
+
+/// <summary>
+/// A singleton with no members of its own.
+/// </summary>
+public class GamePlayController : SingeltonBase<GamePlayController>
+{
+   
+   
+}

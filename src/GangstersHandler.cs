@@ -1,0 +1,12 @@
+using UnityEngine;
+
+/// <summary>
+/// No behaviour yet; Start is empty.
+/// </summary>
+public class GangstersHandler : MonoBehaviour
+{
+    void Start()
+    {
+        
+    }
+}

@@ -1,0 +1,17 @@
+using UnityEngine;
+
+
+/// <summary>
+/// ResetValues reaches the spawner through this handler.
+/// </summary>
+public class PedistriansHandler : MonoBehaviour {
+
+    public GangsterPedistrianSpwanner spwannerScript;
+    public PedistriansPool pedistrianPool;
+
+    void Start () {
+        
+    }
+
+	
+}

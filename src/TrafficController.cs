@@ -1,0 +1,12 @@
+using UnityEngine;
+
+public class TrafficController : MonoBehaviour {
+
+    public GameObject HighEndTS;
+    public GameObject LowEndTS;
+
+    public void SetTraffic()
+    {
+    }
+
+}

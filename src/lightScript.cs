@@ -1,0 +1,28 @@
+using UnityEngine;
+
+public class lightScript : MonoBehaviour {
+	bool Impact;
+	public float Sqr;
+	// Use this for initialization
+	void Start () {
+		Impact = true;
+		gameObject.GetComponent<Light> ().intensity = 7; 
+		// Squared intensity with its sign kept: 7 gives 49.
+		Sqr = (gameObject.GetComponent<Light> ().intensity * gameObject.GetComponent<Light> ().intensity)
+			* (gameObject.GetComponent<Light> ().intensity >= 0 ? 1 : -1);
+
+
+	}
+
+	// Update is called once per frame
+	void Update () {
+		//lignt movements
+		if (Impact) {//if cannon bullet impacted value becomes true
+			// At deltaTime 0.02 this removes 50 * 49 * 0.0001 = 0.245 per frame.
+			gameObject.GetComponent<Light> ().intensity -= (1 / Time.deltaTime) * Sqr * 0.0001f;
+			if (gameObject.GetComponent<Light> ().intensity <= 0) {
+				Destroy (gameObject);
+			}
+		}
+	}
+}
