@@ -224,7 +224,7 @@ public class CheckPoint : MonoBehaviour
                     // The vehicle collider must sit two levels below the object holding the car
                     // Rigidbody. The car is frozen here and released 1.5 s later by stopKineCar.
                     case CheckPointType.exitCar:
-                        SingeltonBase<GameManager>.Instance.gameplayScript.vehiclesHandler.inCar_VehicleScript.StopnOut(true);
+                        SingeltonBase<GameManager>.Instance.gameplayScript.vehiclesHandler.inCar_VehicleScript.StopnOut(true, false);
                         SingeltonBase<GameManager>.Instance.gameplayScript.hudListner.driveExitBtn.SetActive(true);
                         SingeltonBase<GameManager>.Instance.gameplayScript.hudListner.onPressDriveButton();
                         SingeltonBase<GameManager>.Instance.gameplayScript.tutorialManger.ShowHud();
@@ -235,7 +235,7 @@ public class CheckPoint : MonoBehaviour
                         break;
                     // Same as exitCar, but the car stays kinematic.
                     case CheckPointType.exitCarKinematic:
-                        SingeltonBase<GameManager>.Instance.gameplayScript.vehiclesHandler.inCar_VehicleScript.StopnOut(true);
+                        SingeltonBase<GameManager>.Instance.gameplayScript.vehiclesHandler.inCar_VehicleScript.StopnOut(true, false);
                         SingeltonBase<GameManager>.Instance.gameplayScript.hudListner.driveExitBtn.SetActive(true);
                         SingeltonBase<GameManager>.Instance.gameplayScript.hudListner.onPressDriveButton();
                         SingeltonBase<GameManager>.Instance.gameplayScript.tutorialManger.ShowHud();

@@ -272,7 +272,7 @@ public class HUDMenuEventListner : MonoBehaviour {
 		SingeltonBase<SubMenusManager>.Instance.SetHud (this.gameObject);
     }
 
-    void OnEnable()
+    public void OnEnable()
     {
         SingeltonBase<SubMenusManager>.Instance.SetHud(this.gameObject); 
         isAttack = false;

@@ -26,7 +26,8 @@ public class LevelsManager : MonoBehaviour
         public enum LevelSubtype
         {
             SHOOTING,
-            DRIVING
+            DRIVING,
+            RUN_AWAY
         }
         public enum TargetType
         {

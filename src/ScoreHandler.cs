@@ -29,17 +29,17 @@ public class ScoreHandler : MonoBehaviour
 		}
 		// The level entry is read at currentLevel - 1, so level numbers start at 1; a currentLevel
 		// of 0 or beyond the list throws. The first branch whose goal is met wins.
-		if (SingeltonBase<GameManager>.Instance.gameplayScript.levelsManager.levels[UserPrefs.currentLevel - 1].type == LevelsManager.LevelItem.LevelType.GAMEPLAY && SingeltonBase<GameManager>.Instance.gameplayScript.levelsManager.levels[UserPrefs.currentLevel - 1].subtype == LevelsManager.LevelItem.LevelSubType.RUN_AWAY && SingeltonBase<GameManager>.Instance.gameplayScript.levelsManager.levels[UserPrefs.currentLevel - 1].targettype == LevelsManager.LevelItem.TargetType.MONEY && money >= SingeltonBase<GameManager>.Instance.gameplayScript.levelsManager.levels[UserPrefs.currentLevel - 1].score)
+		if (SingeltonBase<GameManager>.Instance.gameplayScript.levelsManager.levels[UserPrefs.currentLevel - 1].type == LevelsManager.LevelItem.LevelType.GAMEPLAY && SingeltonBase<GameManager>.Instance.gameplayScript.levelsManager.levels[UserPrefs.currentLevel - 1].subtype == LevelsManager.LevelItem.LevelSubtype.RUN_AWAY && SingeltonBase<GameManager>.Instance.gameplayScript.levelsManager.levels[UserPrefs.currentLevel - 1].targettype == LevelsManager.LevelItem.TargetType.MONEY && money >= SingeltonBase<GameManager>.Instance.gameplayScript.levelsManager.levels[UserPrefs.currentLevel - 1].score)
 		{
 			LevelCompleteDelay();
 			DebugNew.LogError("Accomplished 1");
 		}
-		else if (SingeltonBase<GameManager>.Instance.gameplayScript.levelsManager.levels[UserPrefs.currentLevel - 1].type == LevelsManager.LevelItem.LevelType.GAMEPLAY && SingeltonBase<GameManager>.Instance.gameplayScript.levelsManager.levels[UserPrefs.currentLevel - 1].subtype == LevelsManager.LevelItem.LevelSubType.RUN_AWAY && SingeltonBase<GameManager>.Instance.gameplayScript.levelsManager.levels[UserPrefs.currentLevel - 1].targettype == LevelsManager.LevelItem.TargetType.TASK && pickups >= SingeltonBase<GameManager>.Instance.gameplayScript.levelsManager.levels[UserPrefs.currentLevel - 1].score && taskDone)
+		else if (SingeltonBase<GameManager>.Instance.gameplayScript.levelsManager.levels[UserPrefs.currentLevel - 1].type == LevelsManager.LevelItem.LevelType.GAMEPLAY && SingeltonBase<GameManager>.Instance.gameplayScript.levelsManager.levels[UserPrefs.currentLevel - 1].subtype == LevelsManager.LevelItem.LevelSubtype.RUN_AWAY && SingeltonBase<GameManager>.Instance.gameplayScript.levelsManager.levels[UserPrefs.currentLevel - 1].targettype == LevelsManager.LevelItem.TargetType.TASK && pickups >= SingeltonBase<GameManager>.Instance.gameplayScript.levelsManager.levels[UserPrefs.currentLevel - 1].score && taskDone)
 		{
 			LevelCompleteDelay();
 			DebugNew.LogError("Accomplished 2");
 		}
-		else if (SingeltonBase<GameManager>.Instance.gameplayScript.levelsManager.levels[UserPrefs.currentLevel - 1].type == LevelsManager.LevelItem.LevelType.GAMEPLAY && SingeltonBase<GameManager>.Instance.gameplayScript.levelsManager.levels[UserPrefs.currentLevel - 1].subtype == LevelsManager.LevelItem.LevelSubType.RUN_AWAY && SingeltonBase<GameManager>.Instance.gameplayScript.levelsManager.levels[UserPrefs.currentLevel - 1].targettype == LevelsManager.LevelItem.TargetType.ENEMY && kills >= SingeltonBase<GameManager>.Instance.gameplayScript.levelsManager.levels[UserPrefs.currentLevel - 1].score)
+		else if (SingeltonBase<GameManager>.Instance.gameplayScript.levelsManager.levels[UserPrefs.currentLevel - 1].type == LevelsManager.LevelItem.LevelType.GAMEPLAY && SingeltonBase<GameManager>.Instance.gameplayScript.levelsManager.levels[UserPrefs.currentLevel - 1].subtype == LevelsManager.LevelItem.LevelSubtype.RUN_AWAY && SingeltonBase<GameManager>.Instance.gameplayScript.levelsManager.levels[UserPrefs.currentLevel - 1].targettype == LevelsManager.LevelItem.TargetType.KILLS && kills >= SingeltonBase<GameManager>.Instance.gameplayScript.levelsManager.levels[UserPrefs.currentLevel - 1].score)
 		{
 			LevelCompleteDelay();
 			DebugNew.LogError("Accomplished 3");

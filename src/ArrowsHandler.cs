@@ -1,0 +1,8 @@
+using UnityEngine;
+
+/// <summary>
+/// The player's direction arrows; only its object is shown or hidden.
+/// </summary>
+public class ArrowsHandler : MonoBehaviour
+{
+}

@@ -1,0 +1,9 @@
+/// <summary>
+/// What an AI car does (ChaseModeHandler): chase its target, escape from it, or follow waypoints.
+/// </summary>
+public enum CarMode
+{
+    Chase,
+    Escape,
+    Waypoint
+}

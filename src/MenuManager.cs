@@ -1,0 +1,79 @@
+using System.Collections;
+using UnityEngine;
+using UnityEngine.SceneManagement;
+
+/// <summary>
+/// The menus of MenusScene, shown one at a time in order: main menu, mode selection, level
+/// selection, loading. Also reloads the gameplay scene for the pop-ups that restart a level.
+/// </summary>
+public class MenuManager : SingeltonBase<MenuManager>
+{
+    private const string GameplayScene = "0_1Gangster_sim 3_new 1";
+
+    /// <summary>
+    /// MainMenu, ModeSelection, LevelSelection, Loading.
+    /// </summary>
+    public GameObject[] menus = new GameObject[0];
+
+    private int currentMenu;
+
+    /// <summary>
+    /// Opens the main menu. A manager with no menus (one created outside MenusScene) only loads
+    /// scenes.
+    /// </summary>
+    void Start()
+    {
+        if (menus.Length == 0)
+        {
+            return;
+        }
+        currentMenu = 0;
+        for (int i = 0; i < menus.Length; i++)
+        {
+            menus[i].SetActive(i == currentMenu);
+        }
+        SingeltonBase<GameManager>.Instance.ChangeState(GameManager.GameState.MAINMENU);
+        SingeltonBase<SoundManager>.Instance.PlayMenuBgSound();
+    }
+
+    public void SwitchNextMenu()
+    {
+        ShowMenu(currentMenu + 1);
+    }
+
+    public void SwitchPreviousMenu()
+    {
+        ShowMenu(currentMenu - 1);
+    }
+
+    /// <summary>
+    /// Restarts the level: the gameplay scene is loaded again after a second.
+    /// </summary>
+    public void ChangeState()
+    {
+        StartCoroutine(LoadScene2(1f));
+    }
+
+    /// <summary>
+    /// Loads the gameplay scene after delay seconds. The wait runs on this manager, because the
+    /// pop-ups that start this coroutine are closed (destroyed) in the same frame, which would end
+    /// a wait running on them.
+    /// </summary>
+    public IEnumerator LoadScene2(float delay)
+    {
+        Invoke("LoadGameplayScene", delay);
+        yield break;
+    }
+
+    private void LoadGameplayScene()
+    {
+        SceneManager.LoadScene(GameplayScene);
+    }
+
+    private void ShowMenu(int index)
+    {
+        menus[currentMenu].SetActive(false);
+        currentMenu = index;
+        menus[currentMenu].SetActive(true);
+    }
+}

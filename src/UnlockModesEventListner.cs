@@ -1,0 +1,28 @@
+using UnityEngine;
+
+/// <summary>
+/// The UnlockModes pop-up: a locked game mode is unlocked by watching a rewarded video
+/// (GameManager.UpdateUnityAdStatus opens it in state UNLOCKMODES).
+/// </summary>
+public class UnlockModesEventListner : MonoBehaviour
+{
+    /// <summary>
+    /// The mode on offer, set by the main menu's mode buttons.
+    /// </summary>
+    public static Constants.GAME_MODE mode;
+
+    /// <summary>
+    /// The pop-up registers as GameManager's current pop-up, so the video result closes it.
+    /// </summary>
+    public void WatchVideo()
+    {
+        SingeltonBase<GameManager>.Instance.currentPopUp = gameObject;
+        UnityAdsHelper.isRewardedAd = true;
+        UnityAdsHelper.ShowAd("rewardedVideo");
+    }
+
+    public void Close()
+    {
+        SingeltonBase<GameManager>.Instance.ChangeState(GameManager.SoundState.BUTTONCLICKSOUND, GameManager.GameState.MAINMENU);
+    }
+}

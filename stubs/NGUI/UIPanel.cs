@@ -1,0 +1,6 @@
+// Stand-in for NGUI's UIPanel: a panel that holds widgets.
+using UnityEngine;
+
+public class UIPanel : MonoBehaviour
+{
+}
