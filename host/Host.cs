@@ -70,7 +70,7 @@ public static class Host
                 break;
             case "key": Input.SetKey(w[1], w[2] == "down"); break;
             case "button": Input.SetButton(w[1], w[2] == "down"); break;
-            case "axis": Input.SetAxis(w[1], Number(w[2])); break;
+            case "axis": Input.SetAxis(string.Join(" ", w.Skip(1).Take(w.Length - 2)), Number(w[w.Length - 1])); break;
             case "move":
                 if ((a = Find(w[1])) != null) a.transform.position = new Vector3(Number(w[2]), Number(w[3]), Number(w[4]));
                 break;

@@ -4,7 +4,7 @@ using UnityEngine;
 /// The game's scenes, in build order, built from the objects that the game's code looks up by field, name
 /// and tag. What is left unset gets the engine's blank placeholders.
 /// </summary>
-public static class Scenes
+public static partial class Scenes
 {
     public const string Menus = "MenusScene";
     public const string Gameplay = "0_1Gangster_sim 3_new 1";
@@ -12,6 +12,7 @@ public static class Scenes
     public static void Register()
     {
         Engine.RegisterScene(Menus, BuildMenus);
+        Engine.RegisterScene(Gameplay, BuildGameplay);
     }
 
     static GameObject Make(string name, Transform parent = null, bool active = true)
@@ -60,6 +61,9 @@ public static class Scenes
         Label("title", levels.transform, "Select a level");
         GameObject loading = Make("Loading", null, false);
         Label("title", loading.transform, "Loading");
+        // Under the kept SubMenusManager, so the loading screen outlives this scene and hands over to gameplay.
+        loading.transform.SetParent(GameObject.Find("SubMenusManager").transform, false);
+        loading.AddComponent<LoadingMenuEventListner>().loadingBg = new[] { Make("bg1", loading.transform), Make("bg2", loading.transform) };
 
         Make("MenuManager").AddComponent<MenuManager>().menus = new[] { main, modes, levels, loading };
     }

@@ -1,0 +1,134 @@
+using UnityEngine;
+using UnityEngine.UI;
+using Xunit;
+
+public class GameplayTests
+{
+    /// <summary>
+    /// Goes from the main menu to the level selection and chooses the level as its button does
+    /// (LevelSelectionMenuListnerNew.OnClick: currentLevel, then the next menu, the loading screen).
+    /// </summary>
+    static Session ChooseLevel(int level)
+    {
+        var game = new Session();
+        game.Run("send MainMenu Play", "send MenuManager SwitchNextMenu");
+        UserPrefs.currentLevel = level;
+        game.Run("send MenuManager SwitchNextMenu");
+        return game;
+    }
+
+    static Session Play(int level)
+    {
+        Session game = ChooseLevel(level);
+        game.Run("frames 250");
+        return game;
+    }
+
+    static Transform Player { get { return GameObject.Find("Player").transform; } }
+    static Image FuelBar { get { return Session.Find<Image>("HUD/FlyOnBtn/JetpackFuel"); } }
+    static bool Flying { get { return Session.Find<HUDMenuEventListner>("HUD").isFlyMode; } }
+    static bool MusicMuted { get { return Session.Find<AudioSource>("SoundManager").mute; } }
+
+    [Fact]
+    public void ChoosingLevelOneLoadsTheLevelWithItsHud()
+    {
+        Session game = ChooseLevel(1);
+        UserPrefs.totalCash = 1500;
+        string loading = game.Run("show", "frames 30", "show");
+        Assert.Contains("Loading/title: Loading", loading);
+        Assert.Contains("LevelStart:Level1", loading);
+        Assert.True(MusicMuted);
+
+        string level = game.Run("frames 220", "send HUD OnPressObjectiveBtn", "show");
+        Assert.Contains("state: GAMEPLAY", level);
+        Assert.DoesNotContain("Loading/title", level);
+        Assert.False(MusicMuted);
+        Assert.Contains("HUD/cashLbl: 1500", level);
+        Assert.Contains("HUD/ObjectivesPanel/objectiveText: Learn walking, reach to the pointed destinaion using joystick", level);
+        Assert.Equal(Session.Find<LevelSpawnHandler>("Levels").levels[0].GetComponent<LevelData>().StartPosition.position, Player.position);
+    }
+
+    [Fact]
+    public void TheObjectivePanelHoldsTheGameUntilOk()
+    {
+        Session game = Play(7);
+        Assert.Contains("objectiveText: " + InstructionTextContainer.objectives[6], game.Run("send HUD OnPressObjectiveBtn", "show"));
+        Vector3 at = Player.position;
+        game.Run("axis VerticalJoystick 1", "frames 30");
+        Assert.Equal(at, Player.position);
+
+        Assert.DoesNotContain("objectiveText", game.Run("send HUD OnPressObjectiveOK", "frames 30", "axis VerticalJoystick 0", "show"));
+        Assert.True(Player.position.z > at.z + 2f);
+    }
+
+    [Fact]
+    public void ATimedLevelCountsDownOnTheHud()
+    {
+        Session game = Play(10);
+        Assert.Contains("HUD/timerLabel: 1 : 56", game.Run("show"));
+        Assert.Contains("HUD/timerLabel: 1 : 46", game.Run("frames 600", "show"));
+        Assert.DoesNotContain("timerLabel", Play(9).Run("show"));
+    }
+
+    [Fact]
+    public void TheJoystickMovesAndTurnsThePlayer()
+    {
+        Session game = Play(1);
+        Vector3 start = Player.position;
+        game.Run("axis VerticalJoystick 1", "frames 60");
+        Assert.InRange(Player.position.z - start.z, 4.5f, 5.5f);
+        Assert.Equal(start.x, Player.position.x, 3);
+
+        game.Run("axis VerticalJoystick 0", "axis HorizontalJoystick 1", "frames 30", "axis HorizontalJoystick 0");
+        Assert.True(Player.position.x > start.x + 2f);
+        Assert.InRange(Player.eulerAngles.y, 45f, 135f);
+    }
+
+    [Fact]
+    public void FlyingBurnsTheJetpackFuelUntilItLands()
+    {
+        Session game = Play(6);
+        game.Run("send HUD OnPressFly True", "axis Mouse Y 1", "frames 30", "axis Mouse Y 0", "axis VerticalJoystick 1", "frames 60");
+        Assert.True(Flying);
+        Assert.True(Player.position.y > 1f);
+        Assert.InRange(FuelBar.fillAmount, 0.84f, 0.86f);
+
+        game.Run("frames 505");
+        Assert.True(Flying);
+        Assert.InRange(FuelBar.fillAmount, 0f, 0.01f);
+
+        game.Run("frames 10");
+        Assert.False(Flying);
+        Assert.Equal(1f, FuelBar.fillAmount);
+        game.Run("frames 120");
+        Assert.Equal(0f, Player.position.y, 3);
+    }
+
+    [Fact]
+    public void TheJetpackHasNoFuelGaugeInTheTutorials()
+    {
+        Session game = Play(1);
+        game.Run("send HUD OnPressFly True", "frames 700");
+        Assert.True(Flying);
+        Assert.False(FuelBar.enabled);
+    }
+
+    [Fact]
+    public void TouchingTheGroundEndsTheFlightAfterTheTutorials()
+    {
+        Session game = Play(6);
+        game.Run("send HUD OnPressFly True", "frames 10", "touch Player Ground");
+        Assert.False(Flying);
+    }
+
+    [Fact]
+    public void PauseOpensThePauseMenuAndMutes()
+    {
+        Session game = Play(1);
+        Assert.False(MusicMuted);
+        string paused = game.Run("send HUD onClickPauseButton", "show");
+        Assert.Contains("state: PAUSED", paused);
+        Assert.Contains("PauseMenu(Clone)", paused);
+        Assert.True(MusicMuted);
+    }
+}
