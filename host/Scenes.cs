@@ -39,6 +39,29 @@ public static class Scenes
             if (field.FieldType == typeof(AudioClip)) field.SetValue(sounds, new AudioClip { name = field.Name });
     }
 
+    /// <summary>
+    /// Two panels of twelve level buttons, named by their level number. Back has a manager of its own,
+    /// since Back destroys the object that carries it.
+    /// </summary>
+    static GameObject LevelSelection()
+    {
+        GameObject levels = Make("LevelSelection", null, false);
+        Label("title", levels.transform, "Select a level");
+        LevelSelectionMenuManager manager = levels.AddComponent<LevelSelectionMenuManager>();
+        manager.coinsLabel = Label("coinsLabel", levels.transform, "");
+        manager.coinsLabel.gameObject.AddComponent<CoinsLabel>();
+        Make("Back", levels.transform).AddComponent<LevelSelectionMenuManager>();
+        manager.LevelPanel1 = Make("LevelPanel1", levels.transform);
+        manager.LevelPanel2 = Make("LevelPanel2", levels.transform, false);
+        for (int level = 1; level <= 24; level++)
+        {
+            UILabel button = Label(level.ToString(), (level <= 12 ? manager.LevelPanel1 : manager.LevelPanel2).transform, level.ToString());
+            button.tag = "btnLevel";
+            button.gameObject.AddComponent<LevelSelectionMenuListnerNew>();
+        }
+        return levels;
+    }
+
     static void BuildMenus()
     {
         Make("GameManager").AddComponent<GameManager>();
@@ -54,10 +77,11 @@ public static class Scenes
         listener.TwitterBtn = Label("TwitterBtn", main.transform, "Twitter").gameObject;
         listener.TwitterBtn.AddComponent<TweenPosition>().to = new Vector3(0f, 240f, 0f);
 
+        // The mode buttons call the main menu's script, which also keeps the modes' lock sprites.
         GameObject modes = Make("ModeSelection", null, false);
         Label("title", modes.transform, "Select a mode");
-        GameObject levels = Make("LevelSelection", null, false);
-        Label("title", levels.transform, "Select a level");
+        modes.AddComponent<MainMenuEventListner>();
+        GameObject levels = LevelSelection();
         GameObject loading = Make("Loading", null, false);
         Label("title", loading.transform, "Loading");
 

@@ -54,23 +54,34 @@ public class StoreMenuEventListner : MonoBehaviour {
 
 	public  void coinsPackage1Pressed ()
 	{
+		BuyPackage ("com.brilaro.driving.academy.reloaded.5000coins");
 	}
 
 	public  void coinsPackage2Pressed ()
 	{
-       
+		BuyPackage ("com.brilaro.driving.academy.reloaded.20000coins");
 	}
 
 	public  void coinsPackage3Pressed ()
 	{
+		BuyPackage ("com.brilaro.driving.academy.reloaded.50000coins");
 	}
 
 	public  void bcoinsPackage4Pressed ()
 	{
+		BuyPackage ("com.brilaro.driving.academy.reloaded.125000coins");
 	}
 
 	public  void coinsPackage5Pressed ()
 	{
+		BuyPackage ("com.brilaro.driving.academy.reloaded.300000coins");
+	}
+
+	// The billing service's answer goes to GameManager, which adds the coins and shows the result.
+	void BuyPackage (string package)
+	{
+		InAppBilling.Purchase (package, (paid, purchaseData, signature) =>
+			SingeltonBase<GameManager>.Instance.PurchaseProductResult (package, paid, false, purchaseData, signature, null));
 	}
 	
 	// Update is called once per frame
