@@ -249,6 +249,7 @@ public class CheckPoint : MonoBehaviour
                         if (!PlrMat)
                             PlrMat = SingeltonBase<GameManager>.Instance.gameplayScript.PlrMat;
                         PlrMat.GetComponent<Renderer>().material = Uniform;
+                        SingeltonBase<GameManager>.Instance.gameplayScript.playerHandler.ChangeClothes(PlayerTextureToChange);
                         // Static flag read later by AttackIfNoUniform checkpoints.
                         PlayerHandler.isUniform = true;
 

@@ -89,6 +89,19 @@ public class TutorialManager : MonoBehaviour
 
 
     /// <summary>
+    /// The touchpad step of level 1 ends when the player swipes the touchpad (the camera's axes).
+    /// </summary>
+    void Update()
+    {
+        if (UserPrefs.currentLevel == 1 && tutorialState == TutorialState.Touchpad && (CnInputManager.GetAxis("Mouse X") != 0f || CnInputManager.GetAxis("Mouse Y") != 0f))
+        {
+            tutorialState = TutorialState.None;
+            HidePointers(TutorialState.Touchpad);
+            StartCoroutine(DelayFromTouchpadTutorial());
+        }
+    }
+
+    /// <summary>
     /// This only waits. A caller that yields on it resumes after delay seconds.
     /// </summary>
     public IEnumerator WaitForNextTutorial( float delay) // next tutirial will come after the this delay

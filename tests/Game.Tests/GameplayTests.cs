@@ -25,7 +25,8 @@ public class GameplayTests
     }
 
     static Transform Player { get { return GameObject.Find("Player").transform; } }
-    static Image FuelBar { get { return Session.Find<Image>("HUD/FlyOnBtn/JetpackFuel"); } }
+    // Read through the jetpack: the tutorial hides the fly button while flying.
+    static Image FuelBar { get { return Session.Find<PlayerHandler>("Player").LeftJectPackEffect.GetComponent<JetPackCountDown>().RefillBar; } }
     static bool Flying { get { return Session.Find<HUDMenuEventListner>("HUD").isFlyMode; } }
     static bool MusicMuted { get { return Session.Find<AudioSource>("SoundManager").mute; } }
 

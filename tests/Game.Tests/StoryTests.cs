@@ -1,0 +1,184 @@
+using BehaviorDesigner.Runtime;
+using UnityEngine;
+using Xunit;
+
+public class StoryTests
+{
+    static Session Play(int level)
+    {
+        var game = new Session();
+        game.Run("send MainMenu Play", "send MenuManager SwitchNextMenu");
+        UserPrefs.currentLevel = level;
+        game.Run("send MenuManager SwitchNextMenu", "frames 250");
+        return game;
+    }
+
+    static HUDMenuEventListner Hud { get { return Session.Find<HUDMenuEventListner>("HUD"); } }
+    static BribeGangster Gangster { get { return Session.Find<BribeGangster>("Gangster"); } }
+    static TutorialManager Tutorial { get { return Session.Find<TutorialManager>("TutorialManager"); } }
+    static bool Shown(string name) { return GameObject.Find(name) != null; }
+
+    [Fact]
+    public void TheDialogueTriggerPlaysTheGangstersLinesInTurn()
+    {
+        Session game = Play(6);
+        string first = game.Run("touch Player DialogueTrigger", "frames 10", "show");
+        Assert.Contains("dialogueText: Stop right there. Nobody walks past us for free.", first);
+        Assert.Contains("dialoguePanel/speakerImage: (them)", first);
+        Assert.False(Shown("HUD/Joystick"));
+        Assert.False(Shown("DialogueTrigger"));
+
+        string second = game.Run("send HUD ZZnextDialogue", "show");
+        Assert.Contains("dialogueText: How much?", second);
+        Assert.Contains("dialoguePanel/playerImage: (you)", second);
+        Assert.DoesNotContain("speakerImage", second);
+
+        Assert.Contains("dialogueText: Fifty coins", game.Run("send HUD ZZnextDialogue", "show"));
+        Assert.DoesNotContain("dialoguePanel", game.Run("send HUD ZZnextDialogue", "show"));
+        Assert.True(Shown("HUD/Joystick"));
+    }
+
+    [Fact]
+    public void ABribeIsPaidOnlyFromThePriceUpToTheCoinsHeld()
+    {
+        Session game = Play(6);
+        UserPrefs.totalCoins = 100;
+        game.Run("touch Player Gangster");
+        Assert.True(Shown("HUD/bribePanel/bribeButton"));
+
+        game.Run("send Player bribe 20");
+        Assert.True(Gangster.red.activeSelf);
+        game.Run("send Player bribe 150");
+        Assert.False(Gangster.isBribed);
+        Assert.Equal(100, UserPrefs.totalCoins);
+        Assert.False(Shown("CheckpointAfterBribe"));
+
+        Assert.Contains("HUD/cash: 50", game.Run("send Player bribe 50", "show"));
+        Assert.True(Gangster.isBribed);
+        Assert.True(Gangster.green.activeSelf);
+        Assert.False(Gangster.red.activeSelf);
+        Assert.True(Shown("CheckpointAfterBribe"));
+        Assert.False(Shown("HUD/bribePanel"));
+
+        game.Run("touch Player BackCollider");
+        Assert.False(Session.Find<GangsterFightHandler>("Gangster").enabled);
+    }
+
+    [Fact]
+    public void TheBackColliderMakesAnUnbribedGangsterFight()
+    {
+        Session game = Play(6);
+        game.Run("touch Player BackCollider");
+        Assert.True(Session.Find<GangsterFightHandler>("Gangster").enabled);
+        Assert.True(Session.Find<BehaviorTree>("Gangster").enabled);
+    }
+
+    [Fact]
+    public void APhoneCallRingsHidesTheHudAndGivesItBack()
+    {
+        Session game = Play(6);
+        var animator = Session.Find<Animator>("Player");
+        var phone = Session.Find<PhoneCallBehaviour>("Player");
+        game.Run("send Gameplay TriggerPhoneCall 1", "frames 61");
+        Assert.Equal("phoneRingSound", Session.Find<SoundManager>("SoundManager").gamePlayEffectsSource.lastOneShot.name);
+        Assert.False(Session.Find<Canvas>("HUD").enabled);
+
+        game.Run("frames 240");
+        Assert.True(phone.isOnCall);
+        Assert.True(animator.GetBool("AttendPhoneCall"));
+        game.Run("send Player ShowPhone", "send Player StartConversation");
+        Assert.True(phone.Phone.activeSelf);
+
+        game.Run("frames 181");
+        Assert.False(phone.isOnCall);
+        Assert.False(animator.GetBool("AttendPhoneCall"));
+        game.Run("send Player HidePhone");
+        Assert.False(phone.Phone.activeSelf);
+        Assert.True(Session.Find<Canvas>("HUD").enabled);
+    }
+
+    static void Kill(Session game, int count)
+    {
+        for (int i = 1; i <= count; i++) game.Run("send Gangster" + i + " ApplyDamage 100");
+        game.Run("frames 10");
+    }
+
+    [Fact]
+    public void KillingTheLevelsGangstersPlaysItsCutSceneThenEndsTheLevel()
+    {
+        Session game = Play(2);
+        Kill(game, 1);
+        Assert.False(Shown("CutScene1"));
+
+        game.Run("send Gangster2 ApplyDamage 100", "frames 10");
+        Transform camera = GameObject.Find("CutScene1").transform;
+        Assert.Equal(new Vector3(200f, 4f, 20f), camera.position);
+        Assert.Contains("dialogueText: You took down my men.", game.Run("show"));
+
+        game.Run("send HUD ZZnextDialogue", "send HUD ZZnextDialogue");
+        Assert.False(Shown("CutScene1"));
+        Assert.Contains("state: LEVELCOMPLETE", game.Run("frames 200", "show"));
+    }
+
+    [Fact]
+    public void ACutSceneFlaggedToFailFailsTheLevel()
+    {
+        Session game = Play(16);
+        Kill(game, 7);
+        Assert.True(Shown("CutScene1"));
+        Assert.Contains("state: CRASHED", game.Run("send HUD ZZnextDialogue", "send HUD ZZnextDialogue", "frames 200", "show"));
+    }
+
+    [Fact]
+    public void LevelOneShowsTheTouchpadThenTheJoystickStepAsThePlayerDoesEach()
+    {
+        Session game = Play(1);
+        Assert.Contains("HUD/touchpad/TouchPadHand: Swipe On Screen To Adjust Camera", game.Run("show"));
+        Assert.False(Shown("HUD/AttackHandBtn"));
+
+        string joystick = game.Run("axis Mouse X 1", "frames 2", "axis Mouse X 0", "frames 130", "show");
+        Assert.DoesNotContain("TouchPadHand", joystick);
+        Assert.Contains("HUD/Joystick/JoystickPointer: Drag Joystick To Move Player And Reach To The Marker", joystick);
+        Assert.Equal(TutorialManager.TutorialState.Joystick, Tutorial.tutorialState);
+
+        game.Run("touch Player Point3/Item1", "touch Player Point3/Item2");
+        Assert.True(Shown("HUD/Joystick/JoystickPointer"));
+        game.Run("touch Player Point3/Item3");
+        Assert.False(Shown("HUD/Joystick/JoystickPointer"));
+    }
+
+    [Fact]
+    public void LevelThreesFightPointShowsTheWeaponButton()
+    {
+        Session game = Play(3);
+        Assert.Equal(TutorialManager.TutorialState.DriveIn, Tutorial.tutorialState);
+        game.Run("touch Player FightPoint");
+        Assert.Equal(TutorialManager.TutorialState.Shoot, Tutorial.tutorialState);
+        Assert.True(Shown("HUD/WeaponBtn"));
+    }
+
+    [Fact]
+    public void TheUniformCheckpointPutsTheCopTextureOnThePlayersMaterial()
+    {
+        Session game = Play(13);
+        Material material = Session.Find<CharacterClothHandler>("Player").PlayerMaterial;
+        Assert.Equal("NormalTexture", material.mainTexture.name);
+        game.Run("touch Player UniformPoint");
+        Assert.Equal("CopTexture", material.mainTexture.name);
+        Assert.Same(material, Session.Find<Renderer>("Player/Body").material);
+        Assert.True(PlayerHandler.isUniform);
+    }
+
+    [Fact]
+    public void AComicHidesTheHudPageByPageUntilClosed()
+    {
+        Session game = Play(8);
+        Assert.False(Shown("HUD"));
+        Assert.Contains("Page1/caption: Level8 comic, page 1", game.Run("show"));
+        Assert.Contains("Page2/caption: Level8 comic, page 2", game.Run("key Mouse0 down", "frames 1", "key Mouse0 up", "frames 1", "show"));
+        Assert.Contains("Comic/Close: Play", game.Run("key Mouse0 down", "frames 1", "key Mouse0 up", "show"));
+        game.Run("send Comic KillME", "frames 1");
+        Assert.True(Shown("HUD"));
+        Assert.False(Shown("Comic"));
+    }
+}
