@@ -168,7 +168,7 @@ public class GangsterScript : MonoBehaviour
 
     private void Start_GangsterBehaviour()
     {
-        if (mBehavior)
+        if (!mBehavior)
             mBehavior = GetComponent<BehaviorTree>();
         mBehavior.SetVariableValue("Target", target);
         mBehavior.SetVariableValue("Self", gameObject);

@@ -21,8 +21,6 @@ public class PickupHandler : MonoBehaviour {
 				fightHandler.gatlingGunBullets += ammo.ammoAmount;
 				break;
 			case AmmoPickup.Gun.RocketLauncher:
-                            
-				fightHandler.gatlingGunBullets += ammo.ammoAmount;
 				break;
 			}
 			StartCoroutine (EnableObjectAfterTime (pickup.gameObject));

@@ -350,7 +350,7 @@ public class PlayerFightHandler : MonoBehaviour
             }
 
         }
-        if (Physics.Raycast(fireRaycastStartPoint.position, AimVector, out hit, 50f))
+        else if (Physics.Raycast(fireRaycastStartPoint.position, AimVector, out hit, 50f))
         {
 
             Debug.DrawRay(fireRaycastStartPoint.position, AimVector * 50, Color.green);

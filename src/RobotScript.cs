@@ -132,9 +132,7 @@ public class RobotScript : MonoBehaviour
 
     private void Start_GangsterBehaviour()
     {
-        // This reassigns only when mBehavior is already set, so a missing tree is not fetched here
-        // and the following calls need it present.
-        if (mBehavior)
+        if (!mBehavior)
             mBehavior = GetComponent<BehaviorTree>();
         mBehavior.SetVariableValue("Target", target);
         mBehavior.SetVariableValue("Self", gameObject);
