@@ -27,6 +27,7 @@ public static partial class Scenes
         GameplayPlayer(gameplay);
         GameplayCameras(gameplay);
         GameplayHud(gameplay);
+        GameplayFight(gameplay);
     }
 
     /// <summary>A level object each (LevelData, LevelHandler, LevelObjectsHandler), the ground, the managers.</summary>
@@ -143,9 +144,9 @@ public static partial class Scenes
         hud.timerLabel = UiText("timerLabel", go.transform, false);
         hud.ObjectivesPanel = Make("ObjectivesPanel", go.transform, false);
         hud.objectiveText = UiText("objectiveText", hud.ObjectivesPanel.transform);
-        // Set_HealthBar shows half the health: 100 fills the bar.
+        // Set_HealthBar shows half the health: 200, a health box's most, fills the bar.
         hud.healthBar = Make("healthBar", go.transform).AddComponent<Slider>();
-        hud.healthBar.maxValue = 50f;
+        hud.healthBar.maxValue = 100f;
         hud.healthBar.value = 50f;
         hud.mJoystick = Make("Joystick", go.transform).AddComponent<SimpleJoystick>();
         hud.pauseBtn = Make("pauseBtn", go.transform);
