@@ -84,6 +84,8 @@ public class FightTests
     public void GangsterHitsKillThePlayerAndTheCrashMenuOpens()
     {
         Session game = Level1();
+        // On foot the player has no car: the field is unset in the game, not the engine's blank placeholder.
+        Gameplay.vehiclesHandler.playerVehicle = null;
         game.Run("move level1Gangster 100 0 1.5", "send level1Gangster MeleeDamageEnemy");
         Assert.Equal(90, Health.health);
         Assert.Equal(45f, HealthBar);
@@ -94,8 +96,30 @@ public class FightTests
         Assert.Contains("state: GAMEPLAY", game.Run("show"));
 
         string crashed = game.Run("frames 200", "show");
+        Assert.Contains("Tapdaq: CPCategory cross-promotion not available", crashed);
         Assert.Contains("state: CRASHED", crashed);
         Assert.Contains("LevelCrashMenuNew(Clone)/reasonText: You Died!", crashed);
+    }
+
+    [Fact]
+    public void AShownCrossPromotionHandsBackToTheCrashMenuWhenClosed()
+    {
+        Session game = Level1();
+        Gameplay.vehiclesHandler.playerVehicle = null;
+        Tapdaq.TapdaqManager.Instance.SetAvailable(Tapdaq.AdTypes.CPCategory, true);
+        try
+        {
+            Health.health = 10;
+            string shown = game.Run("move level1Gangster 100 0 1.5", "send level1Gangster MeleeDamageEnemy", "frames 200", "show");
+            Assert.Contains("state: CPCategory", shown);
+            Assert.DoesNotContain("LevelCrashMenuNew", shown);
+
+            Tapdaq.TapdaqManager.Instance.CrosspromotionAction("Close", Tapdaq.AdTypes.CPCategory);
+            string crashed = game.Run("frames 1", "show");
+            Assert.Contains("state: CRASHED", crashed);
+            Assert.Contains("LevelCrashMenuNew(Clone)/reasonText: You Died!", crashed);
+        }
+        finally { Tapdaq.TapdaqManager.Instance.SetAvailable(Tapdaq.AdTypes.CPCategory, false); }
     }
 
     [Fact]
