@@ -66,7 +66,7 @@ public static partial class Scenes
     static void BuildMenus()
     {
         Make("GameManager").AddComponent<GameManager>();
-        Make("SubMenusManager").AddComponent<SubMenusManager>();
+        if (Object.FindObjectOfType<SubMenusManager>() == null) Make("SubMenusManager").AddComponent<SubMenusManager>();
         if (Object.FindObjectOfType<SoundManager>() == null) Sounds();
 
         GameObject main = Make("MainMenu");

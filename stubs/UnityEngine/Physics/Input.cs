@@ -60,6 +60,7 @@ namespace UnityEngine
         public static void SetKey(string name, bool down) { Set(keys, KeyName(name), down); }
         public static void SetButton(string name, bool down) { Set(buttons, name, down); }
         public static void SetAxis(string name, float value) { axes[name] = value; }
+        internal static void Reset() { keys.Clear(); buttons.Clear(); axes.Clear(); }
         public static void SetMousePosition(Vector3 position) { mousePosition = position; }
         public static void SetAcceleration(Vector3 value) { acceleration = value; }
 
