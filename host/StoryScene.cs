@@ -33,8 +33,12 @@ public static partial class Scenes
         StoryDialoguePanels(hud);
         StoryPhone(gameplay);
         StoryClothes(gameplay, levels);
-        StoryBribe(levels[5]);
-        foreach (var scene in CutScenes) StoryCutScene(levels[scene.level - 1], scene.kills, scene.end, scene.fail);
+        // The body a killed gangster leaves (a template), pushed away from the player.
+        GameObject ragdoll = Make("StoryRagdoll", null, false);
+        ragdoll.AddComponent<Rigidbody>();
+        ragdoll.AddComponent<AddForce>();
+        StoryBribe(levels[5], ragdoll);
+        foreach (var scene in CutScenes) StoryCutScene(levels[scene.level - 1], scene.kills, scene.end, scene.fail, ragdoll);
         foreach (int level in ComicLevels) StoryComic(levels[level - 1], hud);
     }
 
@@ -63,39 +67,13 @@ public static partial class Scenes
         return go;
     }
 
-    /// <summary>A gangster standing still (its fighting and behaviour tree off); a bribe zone comes first.</summary>
-    static GameObject StoryGangster(string name, Transform level, Vector3 at, float bribeZone = 0f)
-    {
-        GameObject go = Make(name, level);
-        go.tag = "Gangster";
-        go.transform.position = at;
-        if (bribeZone > 0f)
-        {
-            SphereCollider zone = go.AddComponent<SphereCollider>();
-            zone.isTrigger = true;
-            zone.radius = bribeZone;
-        }
-        go.AddComponent<CapsuleCollider>();
-        go.AddComponent<BoxCollider>().enabled = false;
-        go.AddComponent<Animator>();
-        go.AddComponent<NavMeshAgent>();
-        go.AddComponent<BehaviorTree>().enabled = false;
-        go.AddComponent<GangsterScript>();
-        go.AddComponent<GangsterFightHandler>().enabled = false;
-        // The body left behind, pushed away as the gangster dies.
-        GameObject ragdoll = Make("Ragdoll", go.transform, false);
-        ragdoll.AddComponent<Rigidbody>();
-        ragdoll.AddComponent<AddForce>();
-        go.AddComponent<HealthEnemy>().ragdoll = ragdoll;
-        return go;
-    }
-
     static CheckPoint StoryCheckPoint(string name, Transform level, Vector3 at, bool active)
     {
         GameObject go = StoryTrigger(name, level, at);
         go.SetActive(active);
         CheckPoint point = go.AddComponent<CheckPoint>();
         point.NextObjective = InstructionTextContainer.globalLines[1];
+        Engine.LeaveEmpty(point, "NextCheckpoint");
         return point;
     }
 
@@ -112,7 +90,7 @@ public static partial class Scenes
         tutorial.TouchPad = StoryHudPart(ref hud.touchpad, "touchpad", t);
         tutorial.JoyStick = hud.mJoystick.gameObject;
         tutorial.FightBtn = StoryHudPart(ref hud.AttackHandBtn, "AttackHandBtn", t);
-        tutorial.WeaponBtn = StoryHudPart(ref hud.WeaponBtn, "WeaponBtn", t);
+        tutorial.WeaponBtn = hud.WeaponBtn = hud.wpImage.gameObject;
         tutorial.FlyOnBtn = hud.FlyOnBtn;
         tutorial.FlyOffBtn = StoryHudPart(ref hud.FlyOffBtn, "FlyOffBtn", t);
         tutorial.DriveBtn = StoryHudPart(ref hud.driveEnterBtn, "driveEnterBtn", t);
@@ -205,25 +183,39 @@ public static partial class Scenes
         uniform.Uniform = material;
         uniform.PlrMat = body;
         uniform.HasObjective = false;
-        uniform.NextCheckpoint = StoryCheckPoint("CheckpointAfterUniform", levels[12], start + new Vector3(0f, 0f, 30f), false);
     }
 
-    /// <summary>A gangster who talks when the player reaches his dialogue trigger, takes a bribe of 50 coins and
-    /// fights a player who comes from behind.</summary>
-    static void StoryBribe(Transform level)
+    /// <summary>
+    /// A gangster who talks when the player reaches his dialogue trigger, takes a bribe of 50 coins and fights
+    /// a player who comes from behind. He stands still (fighting and behaviour tree off); his bribe zone is his
+    /// first collider.
+    /// </summary>
+    static void StoryBribe(Transform level, GameObject ragdoll)
     {
         Vector3 at = level.GetComponent<LevelData>().StartPosition.position + new Vector3(0f, 0f, 15f);
-        GameObject gangster = StoryGangster("Gangster", level, at, 3f);
-        BribeGangster bribe = gangster.AddComponent<BribeGangster>();
+        GameObject go = Make("BribeGangster", level);
+        go.tag = "Gangster";
+        go.transform.position = at;
+        SphereCollider zone = go.AddComponent<SphereCollider>();
+        zone.isTrigger = true;
+        zone.radius = 3f;
+        go.AddComponent<BoxCollider>().center = new Vector3(0f, 0.9f, 0f);
+        go.AddComponent<CapsuleCollider>().enabled = false;
+        go.AddComponent<Animator>();
+        go.AddComponent<NavMeshAgent>();
+        go.AddComponent<HealthEnemy>().ragdoll = ragdoll;
+        go.AddComponent<GangsterScript>();
+        go.AddComponent<GangsterFightHandler>().enabled = false;
+        BribeGangster bribe = go.AddComponent<BribeGangster>();
         bribe.bribeAmmount = 50;
-        bribe.btScript = gangster.GetComponent<BehaviorTree>();
-        bribe.red = Make("red", gangster.transform, false);
-        bribe.green = Make("green", gangster.transform, false);
+        (bribe.btScript = go.AddComponent<BehaviorTree>()).enabled = false;
+        bribe.red = Make("red", go.transform, false);
+        bribe.green = Make("green", go.transform, false);
         bribe.dialogueArray = new[] { "Stop right there. Nobody walks past us for free.", "How much?", "Fifty coins, or you deal with all of us." };
         bribe.isPlayerSpeakingArray = new[] { 0, 1, 0 };
         bribe.NextCheckpoint = StoryCheckPoint("CheckpointAfterBribe", level, at + new Vector3(0f, 0f, 20f), false);
-        StoryTrigger("DialogueTrigger", gangster.transform, at - new Vector3(0f, 0f, 4f), "DialogueTrigger");
-        StoryTrigger("BackCollider", gangster.transform, at + new Vector3(0f, 0f, 2f), "backCollider");
+        StoryTrigger("DialogueTrigger", go.transform, at - new Vector3(0f, 0f, 4f), "DialogueTrigger");
+        StoryTrigger("BackCollider", go.transform, at + new Vector3(0f, 0f, 2f), "backCollider");
     }
 
     /// <summary>
@@ -231,11 +223,12 @@ public static partial class Scenes
     /// place and plays its dialogue, with the end or fail of the level after it if flagged. The gangsters to
     /// kill before it stand in a row ahead of the start.
     /// </summary>
-    static void StoryCutScene(Transform level, int kills, bool end, bool fail)
+    static void StoryCutScene(Transform level, int kills, bool end, bool fail, GameObject ragdoll)
     {
         LevelData data = level.GetComponent<LevelData>();
         for (int i = 1; i <= kills; i++)
-            if (level.Find("Gangster" + i) == null) StoryGangster("Gangster" + i, level, data.StartPosition.position + new Vector3(3f * i - 20f, 0f, 12f));
+            if (level.Find("Gangster" + i) == null)
+                Gangster("Gangster" + i, level, true, ragdoll).transform.position = data.StartPosition.position + new Vector3(3f * i - 20f, 0f, 12f);
         var cameras = new List<GameObject>(data.CutSceneCameras ?? new GameObject[0]);
         GameObject go = Make("CutScene" + (cameras.Count + 1), level, false);
         go.transform.position = data.StartPosition.position + new Vector3(0f, 4f, 20f);
@@ -244,10 +237,12 @@ public static partial class Scenes
         CutSceneCamera cut = go.AddComponent<CutSceneCamera>();
         cut.islevelEnd = end;
         cut.islevelFail = fail;
-        // The player's vehicle, held still while the camera moves (none here: a blank one).
-        cut.PlayerVeh = Make("PlayerVeh", go.transform);
-        cut.PlayerVeh.AddComponent<Rigidbody>();
+        // No vehicle of the player's to hold still, no car to start, no boss to hide.
+        Engine.LeaveEmpty(cut, "PlayerVeh");
+        Engine.LeaveEmpty(cut, "CarToEnable");
+        Engine.LeaveEmpty(cut, "boss");
         cut.BGST = go.AddComponent<BribeGangster>();
+        Engine.LeaveEmpty(cut.BGST, "NextCheckpoint");
         cut.BGST.isBribeable = false;
         cut.BGST.dialogueArray = new[] { "You took down my men.", "Your boss is next." };
         cut.BGST.isPlayerSpeakingArray = new[] { 0, 1 };

@@ -14,7 +14,7 @@ public class StoryTests
     }
 
     static HUDMenuEventListner Hud { get { return Session.Find<HUDMenuEventListner>("HUD"); } }
-    static BribeGangster Gangster { get { return Session.Find<BribeGangster>("Gangster"); } }
+    static BribeGangster Gangster { get { return Session.Find<BribeGangster>("BribeGangster"); } }
     static TutorialManager Tutorial { get { return Session.Find<TutorialManager>("TutorialManager"); } }
     static bool Shown(string name) { return GameObject.Find(name) != null; }
 
@@ -43,7 +43,7 @@ public class StoryTests
     {
         Session game = Play(6);
         UserPrefs.totalCoins = 100;
-        game.Run("touch Player Gangster");
+        game.Run("touch Player BribeGangster");
         Assert.True(Shown("HUD/bribePanel/bribeButton"));
 
         game.Run("send Player bribe 20");
@@ -61,7 +61,7 @@ public class StoryTests
         Assert.False(Shown("HUD/bribePanel"));
 
         game.Run("touch Player BackCollider");
-        Assert.False(Session.Find<GangsterFightHandler>("Gangster").enabled);
+        Assert.False(Session.Find<GangsterFightHandler>("BribeGangster").enabled);
     }
 
     [Fact]
@@ -69,8 +69,8 @@ public class StoryTests
     {
         Session game = Play(6);
         game.Run("touch Player BackCollider");
-        Assert.True(Session.Find<GangsterFightHandler>("Gangster").enabled);
-        Assert.True(Session.Find<BehaviorTree>("Gangster").enabled);
+        Assert.True(Session.Find<GangsterFightHandler>("BribeGangster").enabled);
+        Assert.True(Session.Find<BehaviorTree>("BribeGangster").enabled);
     }
 
     [Fact]
@@ -97,9 +97,10 @@ public class StoryTests
         Assert.True(Session.Find<Canvas>("HUD").enabled);
     }
 
-    static void Kill(Session game, int count)
+    /// <summary>Kills the level's gangsters from the first, each brought before the player's fists.</summary>
+    static void Kill(Session game, int level, int from, int to)
     {
-        for (int i = 1; i <= count; i++) game.Run("send Gangster" + i + " ApplyDamage 100");
+        for (int i = from; i <= to; i++) game.Run("move Gangster" + i + " " + level * 100 + " 0 1", "send Player MeleeDamageEnemy 100");
         game.Run("frames 10");
     }
 
@@ -107,10 +108,10 @@ public class StoryTests
     public void KillingTheLevelsGangstersPlaysItsCutSceneThenEndsTheLevel()
     {
         Session game = Play(2);
-        Kill(game, 1);
+        Kill(game, 2, 1, 1);
         Assert.False(Shown("CutScene1"));
 
-        game.Run("send Gangster2 ApplyDamage 100", "frames 10");
+        Kill(game, 2, 2, 2);
         Transform camera = GameObject.Find("CutScene1").transform;
         Assert.Equal(new Vector3(200f, 4f, 20f), camera.position);
         Assert.Contains("dialogueText: You took down my men.", game.Run("show"));
@@ -124,7 +125,7 @@ public class StoryTests
     public void ACutSceneFlaggedToFailFailsTheLevel()
     {
         Session game = Play(16);
-        Kill(game, 7);
+        Kill(game, 16, 1, 7);
         Assert.True(Shown("CutScene1"));
         Assert.Contains("state: CRASHED", game.Run("send HUD ZZnextDialogue", "send HUD ZZnextDialogue", "frames 200", "show"));
     }
