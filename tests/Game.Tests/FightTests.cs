@@ -5,12 +5,15 @@ using Xunit;
 
 public class FightTests
 {
-    /// <summary>Level 1 from the main menu, past its loading screen and objective.</summary>
+    /// <summary>
+    /// Level 1 from the main menu, past its loading screen and objective; the attack button back, as a
+    /// checkpoint that enables the weapon gives it (the tutorial hides it at the start).
+    /// </summary>
     static Session Level1()
     {
         var game = new Session();
         game.Run("send MainMenu Play", "send ModeSelection NormalModeClicked", "send LevelSelection/LevelPanel1/1 OnClick",
-            "frames 250", "send HUD OnPressObjectiveBtn", "send HUD OnPressObjectiveOK");
+            "frames 250", "send HUD OnPressObjectiveBtn", "send HUD OnPressObjectiveOK", "send HUD EnableCurrentWeaponBtn");
         return game;
     }
 

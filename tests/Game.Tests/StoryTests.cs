@@ -155,7 +155,7 @@ public class StoryTests
         Assert.Equal(TutorialManager.TutorialState.DriveIn, Tutorial.tutorialState);
         game.Run("touch Player FightPoint");
         Assert.Equal(TutorialManager.TutorialState.Shoot, Tutorial.tutorialState);
-        Assert.True(Shown("HUD/WeaponBtn"));
+        Assert.True(Tutorial.WeaponBtn.activeInHierarchy);
     }
 
     [Fact]
