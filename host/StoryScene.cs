@@ -89,12 +89,11 @@ public static partial class Scenes
         gameplay.tutorialManger = tutorial;
         tutorial.TouchPad = StoryHudPart(ref hud.touchpad, "touchpad", t);
         tutorial.JoyStick = hud.mJoystick.gameObject;
-        tutorial.FightBtn = StoryHudPart(ref hud.AttackHandBtn, "AttackHandBtn", t);
+        tutorial.FightBtn = hud.AttackHandBtn;
         tutorial.WeaponBtn = hud.WeaponBtn = hud.wpImage.gameObject;
         tutorial.FlyOnBtn = hud.FlyOnBtn;
         tutorial.FlyOffBtn = StoryHudPart(ref hud.FlyOffBtn, "FlyOffBtn", t);
         tutorial.DriveBtn = StoryHudPart(ref hud.driveEnterBtn, "driveEnterBtn", t);
-        GameObject fire = StoryHudPart(ref hud.AttackFireBtn, "AttackFireBtn", t);
         tutorial.MessageBox = Make("TutorialMessageBox", t, false);
         tutorial.MessageText = UiText("MessageText", tutorial.MessageBox.transform);
 
@@ -102,7 +101,7 @@ public static partial class Scenes
         tutorial.JoystickPointer = StoryText("JoystickPointer", tutorial.JoyStick.transform, InstructionTextContainer.instructions_1[3], false);
         tutorial.FightBtnPointer = StoryText("FightBtnPointer", tutorial.FightBtn.transform, InstructionTextContainer.instructions_2[2], false);
         tutorial.WeaponBtnPointer = StoryText("WeaponBtnPointer", tutorial.WeaponBtn.transform, InstructionTextContainer.instructions_4[1], false);
-        tutorial.FireBtnPointer = StoryText("FireBtnPointer", fire.transform, InstructionTextContainer.instructions_2[1], false);
+        tutorial.FireBtnPointer = StoryText("FireBtnPointer", hud.AttackFireBtn.transform, InstructionTextContainer.instructions_2[1], false);
         // The touchpad hand is drawn in two frames and pulses on level 1; the weapon hand pulses on level 4.
         tutorial.TouchPadHand.AddComponent<ImageAnim>().img = new[] { Make("Frame1", tutorial.TouchPadHand.transform), Make("Frame2", tutorial.TouchPadHand.transform, false) };
         tutorial.TouchPadHand.AddComponent<TweenScale>().enabled = false;
@@ -206,6 +205,7 @@ public static partial class Scenes
         go.AddComponent<HealthEnemy>().ragdoll = ragdoll;
         go.AddComponent<GangsterScript>();
         go.AddComponent<GangsterFightHandler>().enabled = false;
+        go.AddComponent<ScoreManager>().humanType = ScoreManager.HumanType.Gangster;
         BribeGangster bribe = go.AddComponent<BribeGangster>();
         bribe.bribeAmmount = 50;
         (bribe.btScript = go.AddComponent<BehaviorTree>()).enabled = false;
