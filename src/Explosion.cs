@@ -68,10 +68,8 @@ public class Explosion : MonoBehaviour {
 						objCol.gameObject.GetComponent<HealthEnemy> ().ApplyDamage (this.gameObject, 100, 200, false);
 					}
 				}else if(objCol.tag=="Vehicle"){
-					// A false result ends the whole method, so later colliders are skipped and
-					// this object is not destroyed.
 					if (objCol.gameObject.GetComponentInParent<VehicleHealth> () && !objCol.gameObject.GetComponentInParent<VehicleHealth> ().ApplyDamageByExplosion()) {
-						return;
+						continue;
 					}
 				} else if(objCol.tag!="Player"){
 					// Only untagged-by-role objects with a Rigidbody are pushed, then removed

@@ -49,10 +49,12 @@ namespace UnityEngine
             AddForce(force, mode);
         }
 
-        // Pushes away from the explosion; the force falls off linearly to zero at the radius (radius 0: no fall-off).
+        // Pushes the centre of mass (the collider's centre, as Unity works it out) away from the explosion; the force
+        // falls off linearly to zero at the radius (radius 0: no fall-off).
         public void AddExplosionForce(float explosionForce, Vector3 explosionPosition, float explosionRadius)
         {
-            Vector3 away = transform.position - explosionPosition;
+            Collider body = GetComponent<Collider>();
+            Vector3 away = (body != null ? body.WorldCenter() : transform.position) - explosionPosition;
             float distance = away.magnitude;
             if (explosionRadius > 0f && distance > explosionRadius) return;
             float falloff = explosionRadius > 0f ? 1f - distance / explosionRadius : 1f;

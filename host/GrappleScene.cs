@@ -1,0 +1,83 @@
+using UnityEngine;
+
+/// <summary>
+/// The grappling hook and climbing on the player, and on level 1 a climbable building, a light crate and a
+/// TNT ramp in front of the start.
+/// </summary>
+public static partial class Scenes
+{
+    /// <summary>The layer of the buildings that the hook flies to and the player climbs.</summary>
+    public const int ClimbableLayer = 11;
+
+    static void GameplayGrapple(GameplayScript gameplay)
+    {
+        GameObject player = gameplay.playerHandler.player;
+        // The hook fires from the chest toward the aim point straight ahead (as the guns do, once they are in).
+        PlayerFightHandler fight = player.GetComponent<PlayerFightHandler>();
+        if (fight.fireRaycastStartPoint == null) fight.fireRaycastStartPoint = Child("FirePoint", player.transform, new Vector3(0f, 1.5f, 0.4f));
+        IKControl ik = player.GetComponent<IKControl>();
+        if (ik.lookObj == null) ik.lookObj = Child("AimPoint", player.transform, new Vector3(0f, 1.5f, 30f));
+
+        if (player.GetComponent<GrappleAndClimbingAnimationHandler>() == null) player.AddComponent<GrappleAndClimbingAnimationHandler>();
+        player.AddComponent<SimpleUtilityLocomotion>().MainOrbitCamera = gameplay.mainCamera.gameObject;
+        player.AddComponent<LineRenderer>();
+        GroundCheck ground = player.AddComponent<GroundCheck>();
+        ground.GroundCheckObject = Child("GroundCheck", player.transform, new Vector3(0f, 0.1f, 0f)).gameObject;
+        ground.MaximumGroundHeight = 0.3f;
+        ground.GroundLayer = 1 | 1 << ClimbableLayer;
+        ClimbingMechanics climbing = player.AddComponent<ClimbingMechanics>();
+        climbing.CLimbableObjects = 1 << ClimbableLayer;
+        climbing.ObjectDistance = 1f;
+        climbing.ClimbUpRaycaster = Child("ClimbUpRaycaster", player.transform, new Vector3(0f, 1.8f, 0f)).gameObject;
+        climbing.TopTrackingRange = 1f;
+        GrapplingHook hook = player.AddComponent<GrapplingHook>();
+        hook.GrapplingHand = Child("GrapplingHand", player.transform, new Vector3(0.3f, 1.3f, 0.3f)).gameObject;
+        hook.LayersToGraple = 1 | LayerMask.GetMask("Enemy", "GangsterEnemy") | 1 << ClimbableLayer;
+        hook.GrapplingDistance = 40f;
+        hook.MaximumWeight = 50f;
+        hook.ObjectPullForce = 60f;
+        hook.FlySpeed = 0.5f;
+
+        Transform level = gameplay.levelSpawnHandler.levels[0].transform;
+        Vector3 start = level.GetComponent<LevelData>().StartPosition.position;
+        GameObject building = Make("ClimbBuilding", level);
+        building.layer = ClimbableLayer;
+        building.transform.position = start + new Vector3(0f, 5f, 20f);
+        building.AddComponent<BoxCollider>().size = new Vector3(10f, 10f, 2f);
+
+        // A parked car beside the ramp; its wreck (a prefab, kept under an inactive holder) takes its place and
+        // blows apart when the car blows up.
+        GameObject car = Make("ParkedCar", level);
+        car.tag = "Vehicle";
+        car.transform.position = start + new Vector3(8f, 0.75f, 12f);
+        car.AddComponent<BoxCollider>().size = new Vector3(2f, 1.5f, 4f);
+        car.AddComponent<Rigidbody>().mass = 1000f;
+        GameObject wreck = Make("ParkedCarWreck", Make("Prefabs", level, false).transform);
+        wreck.AddComponent<CarExplosion>();
+        car.AddComponent<VehicleHealth>().CloneCar = wreck;
+
+        GameObject crate = Make("Crate", level);
+        crate.transform.position = start + new Vector3(-3f, 0f, 8f);
+        crate.AddComponent<BoxCollider>().center = new Vector3(0f, 0.5f, 0f);
+        crate.AddComponent<Rigidbody>().mass = 10f;
+
+        GameObject ramp = Make("TNTRamp", level);
+        ramp.tag = "ExplosiveRamp";
+        ramp.transform.position = start + new Vector3(5f, 0f, 8f);
+        GameObject tnt = Make("TNT", ramp.transform);
+        tnt.tag = "ExplosiveRamp";
+        tnt.transform.localPosition = new Vector3(0f, 0.5f, 0f);
+        tnt.AddComponent<BoxCollider>();
+        Explosion explosion = tnt.AddComponent<Explosion>();
+        explosion.explosionForce = 5000f;
+        explosion.explosionRadius = 10f;
+        ramp.AddComponent<ExplosiveRamp>().tnt = tnt;
+    }
+
+    static Transform Child(string name, Transform parent, Vector3 localPosition)
+    {
+        Transform t = Make(name, parent).transform;
+        t.localPosition = localPosition;
+        return t;
+    }
+}
