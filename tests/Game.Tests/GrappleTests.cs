@@ -1,15 +1,15 @@
+using System;
 using UnityEngine;
 using Xunit;
 
 public class GrappleTests
 {
-    /// <summary>Level 1, chosen as its level button does.</summary>
+    /// <summary>Level 1 from the main menu, past its loading screen and objective.</summary>
     static Session Level1()
     {
         var game = new Session();
-        game.Run("send MainMenu Play", "send MenuManager SwitchNextMenu");
-        UserPrefs.currentLevel = 1;
-        game.Run("send MenuManager SwitchNextMenu", "frames 250");
+        game.Run("send MainMenu Play", "send ModeSelection NormalModeClicked", "send LevelSelection/LevelPanel1/1 OnClick",
+            "frames 250", "send HUD OnPressObjectiveBtn", "send HUD OnPressObjectiveOK");
         return game;
     }
 
@@ -25,6 +25,24 @@ public class GrappleTests
     static LineRenderer Rope { get { return Player.GetComponent<LineRenderer>(); } }
     static Animator Anim { get { return Player.GetComponent<Animator>(); } }
     static ClimbingMechanics Climbing { get { return Player.GetComponent<ClimbingMechanics>(); } }
+
+    [Fact]
+    public void TheHookPullsAGangsterForAHundredDamageAFifthOfASecondLater()
+    {
+        Session game = Level1();
+        // The wave's first gangster, a scene root as the hook wants its enemies.
+        HealthEnemy gangster = Session.Find<NewGangsterHandler>("Gangsters").gangstersObj[0].GetComponent<HealthEnemy>();
+        game.Run("frames 100");
+        Vector3 at = gangster.transform.position + Vector3.up;
+        Throw(game, FormattableString.Invariant($"{at.x} {at.y} {at.z}"));
+        Assert.Equal(gangster.gameObject, Player.GetComponent<GrapplingHook>().GrapplingObject);
+        Assert.InRange(Vector3.Distance(at, Rope.GetPosition(1)), 0f, 0.5f);
+        game.Run("frames 6");
+        Assert.Equal(100, gangster.health);
+        game.Run("frames 10");
+        Assert.Equal(0, gangster.health);
+        Assert.False(Anim.GetBool("ShootGrapple"));
+    }
 
     [Fact]
     public void TheHookDragsTheLightCrateTowardThePlayer()
@@ -47,13 +65,13 @@ public class GrappleTests
     public void TheHookFliesThePlayerToTheBuildingThenTheJoystickClimbsAndTheLedgeClimbEndsIt()
     {
         Session game = Level1();
-        Vector3 point = new Vector3(100f, 9f, 19f);
-        Throw(game, "100 9 19");
+        Vector3 point = new Vector3(100f, 9f, 29f);
+        Throw(game, "100 9 29");
         Assert.Equal(point, Rope.GetPosition(1));
         game.Run("frames 10");
-        Assert.InRange(Player.transform.position.z, 2f, 17f);
+        Assert.InRange(Player.transform.position.z, 2f, 27f);
         Assert.True(Anim.GetBool("GrappleFly"));
-        Assert.Contains("Test", game.Run("frames 60"));
+        Assert.Contains("Test", game.Run("frames 80"));
         Assert.True(point == Player.transform.position);
         Assert.True(Climbing.IsClimbing);
         Assert.False(Anim.GetBool("GrappleFly"));
@@ -76,21 +94,21 @@ public class GrappleTests
     public void ReachingTheWallOnTheGroundReleasesTheHookWithoutClimbing()
     {
         Session game = Level1();
-        Throw(game, "100 0.2 19");
-        game.Run("frames 60");
-        Assert.Equal(19f, Player.transform.position.z, 1);
+        Throw(game, "97 0.2 29");
+        game.Run("frames 80");
+        Assert.InRange(Player.transform.position.z, 28.5f, 29f);
         Assert.False(Climbing.IsClimbing);
         Assert.Equal(Vector3.zero, Rope.GetPosition(1));
     }
 
     [Fact]
-    public void TheTntRampBlowsUpTheCarAndPushesTheCrate()
+    public void TheHookedTntRampBlowsUpTheGangsterAndTheCarAndPushesTheCrate()
     {
         Session game = Level1();
         GameObject car = GameObject.Find("ParkedCar"), tnt = GameObject.Find("TNTRamp/TNT");
         Rigidbody crate = Session.Find<Rigidbody>("Crate");
-        Throw(game, "105 0.5 8");
-        Assert.Equal("explosionSound", Session.Find<SoundManager>("SoundManager").gamePlayEffectsSource.lastOneShot.name);
+        Throw(game, "105 0.8 8");
+        Assert.Equal(0, Session.Find<HealthEnemy>("level1Gangster").health);
         Assert.False(car.activeSelf);
         Assert.Equal(car.transform.position, GameObject.Find("ParkedCarWreck(Clone)").transform.position);
         Assert.True(crate.velocity.y > 5f);
@@ -99,12 +117,23 @@ public class GrappleTests
     }
 
     [Fact]
+    public void ShootingTheTntRampBlowsItUp()
+    {
+        Session game = Level1();
+        GameObject car = GameObject.Find("ParkedCar");
+        game.Run("move level1Gangster 200 0 0", "move TNTRamp 100 0 8",
+            "send HUD NextWeapon", "send HUD press_Attack", "frames 1", "send HUD release_Attack");
+        Assert.Equal("explosionSound", Session.Find<AudioSource>("SoundManager/Effects").lastOneShot.name);
+        Assert.False(car.activeSelf);
+    }
+
+    [Fact]
     public void ACarWithoutAWreckDoesNotStopTheBlast()
     {
         Session game = Level1();
         Session.Find<VehicleHealth>("ParkedCar").CloneCar = null;
         Rigidbody crate = Session.Find<Rigidbody>("Crate");
-        Throw(game, "105 0.5 8");
+        Throw(game, "105 0.8 8");
         Assert.True(GameObject.Find("ParkedCar").activeSelf);
         Assert.True(crate.velocity.y > 5f);
         game.Run("frames 130");
@@ -115,7 +144,7 @@ public class GrappleTests
     public void AHeavyBodyIsNeitherDraggedNorClimbed()
     {
         Session game = Level1();
-        Throw(game, "108 1.4 12");
+        Throw(game, "109 1 4");
         Assert.Equal(GrappleMovement.None, Player.GetComponent<GrapplingHook>().grappleMovementType);
         game.Run("frames 20");
         Assert.Equal(Vector3.zero, Rope.GetPosition(1));
