@@ -14,7 +14,7 @@ public static partial class Scenes
     static void GameplayGrapple(GameplayScript gameplay)
     {
         GameObject player = gameplay.playerHandler.player;
-        player.AddComponent<GrappleAndClimbingAnimationHandler>();
+        if (player.GetComponent<GrappleAndClimbingAnimationHandler>() == null) player.AddComponent<GrappleAndClimbingAnimationHandler>();
         player.AddComponent<SimpleUtilityLocomotion>().MainOrbitCamera = gameplay.mainCamera.gameObject;
         player.AddComponent<LineRenderer>();
         GroundCheck ground = player.AddComponent<GroundCheck>();
