@@ -1,4 +1,4 @@
-// Stand-in for EVP's VehicleController: moves its object each fixed step from its throttle, brake and steer inputs (a simple speed model).
+// Stand-in for EVP's VehicleController: moves its object each fixed step from its throttle, brake and steer inputs (a simple speed model); a paused RigidbodyPause holds it still.
 using UnityEngine;
 
 namespace EVP
@@ -35,6 +35,9 @@ namespace EVP
 
         void FixedUpdate()
         {
+            RigidbodyPause rigidbodyPause = GetComponent<RigidbodyPause>();
+            if (rigidbodyPause != null && rigidbodyPause.enabled && rigidbodyPause.pause)
+                return;
             float dt = Time.fixedDeltaTime;
 
             m_speed += Mathf.Clamp(throttleInput, -1f, 1f) * acceleration * dt;
@@ -47,6 +50,9 @@ namespace EVP
             float yawRate = m_speed / wheelBase * Mathf.Tan(m_steerAngle * Mathf.Deg2Rad) * Mathf.Rad2Deg;
             transform.Rotate(0f, yawRate * dt, 0f);
             transform.position += transform.forward * m_speed * dt;
+            Rigidbody body = GetComponent<Rigidbody>();
+            if (body != null)
+                body.velocity = transform.forward * m_speed;
         }
 
         // Stops the vehicle and sets it upright, keeping its heading.
