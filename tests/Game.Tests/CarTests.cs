@@ -1,0 +1,175 @@
+using EVP;
+using UnityEngine;
+using Xunit;
+
+public class CarTests
+{
+    static Session Play(int level)
+    {
+        var game = new Session();
+        game.Run("send MainMenu Play", "send MenuManager SwitchNextMenu");
+        UserPrefs.currentLevel = level;
+        game.Run("send MenuManager SwitchNextMenu", "frames 250");
+        return game;
+    }
+
+    /// <summary>Standing by the car, Drive walks the player to the door; the animation events close it behind.</summary>
+    static Session GetIn(int level)
+    {
+        Session game = Play(level);
+        game.Run("touch Player Door", "send HUD onPressDriveButton", "frames 60",
+            "send Player PlayerAnimEventListener 5", "send Player PlayerAnimEventListener 1", "frames 100");
+        return game;
+    }
+
+    static Transform Player { get { return GameObject.Find("Player").transform; } }
+    static Transform Car { get { return GameObject.Find("Car").transform; } }
+    static float Speed { get { return Car.GetComponent<VehicleController>().speed; } }
+    static VehicleCameraController CarCamera { get { return Session.Find<VehicleCameraController>("MainCamera"); } }
+    static string State { get { return SingeltonBase<GameManager>.Instance.GetCurrentGameState().ToString(); } }
+
+    [Fact]
+    public void ThePlayerGetsInDrivesAndGetsOutBesideTheCar()
+    {
+        Session game = Play(1);
+        Assert.DoesNotContain("DriveBtn", game.Run("show"));
+        Assert.Contains("HUD/DriveBtn/Hint: Drive", game.Run("touch Player Door", "show"));
+
+        game.Run("send HUD onPressDriveButton", "frames 60", "send Player PlayerAnimEventListener 5", "send Player PlayerAnimEventListener 1", "frames 100");
+        Assert.Equal("Door", Player.parent.name);
+        Assert.True(CarCamera.enabled);
+        Assert.Equal(Car, CarCamera.target);
+        string driving = game.Run("show");
+        Assert.Contains("HUD/VehicleControls/Accelerate/Hint: Accelerate", driving);
+        Assert.Contains("HUD/ExitBtn/Hint: Get out", driving);
+
+        Vector3 start = Car.position;
+        game.Run("send HUD onPressAccelerateForward", "frames 120");
+        Assert.True(Car.position.z > start.z + 5f);
+        Assert.Equal(start.x, Car.position.x, 3);
+        // Moving, the car hides the Drive button.
+        Assert.DoesNotContain("ExitBtn", game.Run("show"));
+
+        game.Run("send HUD onPressTurnRight", "frames 20", "send HUD onReleaseTurnRight");
+        Assert.InRange(Car.eulerAngles.y, 10f, 90f);
+        float fast = Speed;
+        game.Run("send HUD onReleaseAccelerateForward", "frames 1", "send HUD onPressBrake", "frames 60", "send HUD onReleaseBrake");
+        Assert.True(Speed < fast - 10f);
+
+        Assert.Contains("HUD/ExitBtn/Hint: Get out", game.Run("frames 120", "show"));
+        game.Run("send HUD onPressDriveButton", "frames 60", "send Player PlayerAnimEventListener 3", "frames 10");
+        Assert.Null(Player.parent);
+        Assert.Equal(Car.Find("Door/StandPoint").position, Player.position);
+        Assert.False(CarCamera.enabled);
+        Assert.True(Session.Find<PlayerCamera>("MainCamera").enabled);
+    }
+
+    [Fact]
+    public void HitsLowerTheHealthAndTheNextOneBlowsTheCarUpIntoItsWreck()
+    {
+        Session game = Play(1);
+        VehicleHealth health = Car.GetComponent<VehicleHealth>();
+        Vector3 at = Car.position;
+        game.Run("move Player " + at.x + " 0 " + (at.z - 3f), "send Player MeleeDamageEnemy 0");
+        Assert.Equal(0f, health.vehicleHealth);
+        Assert.True(health.gameObject.activeSelf);
+
+        game.Run("send Player MeleeDamageEnemy 0", "frames 1");
+        Assert.False(health.gameObject.activeSelf);
+        Assert.Equal(at, GameObject.Find("CarWreck(Clone)").transform.position);
+    }
+
+    [Fact]
+    public void TheThirdCollisionWithAVehicleBlowsTheCarUp()
+    {
+        Session game = GetIn(6);
+        GameObject car = Car.gameObject;
+        Vector3 at = Car.position;
+        // The pursuer is tagged AI: its rams damage the car but are not counted.
+        game.Run("touch Pursuer Car", "touch Car PoliceCar(Clone)", "touch Car PoliceCar(Clone)");
+        Assert.Equal(90f, car.GetComponent<VehicleHealth>().vehicleHealth);
+        Assert.True(car.activeSelf);
+
+        game.Run("touch Car PoliceCar(Clone)", "frames 1");
+        Assert.False(car.activeSelf);
+        Assert.Contains(Object.FindObjectsOfType<Transform>(), t => t.name == "CarWreck(Clone)" && t.position == at);
+    }
+
+    [Fact]
+    public void RespawnLiftsTheFlippedCarUprightOnlyWithThePlayerInIt()
+    {
+        Session game = Play(1);
+        Vector3 at = Car.position;
+        game.Run("send HUD onPressRespawn");
+        Assert.Equal(at, Car.position);
+
+        game.Run("touch Player Door", "send HUD onPressDriveButton", "frames 160");
+        Assert.Contains("HUD/RespawnBtn", game.Run("show"));
+        Car.rotation = Quaternion.Euler(0f, 30f, 180f);
+        game.Run("send HUD onPressRespawn");
+        Assert.Equal(at + new Vector3(0f, 5f, 0f), Car.position);
+        Assert.Equal(Quaternion.identity, Car.rotation);
+        Assert.DoesNotContain("HUD/RespawnBtn", game.Run("show"));
+    }
+
+    [Fact]
+    public void ThePursuerWithinEightUnitsCatchesThePlayer()
+    {
+        Session game = Play(6);
+        string caught = game.Run("frames 1100");
+        Assert.Contains("GangsterEvent:CarEscapeUnsuccessful:Level6", caught);
+        Assert.Equal(2, Session.Find<GameplayScript>("Gameplay").crashReason);
+        Assert.InRange(Vector3.Distance(GameObject.Find("Pursuer").transform.position, Car.position), 7f, 8f);
+
+        Assert.Contains("reasonText: You were caught!", game.Run("frames 200", "show"));
+        Assert.Equal("CRASHED", State);
+    }
+
+    [Fact]
+    public void DrivingAwayBeyondTheChaseRangeBlowsThePursuerUp()
+    {
+        Session game = GetIn(6);
+        game.Run("send HUD onPressAccelerateForward", "frames 300");
+        Assert.Null(GameObject.Find("Pursuer"));
+        Assert.NotNull(GameObject.Find("CarWreck(Clone)"));
+        game.Run("frames 900");
+        Assert.Equal(0, Session.Find<GameplayScript>("Gameplay").crashReason);
+        Assert.Equal("GAMEPLAY", State);
+    }
+
+    [Fact]
+    public void CatchingTheCopCarOnLevel15CompletesTheLevel()
+    {
+        Session game = GetIn(15);
+        string caught = game.Run("send HUD onPressAccelerateForward", "frames 360", "send HUD onReleaseAccelerateForward");
+        Assert.Contains("GangsterEvent:CopCaught:Level15", caught);
+        Assert.True(GameObject.Find("CatchCamera").activeSelf);
+
+        game.Run("frames 330");
+        Assert.Equal("LEVELCOMPLETE", State);
+    }
+
+    [Fact]
+    public void ThePlayerPassingTheLastWaypointFirstWinsTheRace()
+    {
+        Session game = GetIn(10);
+        Vector3 racer = GameObject.Find("Racer1").transform.position;
+        game.Run("frames 60");
+        Assert.Equal(racer, GameObject.Find("Racer1").transform.position);
+
+        game.Run("touch Car WP1", "frames 60");
+        Assert.NotEqual(racer, GameObject.Find("Racer1").transform.position);
+        game.Run("touch Car WP2", "touch Car WP3", "touch Car WP4", "frames 200");
+        Assert.Equal("LEVELCOMPLETE", State);
+    }
+
+    [Fact]
+    public void ARacerPassingTheLastWaypointFirstFailsTheRace()
+    {
+        Session game = GetIn(10);
+        game.Run("touch Car WP1", "touch Racer2 WP4", "touch Car WP2", "touch Car WP3", "touch Car WP4");
+        Assert.True(Session.Find<RacerWayPointsHandler>("Race").isEnemyWon);
+        game.Run("frames 200");
+        Assert.Equal("CRASHED", State);
+    }
+}
