@@ -24,6 +24,9 @@ public static partial class Scenes
         hud.vehicleControl_Panel = Make("VehicleControls", hud.transform, false);
         foreach (string button in new[] { "Accelerate", "Brake", "Left", "Right" })
             CarButton(button, hud.vehicleControl_Panel.transform, button);
+        // The distance to the car of a chase level, over its panel (which only the tailing levels show).
+        hud.distancePanel = Make("DistancePanel", hud.transform, false);
+        hud.distanceText = Make("distanceText", hud.transform).AddComponent<Text>();
 
         VehiclesHandler vehicles = Make("Vehicles", gameplay.transform).AddComponent<VehiclesHandler>();
         gameplay.vehiclesHandler = vehicles;
