@@ -43,8 +43,8 @@ public static partial class Scenes
         Transform car6 = DrivableCar(levels[5], wreck);
         Transform car10 = DrivableCar(levels[9], wreck);
         Transform car15 = DrivableCar(levels[14], wreck);
-        // The scene's car until the player gets into one (a blank placeholder would have no sounds to switch).
-        vehicles.playerVehicle = car1.gameObject;
+        // Empty until the player gets into a car.
+        Engine.LeaveEmpty(vehicles, "playerVehicle");
 
         // Level 6: the player escapes in the car from a slow pursuer far behind it (beyond 120 units it gives
         // up), and from the police.
@@ -160,7 +160,7 @@ public static partial class Scenes
     /// </summary>
     static Transform DrivableCar(Transform level, GameObject wreck)
     {
-        GameObject car = CarBody("Car", level, CarStart(level, new Vector3(-3f, 0f, 0f)), wreck);
+        GameObject car = CarBody("Car", level, CarStart(level, new Vector3(-2.5f, 0f, -2.5f)), wreck);
         car.GetComponent<VehicleAudio>().enabled = false;
         car.AddComponent<RigidbodyPause>();
         car.AddComponent<VehicleTireEffects>();
@@ -171,7 +171,7 @@ public static partial class Scenes
         car.AddComponent<TSTrafficAI>().enabled = false;
 
         GameObject door = Make("Door", car.transform);
-        door.transform.localPosition = new Vector3(1.5f, 0f, 0.5f);
+        door.transform.localPosition = new Vector3(1.5f, 0f, 1.5f);
         BoxCollider trigger = door.AddComponent<BoxCollider>();
         trigger.isTrigger = true;
         trigger.size = new Vector3(3f, 2f, 3f);

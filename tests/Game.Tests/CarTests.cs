@@ -65,16 +65,20 @@ public class CarTests
     }
 
     [Fact]
-    public void HitsLowerTheHealthAndTheNextOneBlowsTheCarUpIntoItsWreck()
+    public void ShotsAndHitsLowerTheHealthUntilTheCarBlowsUpIntoItsWreck()
     {
         Session game = Play(1);
         VehicleHealth health = Car.GetComponent<VehicleHealth>();
         Vector3 at = Car.position;
-        game.Run("move Player " + at.x + " 0 " + (at.z - 3f), "send Player MeleeDamageEnemy 0");
-        Assert.Equal(0f, health.vehicleHealth);
+        game.Run("move Player " + at.x + " 0 " + (at.z - 3f), "send HUD NextWeapon", "frames 5",
+            "send HUD press_Attack", "frames 10", "send HUD release_Attack");
+        Assert.InRange(health.vehicleHealth, 1f, 90f);
+        // A punch takes 100; the car stands until the next damage.
+        game.Run("send Player MeleeDamageEnemy 0");
+        Assert.True(health.vehicleHealth <= 0f);
         Assert.True(health.gameObject.activeSelf);
 
-        game.Run("send Player MeleeDamageEnemy 0", "frames 1");
+        game.Run("send HUD press_Attack", "frames 10", "send HUD release_Attack");
         Assert.False(health.gameObject.activeSelf);
         Assert.Equal(at, GameObject.Find("CarWreck(Clone)").transform.position);
     }
