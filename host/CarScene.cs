@@ -4,8 +4,8 @@ using UnityEngine.UI;
 
 /// <summary>
 /// The cars: the vehicle handler with the vehicle camera and the police car, the HUD's driving buttons, a car
-/// to drive beside the start of levels 1, 6, 10 and 15, the pursuer and police of level 6, the fleeing cop car of level 15
-/// and the race of level 10.
+/// to drive beside the start of levels 1, 6, 10 and 15, the pursuer and police of level 6, the race of level 10
+/// and the fleeing cop car of level 15.
 /// </summary>
 public static partial class Scenes
 {
@@ -39,9 +39,9 @@ public static partial class Scenes
         CarFollower(vehicles.policeVehicle);
 
         Transform[] levels = System.Array.ConvertAll(gameplay.levelSpawnHandler.levels, l => l.transform);
-        Transform car1 = DrivableCar(levels[0], wreck);
+        DrivableCar(levels[0], wreck);
+        DrivableCar(levels[9], wreck);
         Transform car6 = DrivableCar(levels[5], wreck);
-        Transform car10 = DrivableCar(levels[9], wreck);
         Transform car15 = DrivableCar(levels[14], wreck);
         // Empty until the player gets into a car.
         Engine.LeaveEmpty(vehicles, "playerVehicle");
@@ -57,13 +57,11 @@ public static partial class Scenes
         police.noOfCarsToSpawn = 1;
         police.carSpawnPoint = new[] { Make("PoliceSpawn", levels[5]).transform };
         police.carSpawnPoint[0].position = CarStart(levels[5], new Vector3(30f, 0f, -90f));
-        vehicles.enemyCarHandlers = new[] { police };
 
         // Level 15: the cop car flees along its route; catching it up plays the end cut scene.
         GameObject cop = CarBody("CopCar", levels[14], CarStart(levels[14], new Vector3(-3f, 0f, 40f)), wreck);
         cop.tag = "AI";
-        SmartAICar2_3 copDriver = cop.AddComponent<SmartAICar2_3>();
-        copDriver.maxSpeed = 5f;
+        cop.AddComponent<SmartAICar2_3>().maxSpeed = 5f;
         Transform route = Make("CopRoute", levels[14]).transform;
         Make("Point", route).transform.position = CarStart(levels[14], new Vector3(-3f, 0f, 400f));
         route.GetChild(0).gameObject.AddComponent<BoxCollider>().isTrigger = true;
@@ -110,7 +108,6 @@ public static partial class Scenes
             race.raceHandler.carsPauseScript[i] = racer.AddComponent<RigidbodyPause>();
             race.raceHandler.carsPauseScript[i].pause = true;
         }
-        vehicles.racerVehicles = new[] { levels[9].Find("Racer1").gameObject, levels[9].Find("Racer2").gameObject };
     }
 
     static GameObject CarButton(string name, Transform parent, string text)
