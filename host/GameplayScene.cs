@@ -28,6 +28,7 @@ public static partial class Scenes
         GameplayCameras(gameplay);
         GameplayHud(gameplay);
         GameplayFight(gameplay);
+        GameplayCars(gameplay);
     }
 
     /// <summary>A level object each (LevelData, LevelHandler, LevelObjectsHandler), the ground, the managers.</summary>
