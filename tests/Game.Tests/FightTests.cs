@@ -84,8 +84,6 @@ public class FightTests
     public void GangsterHitsKillThePlayerAndTheCrashMenuOpens()
     {
         Session game = Level1();
-        // On foot the player has no car: the field is unset in the game, not the engine's blank placeholder.
-        Gameplay.vehiclesHandler.playerVehicle = null;
         game.Run("move level1Gangster 100 0 1.5", "send level1Gangster MeleeDamageEnemy");
         Assert.Equal(90, Health.health);
         Assert.Equal(45f, HealthBar);
@@ -105,7 +103,6 @@ public class FightTests
     public void AShownCrossPromotionHandsBackToTheCrashMenuWhenClosed()
     {
         Session game = Level1();
-        Gameplay.vehiclesHandler.playerVehicle = null;
         Tapdaq.TapdaqManager.Instance.SetAvailable(Tapdaq.AdTypes.CPCategory, true);
         try
         {
