@@ -43,14 +43,9 @@ public static partial class Scenes
 
         // A parked car beside the ramp; its wreck (a prefab, kept under an inactive holder) takes its place and
         // blows apart when the car blows up.
-        GameObject car = Make("ParkedCar", level);
-        car.tag = "Vehicle";
-        car.transform.position = start + new Vector3(9f, 0.75f, 4f);
-        car.AddComponent<BoxCollider>().size = new Vector3(2f, 1.5f, 4f);
-        car.AddComponent<Rigidbody>().mass = 1000f;
         GameObject wreck = Make("ParkedCarWreck", Make("Prefabs", level, false).transform);
         wreck.AddComponent<CarExplosion>();
-        car.AddComponent<VehicleHealth>().CloneCar = wreck;
+        CarBody("ParkedCar", level, start + new Vector3(9f, 0f, 4f), wreck);
 
         GameObject crate = Make("Crate", level);
         crate.transform.position = start + new Vector3(-3f, 0f, 8f);

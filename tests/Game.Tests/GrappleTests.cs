@@ -144,7 +144,7 @@ public class GrappleTests
     public void AHeavyBodyIsNeitherDraggedNorClimbed()
     {
         Session game = Level1();
-        Throw(game, "109 1 4");
+        Throw(game, "109 1.2 4");
         Assert.Equal(GrappleMovement.None, Player.GetComponent<GrapplingHook>().grappleMovementType);
         game.Run("frames 20");
         Assert.Equal(Vector3.zero, Rope.GetPosition(1));
