@@ -29,6 +29,7 @@ public static partial class Scenes
         GameplayHud(gameplay);
         GameplayFight(gameplay);
         GameplayCars(gameplay);
+        GameplayGrapple(gameplay);
     }
 
     /// <summary>A level object each (LevelData, LevelHandler, LevelObjectsHandler), the ground, the managers.</summary>
