@@ -28,6 +28,8 @@ public static partial class Scenes
         GameplayCameras(gameplay);
         GameplayHud(gameplay);
         GameplayFight(gameplay);
+        GameplayCars(gameplay);
+        GameplayGrapple(gameplay);
         GameplayStory(gameplay);
     }
 
