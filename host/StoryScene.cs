@@ -151,7 +151,6 @@ public static partial class Scenes
     {
         GameObject player = gameplay.playerHandler.player;
         gameplay.gameObject.AddComponent<CallSystem>();
-        if (player.GetComponent<GrappleAndClimbingAnimationHandler>() == null) player.AddComponent<GrappleAndClimbingAnimationHandler>();
         player.AddComponent<PhoneCallBehaviour>().Phone = Make("Phone", player.transform, false);
     }
 
