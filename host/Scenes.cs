@@ -4,7 +4,7 @@ using UnityEngine;
 /// The game's scenes, in build order, built from the objects that the game's code looks up by field, name
 /// and tag. What is left unset gets the engine's blank placeholders.
 /// </summary>
-public static class Scenes
+public static partial class Scenes
 {
     public const string Menus = "MenusScene";
     public const string Gameplay = "0_1Gangster_sim 3_new 1";
@@ -44,6 +44,7 @@ public static class Scenes
         Make("GameManager").AddComponent<GameManager>();
         Make("SubMenusManager").AddComponent<SubMenusManager>();
         if (Object.FindObjectOfType<SoundManager>() == null) Sounds();
+        if (Object.FindObjectOfType<PlayerDataController>() == null) Profile();
 
         GameObject main = Make("MainMenu");
         Label("title", main.transform, "Main menu");
