@@ -55,17 +55,19 @@ public static class Host
                 a.SendMessage(w[2], arg);
                 break;
             case "touch":
+            case "leave":
                 if ((a = Find(w[1])) == null || (b = Find(w[2])) == null) break;
                 Collider ca = a.GetComponent<Collider>(), cb = b.GetComponent<Collider>();
+                string when = w[0] == "touch" ? "Enter" : "Exit";
                 if (ca.isTrigger || cb.isTrigger)
                 {
-                    a.SendMessage("OnTriggerEnter", cb, SendMessageOptions.DontRequireReceiver);
-                    b.SendMessage("OnTriggerEnter", ca, SendMessageOptions.DontRequireReceiver);
+                    a.SendMessage("OnTrigger" + when, cb, SendMessageOptions.DontRequireReceiver);
+                    b.SendMessage("OnTrigger" + when, ca, SendMessageOptions.DontRequireReceiver);
                 }
                 else
                 {
-                    a.SendMessage("OnCollisionEnter", new Collision(ca, cb), SendMessageOptions.DontRequireReceiver);
-                    b.SendMessage("OnCollisionEnter", new Collision(cb, ca), SendMessageOptions.DontRequireReceiver);
+                    a.SendMessage("OnCollision" + when, new Collision(ca, cb), SendMessageOptions.DontRequireReceiver);
+                    b.SendMessage("OnCollision" + when, new Collision(cb, ca), SendMessageOptions.DontRequireReceiver);
                 }
                 break;
             case "key": Input.SetKey(w[1], w[2] == "down"); break;
