@@ -36,4 +36,85 @@ public static partial class Scenes
         rank.rankData = new RankData[points.Length];
         for (int i = 0; i < points.Length; i++) rank.rankData[i] = new RankData(points[i], 100 * i, 5 * i, 30 * i);
     }
+
+    static GameObject Trigger(string name, Transform parent, Vector3 position, string tag)
+    {
+        GameObject go = Make(name, parent);
+        go.tag = tag;
+        go.transform.position = position;
+        go.AddComponent<BoxCollider>().isTrigger = true;
+        return go;
+    }
+
+    static SphereCollider Sphere(string name, Transform parent, float radius)
+    {
+        GameObject go = Make(name, parent);
+        go.layer = 2;   // Ignore Raycast: shots pass through the areas around the player
+        SphereCollider sphere = go.AddComponent<SphereCollider>();
+        sphere.isTrigger = true;
+        sphere.radius = radius;
+        return sphere;
+    }
+
+    static void Pedestrian(string name, Transform parent, Vector3 position, GangsterPedistrianSpwanner spawner, GameObject player)
+    {
+        GameObject go = Make(name, parent);
+        go.tag = "Pedistrian";
+        go.transform.position = position;
+        go.AddComponent<BoxCollider>().size = new Vector3(0.6f, 1.8f, 0.6f);
+        go.AddComponent<CapsuleCollider>().enabled = false;
+        go.AddComponent<Rigidbody>();
+        go.AddComponent<Animator>();
+        go.AddComponent<NavMeshAgent>().speed = 1.5f;
+        go.AddComponent<BehaviorDesigner.Runtime.BehaviorTree>().enabled = false;
+        HealthEnemy health = go.AddComponent<HealthEnemy>();
+        health.mesh = Make("Mesh", go.transform);
+        health.ragdoll = Make("Ragdoll", go.transform, false);
+        health.ragdoll.AddComponent<Rigidbody>();
+        health.ragdoll.AddComponent<AddForce>();
+        go.AddComponent<EnemyFightHandler>();
+        PedistrianScript script = go.AddComponent<PedistrianScript>();
+        script.spawner = spawner;
+        script.self = go;
+        script.target = player;
+    }
+
+    // The street beside level 1's start: two paths of points, their pedestrians, a civilian who runs away.
+    // The player carries the pedestrians' remove area and their spawner.
+    static void GameplayPedestrians(GameplayScript gameplay)
+    {
+        GameObject player = gameplay.playerHandler.player;
+        SphereCollider remove = Sphere("PedestriansRemove", player.transform, 60f);
+        remove.tag = "PedestriansRemove";
+        GangsterPedistrianSpwanner spawner = Sphere("PedestrianSpawner", player.transform, 20f).gameObject.AddComponent<GangsterPedistrianSpwanner>();
+        spawner.PedestrianRemover = remove;
+
+        GameObject root = Make("Pedestrians");
+        PedistriansHandler handler = root.AddComponent<PedistriansHandler>();
+        handler.spwannerScript = spawner;
+        handler.pedistrianPool = root.AddComponent<PedistriansPool>();
+        gameplay.pedistriansHandler = handler;
+        gameplay.levelsManager.PH = handler;
+
+        Vector3 street = new Vector3(100f, 0f, 0f);
+        Vector3[][] paths =
+        {
+            new[] { new Vector3(-30f, 0f, -25f), new Vector3(-30f, 0f, 0f), new Vector3(-30f, 0f, 25f) },
+            new[] { new Vector3(-30f, 0f, 25f), new Vector3(0f, 0f, 30f), new Vector3(30f, 0f, 25f) },
+        };
+        for (int p = 0; p < paths.Length; p++)
+        {
+            GameObject path = Make("PedestrianPath" + (p + 1), root.transform);
+            path.AddComponent<SWS.PathManager>();
+            for (int i = 0; i < paths[p].Length; i++) Trigger("Point" + (i + 1), path.transform, street + paths[p][i], "PedistrianPoint");
+            Pedestrian("Pedestrian" + (p + 1), root.transform, street + paths[p][0], spawner, player);
+        }
+
+        GameObject runaway = Trigger("RunawayPos", root.transform, street + new Vector3(-20f, 0f, -40f), "Vanish");
+        GameObject civilian = Make("Civilian", root.transform);
+        civilian.transform.position = street + new Vector3(-20f, 0f, -10f);
+        civilian.AddComponent<CapsuleCollider>();
+        civilian.AddComponent<NavMeshAgent>();
+        civilian.AddComponent<civilianScript>().target = runaway.transform;
+    }
 }
