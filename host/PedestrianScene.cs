@@ -110,11 +110,11 @@ public static partial class Scenes
             Pedestrian("Pedestrian" + (p + 1), root.transform, street + paths[p][0], spawner, player);
         }
 
-        GameObject runaway = Trigger("RunawayPos", root.transform, street + new Vector3(-20f, 0f, -40f), "Vanish");
+        Trigger("RunawayPos", root.transform, street + new Vector3(-20f, 0f, -40f), "Vanish");
         GameObject civilian = Make("Civilian", root.transform);
         civilian.transform.position = street + new Vector3(-20f, 0f, -10f);
         civilian.AddComponent<CapsuleCollider>();
         civilian.AddComponent<NavMeshAgent>();
-        civilian.AddComponent<civilianScript>().target = runaway.transform;
+        Engine.LeaveEmpty(civilian.AddComponent<civilianScript>(), "target");   // it finds RunawayPos by name
     }
 }
