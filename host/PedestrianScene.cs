@@ -61,7 +61,9 @@ public static partial class Scenes
         GameObject go = Make(name, parent);
         go.tag = "Pedistrian";
         go.transform.position = position;
-        go.AddComponent<BoxCollider>().size = new Vector3(0.6f, 1.8f, 0.6f);
+        BoxCollider hitBox = go.AddComponent<BoxCollider>();
+        hitBox.center = new Vector3(0f, 0.9f, 0f);
+        hitBox.size = new Vector3(0.6f, 1.8f, 0.6f);
         go.AddComponent<CapsuleCollider>().enabled = false;
         go.AddComponent<Rigidbody>();
         go.AddComponent<Animator>();
@@ -73,6 +75,7 @@ public static partial class Scenes
         health.ragdoll.AddComponent<Rigidbody>();
         health.ragdoll.AddComponent<AddForce>();
         go.AddComponent<EnemyFightHandler>();
+        go.AddComponent<ScoreManager>().humanType = ScoreManager.HumanType.Pedestrian;
         PedistrianScript script = go.AddComponent<PedistrianScript>();
         script.spawner = spawner;
         script.self = go;
