@@ -49,7 +49,7 @@ public static partial class Scenes
     static SphereCollider Sphere(string name, Transform parent, float radius)
     {
         GameObject go = Make(name, parent);
-        go.layer = 2;   // Ignore Raycast: shots pass through the areas around the player
+        go.layer = 2;   // Ignore Raycast: shots pass through the areas around the view
         SphereCollider sphere = go.AddComponent<SphereCollider>();
         sphere.isTrigger = true;
         sphere.radius = radius;
@@ -82,14 +82,16 @@ public static partial class Scenes
         script.target = player;
     }
 
-    // The street beside level 1's start: two paths of points, their pedestrians, a civilian who runs away.
-    // The player carries the pedestrians' remove area and their spawner.
+    // The street beside level 1's start: two paths of points, their pedestrians, a civilian who runs away;
+    // the drivable cars' hit trigger.
+    // The main camera, on foot and in a car, carries the pedestrians' remove area and their spawner.
     static void GameplayPedestrians(GameplayScript gameplay)
     {
         GameObject player = gameplay.playerHandler.player;
-        SphereCollider remove = Sphere("PedestriansRemove", player.transform, 60f);
+        Transform view = gameplay.mainCamera.transform;
+        SphereCollider remove = Sphere("PedestriansRemove", view, 60f);
         remove.tag = "PedestriansRemove";
-        GangsterPedistrianSpwanner spawner = Sphere("PedestrianSpawner", player.transform, 20f).gameObject.AddComponent<GangsterPedistrianSpwanner>();
+        GangsterPedistrianSpwanner spawner = Sphere("PedestrianSpawner", view, 20f).gameObject.AddComponent<GangsterPedistrianSpwanner>();
         spawner.PedestrianRemover = remove;
 
         GameObject root = Make("Pedestrians");
@@ -111,6 +113,13 @@ public static partial class Scenes
             path.AddComponent<SWS.PathManager>();
             for (int i = 0; i < paths[p].Length; i++) Trigger("Point" + (i + 1), path.transform, street + paths[p][i], "PedistrianPoint");
             Pedestrian("Pedestrian" + (p + 1), root.transform, street + paths[p][0], spawner, player);
+        }
+
+        // The drivable cars' bumper: the trigger that runs people over.
+        foreach (GameObject level in gameplay.levelSpawnHandler.levels)
+        {
+            Transform car = level.transform.Find("Car");
+            if (car != null) Trigger("VehicleHitTrigger", car, car.position + car.forward * 2.5f, "VehicleHitTrigger");
         }
 
         Trigger("RunawayPos", root.transform, street + new Vector3(-20f, 0f, -40f), "Vanish");

@@ -48,6 +48,29 @@ public class PedestrianTests
     }
 
     [Fact]
+    public void ACarFasterThanWalkingKillsAPedestrianWhoComesBackAtAPathPoint()
+    {
+        Session game = Play(1);
+        game.Run("touch Player Door", "send HUD onPressDriveButton", "frames 60",
+            "send Player PlayerAnimEventListener 5", "send Player PlayerAnimEventListener 1", "frames 100");
+        HealthEnemy pedestrian = Find("Pedestrian1").GetComponent<HealthEnemy>();
+        game.Run("touch Pedestrian1 VehicleHitTrigger");
+        Assert.Equal(100, pedestrian.health);
+
+        game.Run("send HUD onPressAccelerateForward", "frames 60", "touch Pedestrian1 VehicleHitTrigger", "frames 1");
+        Assert.Equal(0, pedestrian.health);
+        Assert.False(pedestrian.mesh.activeSelf);
+        Assert.Equal(1, Session.Find<GameplayScript>("Gameplay").civiliansDied);
+
+        game.Run("frames 100");
+        Assert.True(pedestrian.isAlive);
+        Assert.Equal(100, pedestrian.health);
+        Assert.True(OnAPathPoint(pedestrian.gameObject));
+        game.Run("frames 130");
+        Assert.True(pedestrian.mesh.activeSelf);
+    }
+
+    [Fact]
     public void APedestrianLeavingTheRemoveAreaIsRespawnedAtAPointNearThePlayer()
     {
         Session game = Play(1);
@@ -55,7 +78,7 @@ public class PedestrianTests
         game.Run("move Pedestrian2 100 0 150", "leave Pedestrian2 PedestriansRemove");
         Assert.True(pedestrian.GetComponent<PedistrianScript>().isRespawned);
         Assert.True(OnAPathPoint(pedestrian));
-        Assert.InRange(Vector3.Distance(pedestrian.transform.position, Find("Player").transform.position), 20f, 60f);
+        Assert.InRange(Vector3.Distance(pedestrian.transform.position, Find("MainCamera").transform.position), 20f, 60f);
     }
 
     [Fact]
@@ -64,11 +87,11 @@ public class PedestrianTests
         Session game = Play(1);
         GameObject pedestrian = Find("Pedestrian1");
         Vector3 at = pedestrian.transform.position;
-        game.Run("move Player 100 0 -200", "touch Pedestrian1 PedestrianPath1/Point1", "frames 150");
+        game.Run("move Player 100 0 -200", "frames 60", "touch Pedestrian1 PedestrianPath1/Point1", "frames 150");
         Assert.Equal(at, pedestrian.transform.position);
         Assert.False(pedestrian.GetComponent<PedistrianScript>().isRespawned);
 
-        game.Run("move Player 100 0 0", "frames 130");
+        game.Run("move Player 100 0 0", "frames 250");
         Assert.True(pedestrian.GetComponent<PedistrianScript>().isRespawned);
         Assert.True(OnAPathPoint(pedestrian));
     }
