@@ -62,9 +62,7 @@ public class LevelCompleteMenuLocalize : MonoBehaviour {
 	void Start () {
 		Debug.LogError (UserPrefs.currentLevel);
 		SingeltonBase<SoundManager>.Instance.LevelSuccessSound1 ();
-		// Invoke looks the method up by name, and this string differs from the method above, so
-		// nothing here mutes after the three second delay.
-		Invoke ("pausesound", 3);
+		Invoke ("puasesound", 3);
 
 		if (GameObject.FindGameObjectWithTag ("MiniMapCamera")) {
 			GameObject.FindGameObjectWithTag ("MiniMapCamera").SetActive (false);

@@ -129,6 +129,8 @@ public class LevelCrashMenuLocalize : MonoBehaviour {
 			// The popup registers itself as the current popup, so GameManager has a reference to
 			// it during the revive.
 			SingeltonBase<GameManager>.Instance.currentPopUp=this.gameObject;
+			UnityAdsHelper.isRewardedAd=true;
+			UnityAdsHelper.ShowAd("rewardedVideo");
 			Opsive.ThirdPersonController.EventHandler.ExecuteEvent<bool>(SingeltonBase<GameManager>.Instance.gameplayScript.playerHandler, "OnAllowGameplayInput", true);
 			DebugNew.Log("Retry Button Clicked!");
 			Camera.main. GetComponent <AudioListener> ().enabled = true;
