@@ -27,6 +27,7 @@ public static partial class Scenes
         GameplayPlayer(gameplay);
         GameplayCameras(gameplay);
         GameplayHud(gameplay);
+        GameplayMissions(gameplay);
     }
 
     /// <summary>A level object each (LevelData, LevelHandler, LevelObjectsHandler), the ground, the managers.</summary>

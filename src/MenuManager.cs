@@ -65,9 +65,14 @@ public class MenuManager : SingeltonBase<MenuManager>
         yield break;
     }
 
+    /// <summary>
+    /// A manager created outside MenusScene is hidden and outlives scene loads; it goes once the scene
+    /// is loading, so that back in MenusScene the menu scene's own manager is the instance again.
+    /// </summary>
     private void LoadGameplayScene()
     {
         SceneManager.LoadScene(GameplayScene);
+        Destroy(gameObject);
     }
 
     private void ShowMenu(int index)
