@@ -53,5 +53,60 @@ public static partial class Scenes
         CheckPoint first = Checkpoint(level, "Checkpoint", new Vector3(100f, 0f, 50f), CheckPointType.ActivateNextPoint, 50, "Walk to the marker");
         CheckPoint second = first.NextCheckpoint = Checkpoint(level, "Checkpoint2", new Vector3(100f, 0f, 100f), CheckPointType.ActivateNextPoint, 50, "Walk on to the next marker");
         second.NextCheckpoint = Checkpoint(level, "Checkpoint3", new Vector3(130f, 0f, 100f), CheckPointType.Collect, 100, "Pick up the package");
+
+        // Level 5: a checkpoint for each action: the uniform, the guards attacking, the boss taken hostage (or,
+        // with no gun, an ambush), then the money behind a fence, which ends the level.
+        level = LevelObject(gameplay, 5);
+        if (gameplay.PlrMat == null) gameplay.PlrMat = Make("PlayerMesh", player.transform);
+        gameplay.PlrMat.AddComponent<SkinnedMeshRenderer>();
+        CheckPoint uniform = Checkpoint(level, "Checkpoint", new Vector3(500f, 0f, 50f), CheckPointType.ChangeUniform, 100, "Put on the worker's uniform");
+        uniform.Uniform = new Material { name = "WorkerUniform" };
+        uniform.PlrMat = gameplay.PlrMat;
+        CheckPoint attack = uniform.NextCheckpoint = Checkpoint(level, "Checkpoint2", new Vector3(500f, 0f, 100f), CheckPointType.MakeGangstersAttack, 100, "Get into the boss's house");
+        attack.GangstersToAttack = new[] { Gangster("Guard1", level.transform, false, null), Gangster("Guard2", level.transform, false, null) };
+        CheckPoint hostage = attack.NextCheckpoint = Checkpoint(level, "Checkpoint3", new Vector3(500f, 0f, 150f), CheckPointType.TakeHostage, 100, "Take the boss hostage");
+        hostage.GangstersToAttack = new[] { Gangster("Boss", level.transform, true, null) };
+        hostage.GangstersToAttack[0].transform.position = new Vector3(500f, 0f, 155f);
+        CheckPoint money = hostage.NextCheckpoint = Checkpoint(level, "Checkpoint4", new Vector3(500f, 0f, 200f), CheckPointType.Collect, 200, "Collect the money");
+        money.isLevelComplete = true;
+        money.fence = Make("Fence", level.transform).AddComponent<Rigidbody>();
+        money.fence.isKinematic = true;
+        CheckPoint ambush = hostage.NonHostageCP = Checkpoint(level, "Ambush", new Vector3(500f, 0f, 150f), CheckPointType.MakeGangstersAttack, 0, "No gun: fight the boss's men");
+        ambush.GangstersToAttack = new[] { Gangster("Guard3", level.transform, false, null) };
+        ambush.NextCheckpoint = money;
+
+        // Level 12: plant the bomb on the boss's car, not the other one, then run before it goes off.
+        level = LevelObject(gameplay, 12);
+        Checkpoint(level, "Checkpoint", new Vector3(1200f, 0f, 50f), CheckPointType.Plant_Bomb, 100, "Find the boss's car and plant the bomb");
+        GameObject runAway = Trigger(level, "RunAway", new Vector3(1200f, 0f, 100f), 8f);
+        CheckpointObjectives runObjective = runAway.AddComponent<CheckpointObjectives>();
+        runObjective.objectivesText = "Run away before the bomb goes off";
+        runObjective.hudListner = hud;
+        GameObject wrongCar = Make("WrongCarScene", level.transform, false);
+        CutSceneCamera fail = wrongCar.AddComponent<CutSceneCamera>();
+        fail.islevelFail = true;
+        fail.HasTween = fail.HasDialogues = false;
+        fail.EndTime = 2f;
+        if (player.GetComponent<PhoneCallBehaviour>() == null) player.AddComponent<PhoneCallBehaviour>();
+        GameObject bossCar = BombCar(level, "BossCar", new Vector3(1200f, 0f, 100f), true, runAway, wrongCar);
+        BombCar(level, "OtherCar", new Vector3(1210f, 0f, 100f), false, runAway, wrongCar);
+        BombRunaway bomb = runAway.AddComponent<BombRunaway>();
+        bomb.bombObjectParent = bossCar;
+        bomb.bombDestroyObjects = new[] { bossCar.transform.Find("Body").gameObject };
+        bomb.explosionEffect = Make("BombExplosion", level.transform, false);
+    }
+
+    /// <summary>A parked car whose trigger plants the bomb: CarBombScript says whether it is the right car, BombCheck then opens success or fail.</summary>
+    static GameObject BombCar(GameObject level, string name, Vector3 at, bool right, GameObject success, GameObject fail)
+    {
+        GameObject car = Trigger(level, name, at);
+        car.SetActive(true);
+        car.AddComponent<Rigidbody>().isKinematic = true;
+        Make("Body", car.transform);
+        car.AddComponent<CarBombScript>().isCorrectCar = right;
+        BombCheck check = car.AddComponent<BombCheck>();
+        check.CheckpointSuccess = success;
+        check.CheckpointFail = fail;
+        return car;
     }
 }
