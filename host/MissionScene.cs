@@ -28,6 +28,8 @@ public static partial class Scenes
         point.checkPointType = type;
         point.coins = coins;
         point.NextObjective = objective;
+        // None unless set: no next checkpoint, and the player's mesh comes from the gameplay script.
+        foreach (string field in new[] { "NextCheckpoint", "NonHostageCP", "PlrMat" }) Engine.LeaveEmpty(point, field);
         return point;
     }
 
@@ -47,6 +49,7 @@ public static partial class Scenes
         GameObject player = gameplay.playerHandler.player;
         if (player.GetComponent<GrappleAndClimbingAnimationHandler>() == null) player.AddComponent<GrappleAndClimbingAnimationHandler>();
         if (player.GetComponent<Opsive.ThirdPersonController.RigidbodyCharacterController>() == null) player.AddComponent<Opsive.ThirdPersonController.RigidbodyCharacterController>();
+        if (player.GetComponent<Opsive.ThirdPersonController.CharacterHealth>() == null) player.AddComponent<Opsive.ThirdPersonController.CharacterHealth>();
 
         // Level 1: walk to the markers in order; the last one is picked up and ends the level.
         GameObject level = LevelObject(gameplay, 1);
@@ -61,7 +64,6 @@ public static partial class Scenes
         gameplay.PlrMat.AddComponent<SkinnedMeshRenderer>();
         CheckPoint uniform = Checkpoint(level, "Checkpoint", new Vector3(500f, 0f, 50f), CheckPointType.ChangeUniform, 100, "Put on the worker's uniform");
         uniform.Uniform = new Material { name = "WorkerUniform" };
-        uniform.PlrMat = gameplay.PlrMat;
         CheckPoint attack = uniform.NextCheckpoint = Checkpoint(level, "Checkpoint2", new Vector3(500f, 0f, 100f), CheckPointType.MakeGangstersAttack, 100, "Get into the boss's house");
         attack.GangstersToAttack = new[] { Gangster("Guard1", level.transform, false, null), Gangster("Guard2", level.transform, false, null) };
         CheckPoint hostage = attack.NextCheckpoint = Checkpoint(level, "Checkpoint3", new Vector3(500f, 0f, 150f), CheckPointType.TakeHostage, 100, "Take the boss hostage");
@@ -81,7 +83,7 @@ public static partial class Scenes
         GameObject runAway = Trigger(level, "RunAway", new Vector3(1200f, 0f, 100f), 8f);
         CheckpointObjectives runObjective = runAway.AddComponent<CheckpointObjectives>();
         runObjective.objectivesText = "Run away before the bomb goes off";
-        runObjective.hudListner = hud;
+        Engine.LeaveEmpty(runObjective, "hudListner");
         GameObject wrongCar = Make("WrongCarScene", level.transform, false);
         CutSceneCamera fail = wrongCar.AddComponent<CutSceneCamera>();
         fail.islevelFail = true;
@@ -101,7 +103,7 @@ public static partial class Scenes
     {
         GameObject car = Trigger(level, name, at);
         car.SetActive(true);
-        car.AddComponent<Rigidbody>().isKinematic = true;
+        car.AddComponent<Rigidbody>().mass = 1200f;
         Make("Body", car.transform);
         car.AddComponent<CarBombScript>().isCorrectCar = right;
         BombCheck check = car.AddComponent<BombCheck>();

@@ -1,0 +1,129 @@
+using UnityEngine;
+using Xunit;
+
+public class MissionTests
+{
+    /// <summary>The level chosen from the level selection as its button does, played past its objective panel.</summary>
+    static Session Play(int level)
+    {
+        var game = new Session();
+        game.Run("send MainMenu Play", "send MenuManager SwitchNextMenu");
+        UserPrefs.currentLevel = level;
+        game.Run("send MenuManager SwitchNextMenu", "frames 250", "send HUD OnPressObjectiveOK");
+        return game;
+    }
+
+    static GameObject InLevel(int level, string name) { return GameObject.Find("Levels").transform.Find("Level" + level + "/" + name).gameObject; }
+    static GameplayScript Gameplay { get { return Session.Find<GameplayScript>("Gameplay"); } }
+    static Animator PlayerAnimator { get { return Session.Find<Animator>("Player"); } }
+
+    [Fact]
+    public void CheckpointsInOrderPayShowTheNextObjectiveAndTheLastEndsLevelOne()
+    {
+        Session game = Play(1);
+        Assert.Contains("HUD/Objective/objText: Walk to the marker", game.Run("show"));
+
+        string first = game.Run("touch Player Checkpoint", "show");
+        Assert.Contains("coins: 50", first);
+        Assert.Contains("HUD/Objective/objText: Walk on to the next marker", first);
+        Assert.False(InLevel(1, "Checkpoint").activeSelf);
+        Assert.True(InLevel(1, "Checkpoint2").activeSelf);
+        Assert.False(InLevel(1, "Checkpoint3").activeSelf);
+
+        game.Run("touch Player Checkpoint2");
+        Assert.Contains("HUD/Objective/objText: Pick up the package", game.Run("show"));
+        string end = game.Run("touch Player Checkpoint3", "frames 179", "show");
+        Assert.Contains("state: GAMEPLAY", end);
+        Assert.True(PlayerAnimator.GetBool("Plant_Bomb"));
+        Assert.Contains("state: LEVELCOMPLETE", game.Run("frames 1", "show"));
+        // Level 1's pick-up ends the level before its coins.
+        Assert.Equal(100, UserPrefs.totalCoins);
+    }
+
+    [Fact]
+    public void EachCheckpointRunsItsAction()
+    {
+        Session game = Play(5);
+        game.Run("touch Player Checkpoint");
+        Assert.Equal("WorkerUniform", Gameplay.PlrMat.GetComponent<Renderer>().material.name);
+        Assert.True(PlayerHandler.isUniform);
+        Assert.True(PlayerAnimator.GetBool("Plant_Bomb"));
+
+        game.Run("touch Player Checkpoint2");
+        GameObject guard = InLevel(5, "Guard1");
+        Assert.True(guard.activeSelf && InLevel(5, "Guard2").activeSelf);
+        Assert.True(guard.GetComponent<BehaviorDesigner.Runtime.BehaviorTree>().enabled);
+        Assert.True(guard.GetComponent<GangsterFightHandler>().enabled);
+
+        // With a gun (the rifle is loaded), the boss gives up and the money is next.
+        game.Run("touch Player Checkpoint3");
+        Assert.True(Session.Find<Animator>("Boss").GetBool("HandUp"));
+        Assert.NotEqual(0, Session.Find<PlayerFightHandler>("Player").currentWeapon);
+        Assert.True(InLevel(5, "Checkpoint4").activeSelf);
+        Assert.False(InLevel(5, "Ambush").activeSelf);
+
+        string end = game.Run("touch Player Checkpoint4", "show");
+        Assert.Contains("coins: 500", end);
+        Assert.False(InLevel(5, "Fence").GetComponent<Rigidbody>().isKinematic);
+        Assert.Contains("state: LEVELCOMPLETE", game.Run("frames 180", "show"));
+
+        game = Play(12);
+        Assert.DoesNotContain("bombButton", game.Run("show"));
+        Assert.Contains("HUD/bombButton: Plant bomb", game.Run("touch Player Checkpoint", "show"));
+    }
+
+    [Fact]
+    public void WithoutAGunTheHostageCheckpointLeadsToTheAmbush()
+    {
+        Session game = Play(5);
+        PlayerFightHandler fight = Session.Find<PlayerFightHandler>("Player");
+        fight.assaultGunBullets = fight.shotGunBullets = fight.gatlingGunBullets = 0;
+        game.Run("touch Player Checkpoint", "touch Player Checkpoint2", "touch Player Checkpoint3");
+        Assert.Equal(0, fight.currentWeapon);
+        Assert.True(InLevel(5, "Ambush").activeSelf);
+        Assert.False(InLevel(5, "Checkpoint4").activeSelf);
+
+        Assert.Contains("HUD/Objective/objText: Collect the money", game.Run("touch Player Ambush", "show"));
+        Assert.True(InLevel(5, "Guard3").activeSelf);
+    }
+
+    [Fact]
+    public void TheBombOnTheRightCarStartsTheRunawayBombWhichExplodes()
+    {
+        Session game = Play(12);
+        string planted = game.Run("touch Player Checkpoint", "touch Player BossCar", "show");
+        Assert.Contains("GangsterEvent:BombPlantedOnCorrectCar:Level12", planted);
+        Assert.Contains("HUD/Objective/objText: Run away before the bomb goes off", planted);
+
+        Assert.Contains("HUD/timerLabel: 0 : 09", game.Run("touch Player RunAway", "frames 60", "show"));
+        game.Run("frames 545");
+        Assert.True(InLevel(12, "BossCar").GetComponent<Rigidbody>().velocity.y > 0f);
+        Assert.False(InLevel(12, "BossCar/Body").activeSelf);
+        Assert.Equal("explosionSound", Session.Find<AudioSource>("SoundManager/Effects").lastOneShot?.name);
+        Assert.Contains("state: LEVELCOMPLETE", game.Run("frames 180", "show"));
+    }
+
+    [Fact]
+    public void TheRunawayBombHurtsAPlayerWithinThirtyUnitsAndTheLevelGoesOn()
+    {
+        Session game = Play(12);
+        game.Run("touch Player Checkpoint", "move Player 1200 0 90", "touch Player BossCar", "touch Player RunAway", "frames 780");
+        Assert.Equal(0f, Session.Find<Opsive.ThirdPersonController.CharacterHealth>("Player").currentHealth);
+        Assert.Contains("state: GAMEPLAY", game.Run("show"));
+    }
+
+    [Fact]
+    public void TheBombOnTheWrongCarFailsTheLevel()
+    {
+        Session game = Play(12);
+        string planted = game.Run("touch Player Checkpoint", "touch Player OtherCar");
+        Assert.Contains("GangsterEvent:BombPlantedOnWrongCar:Level12", planted);
+        Assert.Equal(3, Gameplay.crashReason);
+        Assert.True(InLevel(12, "WrongCarScene").activeSelf);
+        Assert.False(InLevel(12, "RunAway").activeSelf);
+
+        string failed = game.Run("frames 320", "show");
+        Assert.Contains("state: CRASHED", failed);
+        Assert.Contains("LevelCrashMenuNew(Clone)/reasonText: Bomb planted on the wrong car!", failed);
+    }
+}
