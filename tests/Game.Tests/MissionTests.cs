@@ -10,7 +10,22 @@ public class MissionTests
         game.Run("send MainMenu Play", "send MenuManager SwitchNextMenu");
         UserPrefs.currentLevel = level;
         game.Run("send MenuManager SwitchNextMenu", "frames 250", "send HUD OnPressObjectiveOK");
+        Gameplay.vehiclesHandler.playerVehicle = null; // TEMP until issue 7
         return game;
+    }
+
+    /// <summary>Walks level 1's checkpoints; the level-complete view opens 3 s after the last.</summary>
+    static string CompleteLevelOne(Session game)
+    {
+        Gameplay.vehiclesHandler.playerVehicle = null; // TEMP until issue 7
+        return game.Run("touch Player Checkpoint", "touch Player Checkpoint2", "touch Player Checkpoint3", "frames 182", "show");
+    }
+
+    static string Fail(Session game, int reason)
+    {
+        Gameplay.vehiclesHandler.playerVehicle = null; // TEMP until issue 7
+        Gameplay.crashReason = reason;
+        return game.Run("send Gameplay LevelFailWithDelay", "frames 182", "show");
     }
 
     static GameObject InLevel(int level, string name) { return GameObject.Find("Levels").transform.Find("Level" + level + "/" + name).gameObject; }
@@ -125,5 +140,124 @@ public class MissionTests
         string failed = game.Run("frames 320", "show");
         Assert.Contains("state: CRASHED", failed);
         Assert.Contains("LevelCrashMenuNew(Clone)/reasonText: Bomb planted on the wrong car!", failed);
+    }
+
+    [Fact]
+    public void LevelCompleteOpensAfterTheCrossPromotionPaysUnlocksAndPauses()
+    {
+        Session game = Play(1);
+        UserPrefs.totalCash = 1000;
+        Gameplay.enemiesKilled = 2;
+        Gameplay.civiliansDied = 1;
+        string done = CompleteLevelOne(game);
+        Assert.Contains("Tapdaq: CPCategory cross-promotion not available", done);
+        Assert.Contains("state: LEVELCOMPLETE", done);
+        Assert.Contains("LevelComplete(Clone)/enemiedKilledTxt: 2", done);
+        Assert.Contains("LevelComplete(Clone)/civiliansDiedTxt: 1", done);
+        Assert.Contains("LevelComplete(Clone)/Star3Filled: *", done);
+        Assert.Contains("progression event: Complete:indoor:LevelComplete:Level1 score 3", done);
+        Assert.Equal(1400, UserPrefs.totalCash);
+        Assert.Equal(2, UserPrefs.unlockLevelsArrays[0]);
+        Assert.Equal(3, UserPrefs.starsAgainstLevel[0]);
+        Assert.Equal(0f, Time.timeScale);
+        Assert.DoesNotContain("HUD/", done);
+
+        string next = game.Run("send LevelComplete(Clone) bttnContinueClicked", "frames 61", "show");
+        Assert.Contains("LevelComplete:Level1:Continue", next);
+        Assert.Contains("LevelStart:Level2", next);
+        Assert.Equal(2, UserPrefs.currentLevel);
+        Assert.Equal(1f, Time.timeScale);
+    }
+
+    [Fact]
+    public void RetryReplaysAndHomeReturnsToAWorkingMainMenu()
+    {
+        Session game = Play(1);
+        CompleteLevelOne(game);
+        string again = game.Run("send LevelComplete(Clone) bttnRetry", "frames 61", "frames 250");
+        Assert.Contains("LevelStart:Level1", again);
+        Assert.Equal(1, UserPrefs.currentLevel);
+
+        CompleteLevelOne(game);
+        string home = game.Run("send LevelComplete(Clone) bttnHomeClicked", "frames 2", "show");
+        Assert.Contains("state: MAINMENU", home);
+        Assert.Contains("MainMenu/title: Main menu", home);
+        Assert.Equal(2, UserPrefs.currentLevel);
+        Assert.Contains("ModeSelection/title", game.Run("send MainMenu Play", "show"));
+    }
+
+    [Fact]
+    public void EveryThirdCompletionAsksFirstWhetherThePlayerEnjoysTheGame()
+    {
+        Session game = Play(1);
+        for (int i = 0; i < 2; i++)
+        {
+            Assert.Contains("LevelComplete(Clone)/title", CompleteLevelOne(game));
+            game.Run("send LevelComplete(Clone) bttnRetry", "frames 61", "frames 250");
+        }
+        string third = CompleteLevelOne(game);
+        Assert.Contains("state: LEVELENJOY", third);
+        Assert.Contains("LevelEnjoy(Clone)/title: Enjoying the game?", third);
+        Assert.DoesNotContain("LevelComplete(Clone)", third);
+        Assert.Equal(0f, AudioListener.volume);
+
+        string no = game.Run("send LevelEnjoy(Clone) onClickNo", "frames 1", "show");
+        Assert.Contains("state: LEVELCOMPLETE", no);
+        Assert.Contains("LevelComplete(Clone)/title", no);
+        Assert.True(UserPrefs.RateUsNeverClicked);
+        Assert.Equal(1f, AudioListener.volume);
+
+        game = Play(1);
+        UserPrefs.currentLevelForRateUs = 3;
+        CompleteLevelOne(game);
+        string yes = game.Run("send LevelEnjoy(Clone) onClickYes", "frames 1", "show");
+        Assert.Contains("state: RATEUS", yes);
+        Assert.Contains("LevelRateUs(Clone)/title: Rate us", yes);
+    }
+
+    [Fact]
+    public void TheCrashMenuNamesEachReasonAndRetryReloadsTheLevel()
+    {
+        Session game = Play(1);
+        string[] reasons = { "You Died!", "You were detected!", "You were caught!", "Bomb planted on the wrong car!" };
+        for (int reason = 0; reason < reasons.Length; reason++)
+        {
+            string failed = Fail(game, reason);
+            Assert.Contains("state: CRASHED", failed);
+            Assert.Contains("LevelCrashMenuNew(Clone)/reasonText: " + reasons[reason], failed);
+            Assert.Equal(0f, Time.timeScale);
+            string again = game.Run("send LevelCrashMenuNew(Clone) bttnRetry", "frames 61", "frames 250", "send HUD OnPressObjectiveOK", "show");
+            Assert.Contains("LevelStart:Level1", again);
+            Assert.Contains("state: GAMEPLAY", again);
+        }
+
+        Fail(game, 0);
+        string home = game.Run("send LevelCrashMenuNew(Clone) bttnHomeClicked", "frames 2", "show");
+        Assert.Contains("state: MAINMENU", home);
+        Assert.Contains("ModeSelection/title", game.Run("send MainMenu Play", "show"));
+    }
+
+    [Fact]
+    public void ReviveAsksForARewardedVideoAndResumesOnlyWithOne()
+    {
+        Session game = Play(1);
+        Fail(game, 0);
+        string none = game.Run("send LevelCrashMenuNew(Clone) btnRevive", "frames 1", "show");
+        Assert.Contains("RewardedVideos:Failed", none);
+        Assert.Contains("NoVideoAvailable(Clone)/title: No video available", none);
+        Assert.DoesNotContain("LevelCrashMenuNew(Clone)", none);
+
+        game = Play(1);
+        Fail(game, 0);
+        Tapdaq.TapdaqManager.Instance.SetAvailable(Tapdaq.AdTypes.Rewarded, true);
+        try
+        {
+            string revived = game.Run("send LevelCrashMenuNew(Clone) btnRevive", "frames 1", "show");
+            Assert.Contains("RewardedVideos:Success", revived);
+            Assert.Contains("state: GAMEPLAY", revived);
+            Assert.Contains("HUD/cash", revived);
+            Assert.Equal(1f, Time.timeScale);
+        }
+        finally { Tapdaq.TapdaqManager.Instance.SetAvailable(Tapdaq.AdTypes.Rewarded, false); }
     }
 }
