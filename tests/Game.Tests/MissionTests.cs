@@ -10,20 +10,17 @@ public class MissionTests
         game.Run("send MainMenu Play", "send MenuManager SwitchNextMenu");
         UserPrefs.currentLevel = level;
         game.Run("send MenuManager SwitchNextMenu", "frames 250", "send HUD OnPressObjectiveOK");
-        Gameplay.vehiclesHandler.playerVehicle = null; // TEMP until issue 7
         return game;
     }
 
     /// <summary>Walks level 1's checkpoints; the level-complete view opens 3 s after the last.</summary>
     static string CompleteLevelOne(Session game)
     {
-        Gameplay.vehiclesHandler.playerVehicle = null; // TEMP until issue 7
         return game.Run("touch Player Checkpoint", "touch Player Checkpoint2", "touch Player Checkpoint3", "frames 182", "show");
     }
 
     static string Fail(Session game, int reason)
     {
-        Gameplay.vehiclesHandler.playerVehicle = null; // TEMP until issue 7
         Gameplay.crashReason = reason;
         return game.Run("send Gameplay LevelFailWithDelay", "frames 182", "show");
     }
