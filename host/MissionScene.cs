@@ -3,8 +3,8 @@ using UnityEngine.UI;
 
 /// <summary>
 /// The missions of the gameplay scene: the HUD's objective line and bomb button, the tutorial message box,
-/// and the levels' checkpoints (level 1 in order, level 5's actions), the checkpoint route (level 7), the
-/// destination (level 8) and the bomb cars (level 12).
+/// and the levels' checkpoints (level 1 in order, level 3's stop for the car, level 5's actions), the checkpoint
+/// route (level 7), the destination (level 8) and the bomb cars (level 12).
 /// </summary>
 public static partial class Scenes
 {
@@ -57,6 +57,19 @@ public static partial class Scenes
         CheckPoint second = first.NextCheckpoint = Checkpoint(level, "Checkpoint2", new Vector3(100f, 0f, 100f), CheckPointType.ActivateNextPoint, 50, "Walk on to the next marker");
         second.NextCheckpoint = Checkpoint(level, "Checkpoint3", new Vector3(130f, 0f, 100f), CheckPointType.Collect, 100, "Pick up the package");
 
+        // Level 3: the car driven to the final spot stops there and the player gets out; then on foot home.
+        GameObject wreck = gameplay.vehiclesHandler.policeVehicle.GetComponent<VehicleHealth>().CloneCar;
+        level = LevelObject(gameplay, 3);
+        Transform car = DrivableCar(level.transform, wreck);
+        // The car's body collider, two levels below its rigidbody, as the car prefab holds it.
+        GameObject body = Make("Body", Make("Colliders", car).transform);
+        body.tag = "Vehicle";
+        body.AddComponent<BoxCollider>().size = new Vector3(2f, 1.6f, 4.5f);
+        CheckPoint spot = Checkpoint(level, "Checkpoint", new Vector3(300f, 0f, 50f), CheckPointType.exitCar, 100, "Drive the car to the final spot");
+        spot.dontDisable = true;
+        spot.NextCheckpoint = Checkpoint(level, "Checkpoint2", new Vector3(310f, 0f, 60f), CheckPointType.None, 100, "Walk to your house");
+        spot.NextCheckpoint.isLevelComplete = true;
+
         // Level 5: a checkpoint for each action: the uniform, the guards attacking, the boss taken hostage (or,
         // with no gun, an ambush), then the money behind a fence, which ends the level.
         level = LevelObject(gameplay, 5);
@@ -76,6 +89,25 @@ public static partial class Scenes
         CheckPoint ambush = hostage.NonHostageCP = Checkpoint(level, "Ambush", new Vector3(500f, 0f, 150f), CheckPointType.MakeGangstersAttack, 0, "No gun: fight the boss's men");
         ambush.GangstersToAttack = new[] { Gangster("Guard3", level.transform, false, null) };
         ambush.NextCheckpoint = money;
+
+        // Level 7: a route of three points for the car; the last one completes the level.
+        level = LevelObject(gameplay, 7);
+        DrivableCar(level.transform, wreck);
+        CheckPointsHandler route = Make("Route", level.transform).AddComponent<CheckPointsHandler>();
+        for (int i = 1; i <= 3; i++)
+        {
+            GameObject point = Trigger(level, "Point" + i, new Vector3(700f, 0f, 40f * i), 8f);
+            point.transform.SetParent(route.transform, true);
+            point.SetActive(true);
+            point.AddComponent<OffscreenLocator>().hmel = hud;
+            point.AddComponent<CheckPointObject>();
+            Label("Marker", point.transform, "marker");
+        }
+
+        // Level 8: the car delivered to the destination.
+        level = LevelObject(gameplay, 8);
+        DrivableCar(level.transform, wreck);
+        Trigger(level, "Destination", new Vector3(800f, 0f, 100f), 8f).AddComponent<StartPointController>().gameObject.SetActive(true);
 
         // Level 12: plant the bomb on the boss's car, not the other one, then run before it goes off.
         level = LevelObject(gameplay, 12);

@@ -13,6 +13,18 @@ public class MissionTests
         return game;
     }
 
+    /// <summary>Standing by the level's car, Drive walks the player to the door; the animation events put them in.</summary>
+    static Session GetIn(int level)
+    {
+        Session game = Play(level);
+        game.Run("touch Player Door", "send HUD onPressDriveButton", "frames 60",
+            "send Player PlayerAnimEventListener 5", "send Player PlayerAnimEventListener 1", "frames 100");
+        Assert.Equal("Door", Player.parent.name);
+        return game;
+    }
+
+    static Transform Player { get { return GameObject.Find("Player").transform; } }
+
     /// <summary>Walks level 1's checkpoints; the level-complete view opens 3 s after the last.</summary>
     static string CompleteLevelOne(Session game)
     {
@@ -97,6 +109,55 @@ public class MissionTests
 
         Assert.Contains("HUD/Objective/objText: Collect the money", game.Run("touch Player Ambush", "show"));
         Assert.True(InLevel(5, "Guard3").activeSelf);
+    }
+
+    [Fact]
+    public void TheStopForTheCarHoldsItAndTakesThePlayerOut()
+    {
+        Session game = GetIn(3);
+        Rigidbody car = GameObject.Find("Car").GetComponent<Rigidbody>();
+        string stopped = game.Run("touch Car/Colliders/Body Checkpoint", "frames 1", "show");
+        Assert.True(car.isKinematic);
+        Assert.Null(Player.parent);
+        Assert.Contains("HUD/ExitBtn/Hint: Get out", stopped);
+        Assert.Contains("HUD/Objective/objText: Walk to your house", stopped);
+        game.Run("frames 91");
+        Assert.False(car.isKinematic);
+    }
+
+    [Fact]
+    public void TheRouteDrivenInOrderMovesTheMarkerOnAndItsLastPointEndsTheLevel()
+    {
+        Session game = GetIn(7);
+        string Marker(int i) => "Levels/Level7/Route/Point" + i + "/Marker: marker";
+        Assert.Contains(Marker(1), game.Run("show"));
+        // Out of order, or on foot, a point doesn't count.
+        game.Run("touch Car Point2", "touch Player Point1", "frames 40");
+        Assert.Contains(Marker(1), game.Run("show"));
+
+        string next = game.Run("touch Car Point1", "frames 40", "show");
+        Assert.Contains(Marker(2), next);
+        Assert.DoesNotContain(Marker(1), next);
+        Assert.Equal("checkpointSound", Session.Find<AudioSource>("SoundManager/Effects").lastOneShot?.name);
+
+        game.Run("touch Car Point2", "frames 40", "touch Car Point3", "frames 2");
+        Assert.Null(Player.parent);
+        Assert.DoesNotContain("marker", game.Run("show"));
+        Assert.Contains("state: LEVELCOMPLETE", game.Run("frames 181", "show"));
+    }
+
+    [Fact]
+    public void TheDestinationCompletesItsLevelWhenTheCarArrives()
+    {
+        Session game = GetIn(8);
+        game.Run("touch Player Destination");
+        Assert.NotNull(GameObject.Find("Destination"));
+
+        game.Run("touch Car Destination", "frames 1");
+        Assert.Null(GameObject.Find("Destination"));
+        Assert.Null(Player.parent);
+        Assert.False(Player.GetComponent<Opsive.ThirdPersonController.RigidbodyCharacterController>().enabled);
+        Assert.Contains("state: LEVELCOMPLETE", game.Run("frames 183", "show"));
     }
 
     [Fact]
