@@ -47,7 +47,6 @@ public static partial class Scenes
         gameplay.tutorialManger = tutorial;
 
         GameObject player = gameplay.playerHandler.player;
-        if (player.GetComponent<GrappleAndClimbingAnimationHandler>() == null) player.AddComponent<GrappleAndClimbingAnimationHandler>();
         if (player.GetComponent<Opsive.ThirdPersonController.RigidbodyCharacterController>() == null) player.AddComponent<Opsive.ThirdPersonController.RigidbodyCharacterController>();
         if (player.GetComponent<Opsive.ThirdPersonController.CharacterHealth>() == null) player.AddComponent<Opsive.ThirdPersonController.CharacterHealth>();
 
@@ -73,8 +72,11 @@ public static partial class Scenes
         // Level 5: a checkpoint for each action: the uniform, the guards attacking, the boss taken hostage (or,
         // with no gun, an ambush), then the money behind a fence, which ends the level.
         level = LevelObject(gameplay, 5);
-        if (gameplay.PlrMat == null) gameplay.PlrMat = Make("PlayerMesh", player.transform);
-        gameplay.PlrMat.AddComponent<SkinnedMeshRenderer>();
+        if (gameplay.PlrMat == null)
+        {
+            gameplay.PlrMat = Make("PlayerMesh", player.transform);
+            gameplay.PlrMat.AddComponent<SkinnedMeshRenderer>();
+        }
         CheckPoint uniform = Checkpoint(level, "Checkpoint", new Vector3(500f, 0f, 50f), CheckPointType.ChangeUniform, 100, "Put on the worker's uniform");
         uniform.Uniform = new Material { name = "WorkerUniform" };
         CheckPoint attack = uniform.NextCheckpoint = Checkpoint(level, "Checkpoint2", new Vector3(500f, 0f, 100f), CheckPointType.MakeGangstersAttack, 100, "Get into the boss's house");
@@ -96,8 +98,7 @@ public static partial class Scenes
         CheckPointsHandler route = Make("Route", level.transform).AddComponent<CheckPointsHandler>();
         for (int i = 1; i <= 3; i++)
         {
-            GameObject point = Trigger(level, "Point" + i, new Vector3(700f, 0f, 40f * i), 8f);
-            point.transform.SetParent(route.transform, true);
+            GameObject point = Trigger(route.gameObject, "Point" + i, new Vector3(700f, 0f, 40f * i), 8f);
             point.SetActive(true);
             point.AddComponent<OffscreenLocator>().hmel = hud;
             point.AddComponent<CheckPointObject>();
@@ -121,7 +122,6 @@ public static partial class Scenes
         fail.islevelFail = true;
         fail.HasTween = fail.HasDialogues = false;
         fail.EndTime = 2f;
-        if (player.GetComponent<PhoneCallBehaviour>() == null) player.AddComponent<PhoneCallBehaviour>();
         GameObject bossCar = BombCar(level, "BossCar", new Vector3(1200f, 0f, 100f), true, runAway, wrongCar);
         BombCar(level, "OtherCar", new Vector3(1210f, 0f, 100f), false, runAway, wrongCar);
         BombRunaway bomb = runAway.AddComponent<BombRunaway>();
