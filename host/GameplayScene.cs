@@ -30,6 +30,7 @@ public static partial class Scenes
         GameplayFight(gameplay);
         GameplayCars(gameplay);
         GameplayGrapple(gameplay);
+        GameplayMissions(gameplay);
         GameplayPedestrians(gameplay);
     }
 
