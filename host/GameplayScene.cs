@@ -31,6 +31,7 @@ public static partial class Scenes
         GameplayCars(gameplay);
         GameplayGrapple(gameplay);
         GameplayMissions(gameplay);
+        GameplayPedestrians(gameplay);
     }
 
     /// <summary>A level object each (LevelData, LevelHandler, LevelObjectsHandler), the ground, the managers.</summary>

@@ -68,6 +68,7 @@ public static partial class Scenes
         Make("GameManager").AddComponent<GameManager>();
         if (Object.FindObjectOfType<SubMenusManager>() == null) Make("SubMenusManager").AddComponent<SubMenusManager>();
         if (Object.FindObjectOfType<SoundManager>() == null) Sounds();
+        if (Object.FindObjectOfType<PlayerDataController>() == null) Profile();
 
         GameObject main = Make("MainMenu");
         Label("title", main.transform, "Main menu");
