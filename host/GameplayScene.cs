@@ -30,6 +30,8 @@ public static partial class Scenes
         GameplayFight(gameplay);
         GameplayCars(gameplay);
         GameplayGrapple(gameplay);
+        GameplayMissions(gameplay);
+        GameplayPedestrians(gameplay);
         GameplayStory(gameplay);
     }
 

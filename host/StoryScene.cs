@@ -6,8 +6,8 @@ using UnityEngine.UI;
 
 /// <summary>
 /// The story and the tutorial: the HUD's dialogue, bribe and tutorial parts, the phone, the player's clothes,
-/// a gangster to talk to and bribe (level 6), the cut-scene cameras (levels 2, 7, 15, 16, 17), the comics
-/// (levels 8 and 20) and the tutorial objects of levels 1 to 3.
+/// a gangster to talk to and bribe (level 6), the cut-scene cameras (levels 2, 7, 15, 16, 17), a comic
+/// (level 20) and the tutorial objects of levels 1 to 3.
 /// </summary>
 public static partial class Scenes
 {
@@ -21,8 +21,6 @@ public static partial class Scenes
         (17, 5, false, false), (17, 12, true, false)
     };
 
-    static readonly int[] ComicLevels = { 8, 20 };
-
     static void GameplayStory(GameplayScript gameplay)
     {
         HUDMenuEventListner hud = gameplay.hudListner;
@@ -32,14 +30,15 @@ public static partial class Scenes
         StoryTutorial(gameplay, hud, levels);
         StoryDialoguePanels(hud);
         StoryPhone(gameplay);
-        StoryClothes(gameplay, levels);
+        StoryClothes(gameplay);
         // The body a killed gangster leaves (a template), pushed away from the player.
         GameObject ragdoll = Make("StoryRagdoll", null, false);
         ragdoll.AddComponent<Rigidbody>();
         ragdoll.AddComponent<AddForce>();
         StoryBribe(levels[5], ragdoll);
         foreach (var scene in CutScenes) StoryCutScene(levels[scene.level - 1], scene.kills, scene.end, scene.fail, ragdoll);
-        foreach (int level in ComicLevels) StoryComic(levels[level - 1], hud);
+        // Level 20 (the cars to rob, shown in pictures) opens with a comic.
+        StoryComic(levels[19], hud);
     }
 
     /// <summary>A HUD part that another area may have built already.</summary>
@@ -85,8 +84,8 @@ public static partial class Scenes
     static void StoryTutorial(GameplayScript gameplay, HUDMenuEventListner hud, Transform[] levels)
     {
         Transform t = hud.transform;
-        TutorialManager tutorial = Make("TutorialManager").AddComponent<TutorialManager>();
-        gameplay.tutorialManger = tutorial;
+        // The missions' tutorial manager, with its message box, if they built it.
+        TutorialManager tutorial = gameplay.tutorialManger ?? (gameplay.tutorialManger = Make("Tutorial").AddComponent<TutorialManager>());
         tutorial.TouchPad = StoryHudPart(ref hud.touchpad, "touchpad", t);
         tutorial.JoyStick = hud.mJoystick.gameObject;
         tutorial.FightBtn = hud.AttackHandBtn;
@@ -94,8 +93,11 @@ public static partial class Scenes
         tutorial.FlyOnBtn = hud.FlyOnBtn;
         tutorial.FlyOffBtn = StoryHudPart(ref hud.FlyOffBtn, "FlyOffBtn", t);
         tutorial.DriveBtn = StoryHudPart(ref hud.driveEnterBtn, "driveEnterBtn", t);
-        tutorial.MessageBox = Make("TutorialMessageBox", t, false);
-        tutorial.MessageText = UiText("MessageText", tutorial.MessageBox.transform);
+        if (tutorial.MessageBox == null)
+        {
+            tutorial.MessageBox = Make("MessageBox", t, false);
+            tutorial.MessageText = UiText("MessageText", tutorial.MessageBox.transform);
+        }
 
         tutorial.TouchPadHand = StoryText("TouchPadHand", tutorial.TouchPad.transform, InstructionTextContainer.instructions_1[1], false);
         tutorial.JoystickPointer = StoryText("JoystickPointer", tutorial.JoyStick.transform, InstructionTextContainer.instructions_1[3], false);
@@ -155,10 +157,10 @@ public static partial class Scenes
     }
 
     /// <summary>
-    /// The player's body wears the player's material; the clothes are its textures. Level 9 starts in the
-    /// worker's uniform; on level 13 a checkpoint puts on the cop's.
+    /// The player's body (the missions' player mesh, if they built it) wears the player's material; the clothes
+    /// are its textures. Level 9 starts in the worker's uniform.
     /// </summary>
-    static void StoryClothes(GameplayScript gameplay, Transform[] levels)
+    static void StoryClothes(GameplayScript gameplay)
     {
         GameObject player = gameplay.playerHandler.player;
         TextureName[] names = { TextureName.NormalTexture, TextureName.WorkerTexture, TextureName.CopTexture, TextureName.ChaffeurUniform };
@@ -169,18 +171,13 @@ public static partial class Scenes
         clothes.Textures = textures;
         clothes.PlayerMaterial = material;
 
-        GameObject body = Make("Body", player.transform);
-        body.AddComponent<SkinnedMeshRenderer>().sharedMaterial = material;
-        body.AddComponent<SkinChanger>().WorkerUniform = new Material { name = "WorkerUniform", mainTexture = textures[1].Texture };
-        gameplay.PlrMat = body;
-
-        Vector3 start = levels[12].GetComponent<LevelData>().StartPosition.position;
-        CheckPoint uniform = StoryCheckPoint("UniformPoint", levels[12], start + new Vector3(0f, 0f, 8f), true);
-        uniform.checkPointType = CheckPointType.ChangeUniform;
-        uniform.PlayerTextureToChange = TextureName.CopTexture;
-        uniform.Uniform = material;
-        uniform.PlrMat = body;
-        uniform.HasObjective = false;
+        if (gameplay.PlrMat == null)
+        {
+            gameplay.PlrMat = Make("PlayerMesh", player.transform);
+            gameplay.PlrMat.AddComponent<SkinnedMeshRenderer>();
+        }
+        gameplay.PlrMat.GetComponent<Renderer>().sharedMaterial = material;
+        gameplay.PlrMat.AddComponent<SkinChanger>().WorkerUniform = new Material { name = "WorkerUniform", mainTexture = textures[1].Texture };
     }
 
     /// <summary>

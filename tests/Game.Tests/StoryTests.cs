@@ -15,7 +15,7 @@ public class StoryTests
 
     static HUDMenuEventListner Hud { get { return Session.Find<HUDMenuEventListner>("HUD"); } }
     static BribeGangster Gangster { get { return Session.Find<BribeGangster>("BribeGangster"); } }
-    static TutorialManager Tutorial { get { return Session.Find<TutorialManager>("TutorialManager"); } }
+    static TutorialManager Tutorial { get { return Session.Find<TutorialManager>("Tutorial"); } }
     static bool Shown(string name) { return GameObject.Find(name) != null; }
 
     [Fact]
@@ -159,24 +159,23 @@ public class StoryTests
     }
 
     [Fact]
-    public void TheUniformCheckpointPutsTheCopTextureOnThePlayersMaterial()
+    public void TheUniformCheckpointPutsTheWorkerTextureOnThePlayersMaterial()
     {
-        Session game = Play(13);
+        Session game = Play(5);
         Material material = Session.Find<CharacterClothHandler>("Player").PlayerMaterial;
         Assert.Equal("NormalTexture", material.mainTexture.name);
-        game.Run("touch Player UniformPoint");
-        Assert.Equal("CopTexture", material.mainTexture.name);
-        Assert.Same(material, Session.Find<Renderer>("Player/Body").material);
+        game.Run("touch Player Checkpoint");
+        Assert.Equal("WorkerTexture", material.mainTexture.name);
         Assert.True(PlayerHandler.isUniform);
     }
 
     [Fact]
     public void AComicHidesTheHudPageByPageUntilClosed()
     {
-        Session game = Play(8);
+        Session game = Play(20);
         Assert.False(Shown("HUD"));
-        Assert.Contains("Page1/caption: Level8 comic, page 1", game.Run("show"));
-        Assert.Contains("Page2/caption: Level8 comic, page 2", game.Run("key Mouse0 down", "frames 1", "key Mouse0 up", "frames 1", "show"));
+        Assert.Contains("Page1/caption: Level20 comic, page 1", game.Run("show"));
+        Assert.Contains("Page2/caption: Level20 comic, page 2", game.Run("key Mouse0 down", "frames 1", "key Mouse0 up", "frames 1", "show"));
         Assert.Contains("Comic/Close: Play", game.Run("key Mouse0 down", "frames 1", "key Mouse0 up", "show"));
         game.Run("send Comic KillME", "frames 1");
         Assert.True(Shown("HUD"));
