@@ -32,6 +32,7 @@ public static partial class Scenes
         GameplayGrapple(gameplay);
         GameplayMissions(gameplay);
         GameplayPedestrians(gameplay);
+        GameplayStory(gameplay);
     }
 
     /// <summary>A level object each (LevelData, LevelHandler, LevelObjectsHandler), the ground, the managers.</summary>

@@ -79,6 +79,7 @@ public static partial class Scenes
         }
         CheckPoint uniform = Checkpoint(level, "Checkpoint", new Vector3(500f, 0f, 50f), CheckPointType.ChangeUniform, 100, "Put on the worker's uniform");
         uniform.Uniform = new Material { name = "WorkerUniform" };
+        uniform.PlayerTextureToChange = TextureName.WorkerTexture;
         CheckPoint attack = uniform.NextCheckpoint = Checkpoint(level, "Checkpoint2", new Vector3(500f, 0f, 100f), CheckPointType.MakeGangstersAttack, 100, "Get into the boss's house");
         attack.GangstersToAttack = new[] { Gangster("Guard1", level.transform, false, null), Gangster("Guard2", level.transform, false, null) };
         CheckPoint hostage = attack.NextCheckpoint = Checkpoint(level, "Checkpoint3", new Vector3(500f, 0f, 150f), CheckPointType.TakeHostage, 100, "Take the boss hostage");
