@@ -88,7 +88,8 @@ public static class Host
     {
         GameManager game = SingeltonBase<GameManager>.Instance;
         Console.WriteLine("state: " + game.GetCurrentGameState() + "  coins: " + UserPrefs.totalCoins + "  cash: " + UserPrefs.totalCash);
-        var objects = Engine.LiveObjects().Where(go => go.activeInHierarchy).ToList();
+        // A switched-off canvas shows nothing of what is under it.
+        var objects = Engine.LiveObjects().Where(go => go.activeInHierarchy && go.GetComponentsInParent<Canvas>().All(c => c.enabled)).ToList();
         Console.WriteLine("screen: " + string.Join(", ", objects.Where(go => go.transform.parent == null && go.hideFlags == HideFlags.None).Select(go => go.name)));
         foreach (GameObject go in objects)
         {

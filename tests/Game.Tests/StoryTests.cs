@@ -81,7 +81,7 @@ public class StoryTests
         var phone = Session.Find<PhoneCallBehaviour>("Player");
         game.Run("send Gameplay TriggerPhoneCall 1", "frames 61");
         Assert.Equal("phoneRingSound", Session.Find<SoundManager>("SoundManager").gamePlayEffectsSource.lastOneShot.name);
-        Assert.False(Session.Find<Canvas>("HUD").enabled);
+        Assert.DoesNotContain("HUD/cashLbl", game.Run("show"));
 
         game.Run("frames 240");
         Assert.True(phone.isOnCall);
@@ -94,7 +94,7 @@ public class StoryTests
         Assert.False(animator.GetBool("AttendPhoneCall"));
         game.Run("send Player HidePhone");
         Assert.False(phone.Phone.activeSelf);
-        Assert.True(Session.Find<Canvas>("HUD").enabled);
+        Assert.Contains("HUD/cashLbl", game.Run("show"));
     }
 
     /// <summary>Kills the level's gangsters from the first, each brought before the player's fists.</summary>
