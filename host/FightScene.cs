@@ -7,11 +7,11 @@ using UnityEngine.UI;
 /// </summary>
 public static partial class Scenes
 {
-    /// <summary>A gangster as its prefab holds it: tag Gangster, AI, health, fight handler, hit boxes.</summary>
-    static GameObject Gangster(string name, Transform parent, bool active, GameObject ragdoll)
+    /// <summary>A person's body: hit boxes, rigidbody, animator, agent and its behaviour tree (switched off).</summary>
+    static GameObject Person(string name, string tag, Transform parent, bool active)
     {
         GameObject go = Make(name, parent, active);
-        go.tag = "Gangster";
+        go.tag = tag;
         BoxCollider hitBox = go.AddComponent<BoxCollider>();
         hitBox.center = new Vector3(0f, 0.9f, 0f);
         hitBox.size = new Vector3(0.6f, 1.8f, 0.6f);
@@ -20,6 +20,13 @@ public static partial class Scenes
         go.AddComponent<Animator>();
         go.AddComponent<NavMeshAgent>();
         go.AddComponent<BehaviorDesigner.Runtime.BehaviorTree>().enabled = false;
+        return go;
+    }
+
+    /// <summary>A gangster as its prefab holds it: tag Gangster, AI, health, fight handler, hit boxes.</summary>
+    static GameObject Gangster(string name, Transform parent, bool active, GameObject ragdoll)
+    {
+        GameObject go = Person(name, "Gangster", parent, active);
         go.AddComponent<HealthEnemy>().ragdoll = ragdoll;
         go.AddComponent<GangsterScript>();
         go.AddComponent<GangsterFightHandler>();

@@ -58,17 +58,9 @@ public static partial class Scenes
 
     static void Pedestrian(string name, Transform parent, Vector3 position, GangsterPedistrianSpwanner spawner, GameObject player)
     {
-        GameObject go = Make(name, parent);
-        go.tag = "Pedistrian";
+        GameObject go = Person(name, "Pedistrian", parent, true);
         go.transform.position = position;
-        BoxCollider hitBox = go.AddComponent<BoxCollider>();
-        hitBox.center = new Vector3(0f, 0.9f, 0f);
-        hitBox.size = new Vector3(0.6f, 1.8f, 0.6f);
-        go.AddComponent<CapsuleCollider>().enabled = false;
-        go.AddComponent<Rigidbody>();
-        go.AddComponent<Animator>();
-        go.AddComponent<NavMeshAgent>().speed = 1.5f;
-        go.AddComponent<BehaviorDesigner.Runtime.BehaviorTree>().enabled = false;
+        go.GetComponent<NavMeshAgent>().speed = 1.5f;
         HealthEnemy health = go.AddComponent<HealthEnemy>();
         health.mesh = Make("Mesh", go.transform);
         health.ragdoll = Make("Ragdoll", go.transform, false);

@@ -4,19 +4,10 @@ using Xunit;
 
 public class CarTests
 {
-    static Session Play(int level)
-    {
-        var game = new Session();
-        game.Run("send MainMenu Play", "send MenuManager SwitchNextMenu");
-        UserPrefs.currentLevel = level;
-        game.Run("send MenuManager SwitchNextMenu", "frames 250");
-        return game;
-    }
-
     /// <summary>Standing by the car, Drive walks the player to the door; the animation events close it behind.</summary>
     static Session GetIn(int level)
     {
-        Session game = Play(level);
+        Session game = Session.Play(level);
         game.Run("touch Player Door", "send HUD onPressDriveButton", "frames 60",
             "send Player PlayerAnimEventListener 5", "send Player PlayerAnimEventListener 1", "frames 100");
         return game;
@@ -31,7 +22,7 @@ public class CarTests
     [Fact]
     public void ThePlayerGetsInDrivesAndGetsOutBesideTheCar()
     {
-        Session game = Play(1);
+        Session game = Session.Play(1);
         Assert.DoesNotContain("DriveBtn", game.Run("show"));
         Assert.Contains("HUD/DriveBtn/Hint: Drive", game.Run("touch Player Door", "show"));
 
@@ -67,7 +58,7 @@ public class CarTests
     [Fact]
     public void ShotsAndHitsLowerTheHealthUntilTheCarBlowsUpIntoItsWreck()
     {
-        Session game = Play(1);
+        Session game = Session.Play(1);
         VehicleHealth health = Car.GetComponent<VehicleHealth>();
         Vector3 at = Car.position;
         game.Run("move Player " + at.x + " 0 " + (at.z - 3f), "send HUD NextWeapon", "frames 5",
@@ -102,7 +93,7 @@ public class CarTests
     [Fact]
     public void RespawnLiftsTheFlippedCarUprightOnlyWithThePlayerInIt()
     {
-        Session game = Play(1);
+        Session game = Session.Play(1);
         Vector3 at = Car.position;
         game.Run("send HUD onPressRespawn");
         Assert.Equal(at, Car.position);
@@ -119,7 +110,7 @@ public class CarTests
     [Fact]
     public void ThePursuerWithinEightUnitsCatchesThePlayer()
     {
-        Session game = Play(6);
+        Session game = Session.Play(6);
         string caught = game.Run("frames 1100");
         Assert.Contains("GangsterEvent:CarEscapeUnsuccessful:Level6", caught);
         Assert.Equal(2, Session.Find<GameplayScript>("Gameplay").crashReason);

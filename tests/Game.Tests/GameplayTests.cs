@@ -4,26 +4,6 @@ using Xunit;
 
 public class GameplayTests
 {
-    /// <summary>
-    /// Goes from the main menu to the level selection and chooses the level as its button does
-    /// (LevelSelectionMenuListnerNew.OnClick: currentLevel, then the next menu, the loading screen).
-    /// </summary>
-    static Session ChooseLevel(int level)
-    {
-        var game = new Session();
-        game.Run("send MainMenu Play", "send MenuManager SwitchNextMenu");
-        UserPrefs.currentLevel = level;
-        game.Run("send MenuManager SwitchNextMenu");
-        return game;
-    }
-
-    static Session Play(int level)
-    {
-        Session game = ChooseLevel(level);
-        game.Run("frames 250");
-        return game;
-    }
-
     static Transform Player { get { return GameObject.Find("Player").transform; } }
     // Read through the jetpack: the tutorial hides the fly button while flying.
     static Image FuelBar { get { return Session.Find<PlayerHandler>("Player").LeftJectPackEffect.GetComponent<JetPackCountDown>().RefillBar; } }
@@ -33,7 +13,7 @@ public class GameplayTests
     [Fact]
     public void ChoosingLevelOneLoadsTheLevelWithItsHud()
     {
-        Session game = ChooseLevel(1);
+        Session game = Session.ChooseLevel(1);
         UserPrefs.totalCash = 1500;
         string loading = game.Run("show", "frames 30", "show");
         Assert.Contains("Loading/title: Loading", loading);
@@ -52,7 +32,7 @@ public class GameplayTests
     [Fact]
     public void TheObjectivePanelHoldsTheGameUntilOk()
     {
-        Session game = Play(7);
+        Session game = Session.Play(7);
         Assert.Contains("objectiveText: " + InstructionTextContainer.objectives[6], game.Run("send HUD OnPressObjectiveBtn", "show"));
         Vector3 at = Player.position;
         game.Run("axis VerticalJoystick 1", "frames 30");
@@ -65,16 +45,16 @@ public class GameplayTests
     [Fact]
     public void ATimedLevelCountsDownOnTheHud()
     {
-        Session game = Play(10);
+        Session game = Session.Play(10);
         Assert.Contains("HUD/timerLabel: 1 : 56", game.Run("show"));
         Assert.Contains("HUD/timerLabel: 1 : 46", game.Run("frames 600", "show"));
-        Assert.DoesNotContain("timerLabel", Play(9).Run("show"));
+        Assert.DoesNotContain("timerLabel", Session.Play(9).Run("show"));
     }
 
     [Fact]
     public void TheJoystickMovesAndTurnsThePlayer()
     {
-        Session game = Play(1);
+        Session game = Session.Play(1);
         Vector3 start = Player.position;
         game.Run("axis VerticalJoystick 1", "frames 60");
         Assert.InRange(Player.position.z - start.z, 4.5f, 5.5f);
@@ -88,7 +68,7 @@ public class GameplayTests
     [Fact]
     public void FlyingBurnsTheJetpackFuelUntilItLands()
     {
-        Session game = Play(6);
+        Session game = Session.Play(6);
         game.Run("send HUD OnPressFly True", "axis Mouse Y 1", "frames 30", "axis Mouse Y 0", "axis VerticalJoystick 1", "frames 60");
         Assert.True(Flying);
         Assert.True(Player.position.y > 1f);
@@ -108,7 +88,7 @@ public class GameplayTests
     [Fact]
     public void TheJetpackHasNoFuelGaugeInTheTutorials()
     {
-        Session game = Play(1);
+        Session game = Session.Play(1);
         game.Run("send HUD OnPressFly True", "frames 700");
         Assert.True(Flying);
         Assert.False(FuelBar.enabled);
@@ -117,7 +97,7 @@ public class GameplayTests
     [Fact]
     public void TouchingTheGroundEndsTheFlightAfterTheTutorials()
     {
-        Session game = Play(6);
+        Session game = Session.Play(6);
         game.Run("send HUD OnPressFly True", "frames 10", "touch Player Ground");
         Assert.False(Flying);
     }
@@ -125,7 +105,7 @@ public class GameplayTests
     [Fact]
     public void PauseOpensThePauseMenuAndMutes()
     {
-        Session game = Play(1);
+        Session game = Session.Play(1);
         Assert.False(MusicMuted);
         string paused = game.Run("send HUD onClickPauseButton", "show");
         Assert.Contains("state: PAUSED", paused);

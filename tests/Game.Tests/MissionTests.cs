@@ -6,10 +6,8 @@ public class MissionTests
     /// <summary>The level chosen from the level selection as its button does, played past its objective panel.</summary>
     static Session Play(int level)
     {
-        var game = new Session();
-        game.Run("send MainMenu Play", "send MenuManager SwitchNextMenu");
-        UserPrefs.currentLevel = level;
-        game.Run("send MenuManager SwitchNextMenu", "frames 250", "send HUD OnPressObjectiveOK");
+        Session game = Session.Play(level);
+        game.Run("send HUD OnPressObjectiveOK");
         return game;
     }
 

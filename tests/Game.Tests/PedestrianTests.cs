@@ -6,15 +6,6 @@ using Xunit;
 
 public class PedestrianTests
 {
-    static Session Play(int level)
-    {
-        var game = new Session();
-        game.Run("send MainMenu Play", "send MenuManager SwitchNextMenu");
-        UserPrefs.currentLevel = level;
-        game.Run("send MenuManager SwitchNextMenu", "frames 250");
-        return game;
-    }
-
     static GameObject Find(string name) { return GameObject.Find(name); }
 
     static List<GameObject> PathPoints(string path)
@@ -35,7 +26,7 @@ public class PedestrianTests
     [Fact]
     public void APedestrianTakesThePathOfEachPointItReaches()
     {
-        Session game = Play(1);
+        Session game = Session.Play(1);
         game.Run("touch Pedestrian1 PedestrianPath1/Point1");
         Assert.True(Find("Pedestrian1").GetComponent<BehaviorTree>().enabled);
         Assert.Equal(PathPoints("PedestrianPath1").OrderBy(p => p.name), TargetPoints("Pedestrian1").OrderBy(p => p.name));
@@ -50,7 +41,7 @@ public class PedestrianTests
     [Fact]
     public void ACarFasterThanWalkingKillsAPedestrianWhoComesBackAtAPathPoint()
     {
-        Session game = Play(1);
+        Session game = Session.Play(1);
         game.Run("touch Player Door", "send HUD onPressDriveButton", "frames 60",
             "send Player PlayerAnimEventListener 5", "send Player PlayerAnimEventListener 1", "frames 100");
         HealthEnemy pedestrian = Find("Pedestrian1").GetComponent<HealthEnemy>();
@@ -73,7 +64,7 @@ public class PedestrianTests
     [Fact]
     public void APedestrianLeavingTheRemoveAreaIsRespawnedAtAPointNearThePlayer()
     {
-        Session game = Play(1);
+        Session game = Session.Play(1);
         GameObject pedestrian = Find("Pedestrian2");
         game.Run("move Pedestrian2 100 0 150", "leave Pedestrian2 PedestriansRemove");
         Assert.True(pedestrian.GetComponent<PedistrianScript>().isRespawned);
@@ -84,7 +75,7 @@ public class PedestrianTests
     [Fact]
     public void APointFarFromThePlayerRespawnsThePedestrianOnceAPointIsInReach()
     {
-        Session game = Play(1);
+        Session game = Session.Play(1);
         GameObject pedestrian = Find("Pedestrian1");
         Vector3 at = pedestrian.transform.position;
         game.Run("move Player 100 0 -200", "frames 60", "touch Pedestrian1 PedestrianPath1/Point1", "frames 150");
@@ -99,7 +90,7 @@ public class PedestrianTests
     [Fact]
     public void ACivilianRunsToTheRunawayPointAndVanishesThere()
     {
-        Session game = Play(1);
+        Session game = Session.Play(1);
         GameObject civilian = Find("Civilian");
         Vector3 runaway = Find("RunawayPos").transform.position;
         float left = Vector3.Distance(civilian.transform.position, runaway);

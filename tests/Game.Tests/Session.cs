@@ -47,5 +47,26 @@ public sealed class Session
         return writer.ToString();
     }
 
+    /// <summary>
+    /// Goes from the main menu to the level selection and chooses the level as its button does
+    /// (LevelSelectionMenuListnerNew.OnClick: currentLevel, then the next menu, the loading screen).
+    /// </summary>
+    public static Session ChooseLevel(int level)
+    {
+        var game = new Session();
+        game.Run("send MainMenu Play", "send MenuManager SwitchNextMenu");
+        UserPrefs.currentLevel = level;
+        game.Run("send MenuManager SwitchNextMenu");
+        return game;
+    }
+
+    /// <summary>The chosen level, loaded and handed over to gameplay.</summary>
+    public static Session Play(int level)
+    {
+        Session game = ChooseLevel(level);
+        game.Run("frames 250");
+        return game;
+    }
+
     public static T Find<T>(string name) where T : Component { return GameObject.Find(name).GetComponent<T>(); }
 }

@@ -4,15 +4,6 @@ using Xunit;
 
 public class StoryTests
 {
-    static Session Play(int level)
-    {
-        var game = new Session();
-        game.Run("send MainMenu Play", "send MenuManager SwitchNextMenu");
-        UserPrefs.currentLevel = level;
-        game.Run("send MenuManager SwitchNextMenu", "frames 250");
-        return game;
-    }
-
     static HUDMenuEventListner Hud { get { return Session.Find<HUDMenuEventListner>("HUD"); } }
     static BribeGangster Gangster { get { return Session.Find<BribeGangster>("BribeGangster"); } }
     static TutorialManager Tutorial { get { return Session.Find<TutorialManager>("Tutorial"); } }
@@ -21,7 +12,7 @@ public class StoryTests
     [Fact]
     public void TheDialogueTriggerPlaysTheGangstersLinesInTurn()
     {
-        Session game = Play(6);
+        Session game = Session.Play(6);
         string first = game.Run("touch Player DialogueTrigger", "frames 10", "show");
         Assert.Contains("dialogueText: Stop right there. Nobody walks past us for free.", first);
         Assert.Contains("dialoguePanel/speakerImage: (them)", first);
@@ -41,7 +32,7 @@ public class StoryTests
     [Fact]
     public void ABribeIsPaidOnlyFromThePriceUpToTheCoinsHeld()
     {
-        Session game = Play(6);
+        Session game = Session.Play(6);
         UserPrefs.totalCoins = 100;
         game.Run("touch Player BribeGangster");
         Assert.True(Shown("HUD/bribePanel/bribeButton"));
@@ -67,7 +58,7 @@ public class StoryTests
     [Fact]
     public void TheBackColliderMakesAnUnbribedGangsterFight()
     {
-        Session game = Play(6);
+        Session game = Session.Play(6);
         game.Run("touch Player BackCollider");
         Assert.True(Session.Find<GangsterFightHandler>("BribeGangster").enabled);
         Assert.True(Session.Find<BehaviorTree>("BribeGangster").enabled);
@@ -76,7 +67,7 @@ public class StoryTests
     [Fact]
     public void APhoneCallRingsHidesTheHudAndGivesItBack()
     {
-        Session game = Play(6);
+        Session game = Session.Play(6);
         var animator = Session.Find<Animator>("Player");
         var phone = Session.Find<PhoneCallBehaviour>("Player");
         game.Run("send Gameplay TriggerPhoneCall 1", "frames 61");
@@ -107,7 +98,7 @@ public class StoryTests
     [Fact]
     public void KillingTheLevelsGangstersPlaysItsCutSceneThenEndsTheLevel()
     {
-        Session game = Play(2);
+        Session game = Session.Play(2);
         Kill(game, 2, 1, 1);
         Assert.False(Shown("CutScene1"));
 
@@ -124,7 +115,7 @@ public class StoryTests
     [Fact]
     public void ACutSceneFlaggedToFailFailsTheLevel()
     {
-        Session game = Play(16);
+        Session game = Session.Play(16);
         Kill(game, 16, 1, 7);
         Assert.True(Shown("CutScene1"));
         Assert.Contains("state: CRASHED", game.Run("send HUD ZZnextDialogue", "send HUD ZZnextDialogue", "frames 200", "show"));
@@ -133,7 +124,7 @@ public class StoryTests
     [Fact]
     public void LevelOneShowsTheTouchpadThenTheJoystickStepAsThePlayerDoesEach()
     {
-        Session game = Play(1);
+        Session game = Session.Play(1);
         Assert.Contains("HUD/touchpad/TouchPadHand: Swipe On Screen To Adjust Camera", game.Run("show"));
         Assert.False(Shown("HUD/AttackHandBtn"));
 
@@ -151,7 +142,7 @@ public class StoryTests
     [Fact]
     public void LevelThreesFightPointShowsTheWeaponButton()
     {
-        Session game = Play(3);
+        Session game = Session.Play(3);
         Assert.Equal(TutorialManager.TutorialState.DriveIn, Tutorial.tutorialState);
         game.Run("touch Player FightPoint");
         Assert.Equal(TutorialManager.TutorialState.Shoot, Tutorial.tutorialState);
@@ -161,7 +152,7 @@ public class StoryTests
     [Fact]
     public void TheUniformCheckpointPutsTheWorkerTextureOnThePlayersMaterial()
     {
-        Session game = Play(5);
+        Session game = Session.Play(5);
         Material material = Session.Find<CharacterClothHandler>("Player").PlayerMaterial;
         Assert.Equal("NormalTexture", material.mainTexture.name);
         game.Run("touch Player Checkpoint");
@@ -172,7 +163,7 @@ public class StoryTests
     [Fact]
     public void AComicHidesTheHudPageByPageUntilClosed()
     {
-        Session game = Play(20);
+        Session game = Session.Play(20);
         Assert.False(Shown("HUD"));
         Assert.Contains("Page1/caption: Level20 comic, page 1", game.Run("show"));
         Assert.Contains("Page2/caption: Level20 comic, page 2", game.Run("key Mouse0 down", "frames 1", "key Mouse0 up", "frames 1", "show"));
