@@ -12,9 +12,8 @@ public static partial class Scenes
     static void GameplayCars(GameplayScript gameplay)
     {
         GameObject player = gameplay.playerHandler.player;
-        // The catch cut scene ends through the HUD's FinishDialogue, which asks the player's phone.
+        // The catch cut scene ends through the HUD's FinishDialogue, which asks the player's phone (the story's).
         if (player.GetComponent<GrappleAndClimbingAnimationHandler>() == null) player.AddComponent<GrappleAndClimbingAnimationHandler>();
-        if (player.GetComponent<PhoneCallBehaviour>() == null) player.AddComponent<PhoneCallBehaviour>();
 
         HUDMenuEventListner hud = gameplay.hudListner;
         hud.driveEnterBtn = CarButton("DriveBtn", hud.transform, "Drive");

@@ -41,8 +41,7 @@ public static partial class Scenes
     }
 
     /// <summary>
-    /// Two panels of twelve level buttons, named by their level number. Back has a manager of its own,
-    /// since Back destroys the object that carries it.
+    /// Two panels of twelve level buttons, named by their level number.
     /// </summary>
     static GameObject LevelSelection()
     {
@@ -51,7 +50,6 @@ public static partial class Scenes
         LevelSelectionMenuManager manager = levels.AddComponent<LevelSelectionMenuManager>();
         manager.coinsLabel = Label("coinsLabel", levels.transform, "");
         manager.coinsLabel.gameObject.AddComponent<CoinsLabel>();
-        Make("Back", levels.transform).AddComponent<LevelSelectionMenuManager>();
         manager.LevelPanel1 = Make("LevelPanel1", levels.transform);
         manager.LevelPanel2 = Make("LevelPanel2", levels.transform, false);
         for (int level = 1; level <= 24; level++)

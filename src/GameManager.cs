@@ -198,6 +198,8 @@ public class GameManager : SingeltonBase<GameManager>
 			{
 				SetGameState (GameState.LEVELENJOY);
 				state = GameState.LEVELENJOY;
+				// The completion that asks counts too, so the next ask is three completions later.
+				UserPrefs.currentLevelForRateUs ++;
 			}
 			
 		}

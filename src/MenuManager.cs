@@ -15,6 +15,12 @@ public class MenuManager : SingeltonBase<MenuManager>
     /// </summary>
     public GameObject[] menus = new GameObject[0];
 
+    /// <summary>
+    /// Inactive copies of the hidden menus as the scene set them up: a menu that is destroyed when
+    /// it closes (level selection's Back) is made again from its copy the next time it is shown.
+    /// </summary>
+    private GameObject[] copies;
+
     private int currentMenu;
 
     /// <summary>
@@ -28,9 +34,15 @@ public class MenuManager : SingeltonBase<MenuManager>
             return;
         }
         currentMenu = 0;
+        copies = new GameObject[menus.Length];
         for (int i = 0; i < menus.Length; i++)
         {
             menus[i].SetActive(i == currentMenu);
+            if (i != currentMenu)
+            {
+                copies[i] = Instantiate(menus[i]);
+                copies[i].name = menus[i].name;
+            }
         }
         SingeltonBase<GameManager>.Instance.ChangeState(GameManager.GameState.MAINMENU);
         SingeltonBase<SoundManager>.Instance.PlayMenuBgSound();
@@ -79,6 +91,11 @@ public class MenuManager : SingeltonBase<MenuManager>
     {
         menus[currentMenu].SetActive(false);
         currentMenu = index;
+        if (menus[currentMenu] == null)
+        {
+            menus[currentMenu] = Instantiate(copies[currentMenu]);
+            menus[currentMenu].name = copies[currentMenu].name;
+        }
         menus[currentMenu].SetActive(true);
     }
 }

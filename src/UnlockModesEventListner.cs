@@ -1,8 +1,9 @@
 using UnityEngine;
 
 /// <summary>
-/// The UnlockModes pop-up: a locked game mode is unlocked by watching a rewarded video
-/// (GameManager.UpdateUnityAdStatus opens it in state UNLOCKMODES).
+/// The UnlockModes and UnlockLevelMenuNew pop-ups: a locked game mode or level is unlocked by
+/// watching a rewarded video (GameManager.UpdateUnityAdStatus unlocks it in state UNLOCKMODES or
+/// LOCKEDLEVELUNLOCK).
 /// </summary>
 public class UnlockModesEventListner : MonoBehaviour
 {

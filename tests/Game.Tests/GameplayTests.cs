@@ -103,13 +103,38 @@ public class GameplayTests
     }
 
     [Fact]
-    public void PauseOpensThePauseMenuAndMutes()
+    public void PauseFreezesPlayUntilResume()
     {
-        Session game = Session.Play(1);
-        Assert.False(MusicMuted);
-        string paused = game.Run("send HUD onClickPauseButton", "show");
+        Session game = Session.Play(10);
+        Vector3 at = Player.position;
+        string paused = game.Run("send HUD onClickPauseButton", "axis VerticalJoystick 1", "frames 120", "axis VerticalJoystick 0", "show");
         Assert.Contains("state: PAUSED", paused);
         Assert.Contains("PauseMenu(Clone)", paused);
+        Assert.Contains("HUD/timerLabel: 1 : 56", paused);
+        Assert.Equal(at, Player.position);
         Assert.True(MusicMuted);
+
+        string resumed = game.Run("send PauseMenu(Clone) Resume", "frames 60", "show");
+        Assert.Contains("state: GAMEPLAY", resumed);
+        Assert.DoesNotContain("PauseMenu(Clone)", resumed);
+        Assert.Contains("HUD/timerLabel: 1 : 55", resumed);
+        Assert.False(MusicMuted);
+        Assert.Contains("state: PAUSED", game.Run("send HUD onClickPauseButton", "show"));
+    }
+
+    [Fact]
+    public void PauseSettingsReturnToThePauseAndHomeLeavesTheLevel()
+    {
+        Session game = Session.Play(1);
+        game.Run("send HUD onClickPauseButton", "send PauseMenu(Clone) Settings", "frames 1");
+        string back = game.Run("send LevelSettings(Clone) HideMenu", "frames 1", "show");
+        Assert.Contains("state: PAUSED", back);
+        Assert.Contains("PauseMenu(Clone)", back);
+        Assert.DoesNotContain("LevelSettings(Clone)", back);
+
+        Assert.Contains("state: MAINMENU", game.Run("send PauseMenu(Clone) Home", "frames 2", "show"));
+        string again = game.Run("send MainMenu Play", "send ModeSelection NormalModeClicked", "send LevelSelection/LevelPanel1/1 OnClick", "frames 250", "show");
+        Assert.Contains("LevelStart:Level1", again);
+        Assert.Contains("state: GAMEPLAY", again);
     }
 }

@@ -63,6 +63,12 @@ public class MenuTests
 
         Assert.Contains("UnlockLevelMenuNew(Clone)", game.Run("send LevelSelection/LevelPanel1/2 OnClick", "show"));
         Assert.Equal(GameManager.GameState.LOCKEDLEVELUNLOCK, State());
+        Assert.Contains("NoVideoAvailable(Clone)", game.Run("send UnlockLevelMenuNew(Clone) WatchVideo", "frames 1", "show"));
+        Assert.Equal(1, UserPrefs.unlockLevelsArrays[0]);
+        string closed = game.Run("send NoVideoAvailable(Clone) No", "send LevelSelection/LevelPanel1/2 OnClick", "frames 1",
+            "send UnlockLevelMenuNew(Clone) Close", "frames 1", "show");
+        Assert.Contains("LevelSelection/title", closed);
+        Assert.DoesNotContain("(Clone)", closed);
 
         UserPrefs.currentLevel = 5;
         Assert.Contains("Loading/title", game.Run("send LevelSelection/LevelPanel1/1 OnClick", "show"));
@@ -80,7 +86,13 @@ public class MenuTests
 
         game.Run("send LevelSelection Shop");
         Assert.Equal(GameManager.GameState.STORE, State());
-        Assert.Contains("ModeSelection/title", game.Run("send LevelSelection/Back Back", "frames 1", "show"));
+        for (int visit = 2; visit <= 3; visit++)
+        {
+            string modes = game.Run("send LevelSelection Back", "frames 1", "show");
+            Assert.Contains("ModeSelection/title", modes);
+            Assert.DoesNotContain("LevelSelection", modes);
+            Assert.Contains("LevelSelection/LevelPanel1/1: 1", game.Run("send ModeSelection NormalModeClicked", "frames 1", "show"));
+        }
     }
 
     [Fact]
@@ -149,6 +161,7 @@ public class MenuTests
         string screen = game.Run("send MainMenu FreeCoins", "show");
         Assert.Contains("RewardedVideos:Failed", screen);
         Assert.Contains("NoVideoAvailable(Clone)", screen);
+        Assert.Contains("state: MAINMENU  coins: 0", game.Run("send NoVideoAvailable(Clone) No", "frames 1", "show"));
 
         UserPrefs.isAllUnlocked = true;
         Assert.DoesNotContain("UnlockAllPopup(Clone)", game.Run("send MainMenu onClickUnlockAll", "frames 1", "show"));
@@ -163,7 +176,7 @@ public class MenuTests
         var game = AtLevels();
         game.Run("send LevelSelection/LevelPanel1/2 OnClick");
         TapdaqManager.Instance.SetAvailable(AdTypes.Rewarded, true);
-        try { UnityAdsHelper.ShowAd("rewardedVideo"); }
+        try { game.Run("send UnlockLevelMenuNew(Clone) WatchVideo", "frames 1"); }
         finally { TapdaqManager.Instance.SetAvailable(AdTypes.Rewarded, false); }
         Assert.Equal(2, UserPrefs.unlockLevelsArrays[0]);
         Assert.False(Session.Find<LevelSelectionMenuListnerNew>("LevelSelection/LevelPanel1/2").lockedSprite.activeSelf);

@@ -272,6 +272,35 @@ public class MissionTests
     }
 
     [Fact]
+    public void RatingOpensTheStorePageThenTheLevelCompleteAndLaterAsksAgainThreeCompletionsOn()
+    {
+        Session game = Play(1);
+        UserPrefs.currentLevelForRateUs = 3;
+        CompleteLevelOne(game);
+        string rated = game.Run("send LevelEnjoy(Clone) onClickYes", "send LevelRateUs(Clone) onClickRate", "frames 1", "show");
+        Assert.Contains("Application.OpenURL: market://details?id=" + Application.identifier, rated);
+        Assert.Contains("state: LEVELCOMPLETE", rated);
+        Assert.Contains("LevelComplete(Clone)/title", rated);
+        Assert.Equal(400, UserPrefs.totalCash);
+        Assert.Equal(2, UserPrefs.unlockLevelsArrays[0]);
+        game.Run("send LevelComplete(Clone) bttnRetry", "frames 61", "frames 250");
+        Assert.Contains("state: LEVELCOMPLETE", CompleteLevelOne(game));
+
+        game = Play(1);
+        UserPrefs.currentLevelForRateUs = 3;
+        CompleteLevelOne(game);
+        Assert.Contains("state: LEVELCOMPLETE", game.Run("send LevelEnjoy(Clone) onClickYes", "send LevelRateUs(Clone) onClickLater", "frames 1", "show"));
+        Assert.False(UserPrefs.isRatesUS);
+        for (int i = 0; i < 2; i++)
+        {
+            game.Run("send LevelComplete(Clone) bttnRetry", "frames 61", "frames 250");
+            Assert.Contains("state: LEVELCOMPLETE", CompleteLevelOne(game));
+        }
+        game.Run("send LevelComplete(Clone) bttnRetry", "frames 61", "frames 250");
+        Assert.Contains("state: LEVELENJOY", CompleteLevelOne(game));
+    }
+
+    [Fact]
     public void TheCrashMenuNamesEachReasonAndRetryReloadsTheLevel()
     {
         Session game = Play(1);
@@ -302,6 +331,10 @@ public class MissionTests
         Assert.Contains("RewardedVideos:Failed", none);
         Assert.Contains("NoVideoAvailable(Clone)/title: No video available", none);
         Assert.DoesNotContain("LevelCrashMenuNew(Clone)", none);
+        string closed = game.Run("send NoVideoAvailable(Clone) No", "frames 1", "show");
+        Assert.Contains("state: CRASHED", closed);
+        Assert.Contains("LevelCrashMenuNew(Clone)/reasonText: You Died!", closed);
+        Assert.Contains("LevelStart:Level1", game.Run("send LevelCrashMenuNew(Clone) bttnRetry", "frames 61", "frames 250"));
 
         game = Play(1);
         Fail(game, 0);

@@ -57,6 +57,8 @@ namespace UnityEngine
         public static int targetFrameRate = -1;
         public static bool isEditor { get { return false; } }
         public static bool isMobilePlatform { get { return false; } }
+        /// <summary>The bundle id of the player settings, which are not in the repo: Unity's default form.</summary>
+        public static string identifier { get { return "com.DefaultCompany.GangsterGame"; } }
         public static void LoadLevel(string name) { Engine.LoadScene(name); }
         public static void LoadLevel(int index) { Engine.LoadScene(index); }
         public static AsyncOperation LoadLevelAsync(string name) { return Engine.LoadScene(name); }
