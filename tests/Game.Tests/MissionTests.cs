@@ -29,6 +29,13 @@ public class MissionTests
         return game.Run("touch Player Checkpoint", "touch Player Checkpoint2", "touch Player Checkpoint3", "frames 182", "show");
     }
 
+    /// <summary>Retry from the level-complete view, then level one is completed once more.</summary>
+    static string ReplayAndCompleteLevelOne(Session game)
+    {
+        game.Run("send LevelComplete(Clone) bttnRetry", "frames 61", "frames 250");
+        return CompleteLevelOne(game);
+    }
+
     static string Fail(Session game, int reason)
     {
         Gameplay.crashReason = reason;
@@ -246,12 +253,9 @@ public class MissionTests
     public void EveryThirdCompletionAsksFirstWhetherThePlayerEnjoysTheGame()
     {
         Session game = Play(1);
-        for (int i = 0; i < 2; i++)
-        {
-            Assert.Contains("LevelComplete(Clone)/title", CompleteLevelOne(game));
-            game.Run("send LevelComplete(Clone) bttnRetry", "frames 61", "frames 250");
-        }
-        string third = CompleteLevelOne(game);
+        Assert.Contains("LevelComplete(Clone)/title", CompleteLevelOne(game));
+        Assert.Contains("LevelComplete(Clone)/title", ReplayAndCompleteLevelOne(game));
+        string third = ReplayAndCompleteLevelOne(game);
         Assert.Contains("state: LEVELENJOY", third);
         Assert.Contains("LevelEnjoy(Clone)/title: Enjoying the game?", third);
         Assert.DoesNotContain("LevelComplete(Clone)", third);
@@ -283,21 +287,16 @@ public class MissionTests
         Assert.Contains("LevelComplete(Clone)/title", rated);
         Assert.Equal(400, UserPrefs.totalCash);
         Assert.Equal(2, UserPrefs.unlockLevelsArrays[0]);
-        game.Run("send LevelComplete(Clone) bttnRetry", "frames 61", "frames 250");
-        Assert.Contains("state: LEVELCOMPLETE", CompleteLevelOne(game));
+        Assert.Contains("state: LEVELCOMPLETE", ReplayAndCompleteLevelOne(game));
 
         game = Play(1);
         UserPrefs.currentLevelForRateUs = 3;
         CompleteLevelOne(game);
         Assert.Contains("state: LEVELCOMPLETE", game.Run("send LevelEnjoy(Clone) onClickYes", "send LevelRateUs(Clone) onClickLater", "frames 1", "show"));
         Assert.False(UserPrefs.isRatesUS);
-        for (int i = 0; i < 2; i++)
-        {
-            game.Run("send LevelComplete(Clone) bttnRetry", "frames 61", "frames 250");
-            Assert.Contains("state: LEVELCOMPLETE", CompleteLevelOne(game));
-        }
-        game.Run("send LevelComplete(Clone) bttnRetry", "frames 61", "frames 250");
-        Assert.Contains("state: LEVELENJOY", CompleteLevelOne(game));
+        Assert.Contains("state: LEVELCOMPLETE", ReplayAndCompleteLevelOne(game));
+        Assert.Contains("state: LEVELCOMPLETE", ReplayAndCompleteLevelOne(game));
+        Assert.Contains("state: LEVELENJOY", ReplayAndCompleteLevelOne(game));
     }
 
     [Fact]
