@@ -41,7 +41,7 @@ public class VehicleHealth : MonoBehaviour
     public bool isdestroyable = true;
     public int collisionsAllowed = 3;
 
-	[SerializeField]public float vehicleHealth=1f;
+	[SerializeField]public float vehicleHealth=100f;
 	private float healthDeductor=0.04f;
 
 
@@ -205,6 +205,7 @@ public class VehicleHealth : MonoBehaviour
                 // keeps each analytics event to a single send.
                 if (distance < 8)
                 {
+                    bool wasLogged = isLogged;
                     if (UserPrefs.currentLevel == 6)
                     {
                         SingeltonBase<GameManager>.Instance.gameplayScript.crashReason = 2;
@@ -242,7 +243,10 @@ public class VehicleHealth : MonoBehaviour
                     }
                     else
                     {
-                        SingeltonBase<GAManager>.Instance.LogDesignEvent("GangsterEvent:CopCaught:Level" + UserPrefs.currentLevel);
+                        if (!wasLogged)
+                        {
+                            SingeltonBase<GAManager>.Instance.LogDesignEvent("GangsterEvent:CopCaught:Level" + UserPrefs.currentLevel);
+                        }
                         Debug.LogError("LEVEL SUCCESS");
                         cutSceneCamera.SetActive(true);                    
                     }
@@ -273,8 +277,10 @@ public class VehicleHealth : MonoBehaviour
         gameObject.SetActive(false);
         // Health is reset after hiding, so a reactivated car starts at 100.
         vehicleHealth = 100;
-        smoke.gameObject.SetActive(false);
-        fire.gameObject.SetActive(false);
+        if (smoke)
+            smoke.gameObject.SetActive(false);
+        if (fire)
+            fire.gameObject.SetActive(false);
     }
 
     IEnumerator AfterExplosionHandlingbyAttacker()
@@ -283,8 +289,10 @@ public class VehicleHealth : MonoBehaviour
         yield return new WaitForSeconds(3.0f);
         gameObject.SetActive(false);
         vehicleHealth = 100;
-        smoke.gameObject.SetActive(false);
-        fire.gameObject.SetActive(false);
+        if (smoke)
+            smoke.gameObject.SetActive(false);
+        if (fire)
+            fire.gameObject.SetActive(false);
     }
 
 

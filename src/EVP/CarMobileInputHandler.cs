@@ -105,13 +105,15 @@ namespace EVP
             if (throttle)
             {
                 // Throttle and brake grow by 0.02 per step, so full input takes 50 steps. Throttle
-                // wins if both are held. Releasing both drops forward, reverse and throttle to
-                // zero at once.
+                // wins if both are held. Holding one drops the other's input to zero, and releasing
+                // both drops forward, reverse and throttle to zero at once.
                 forwardInput = Mathf.Clamp01(forwardInput + 0.02f);
+                reverseInput = Mathf.Clamp01(0);
             }
             else if (brake)
             {
                 reverseInput = Mathf.Clamp01(reverseInput + 0.02f);
+                forwardInput = Mathf.Clamp01(0);
             }
             else
             {

@@ -120,8 +120,9 @@ namespace EVP
             if (openLeftDoor)
             {
                 // The left door swings 5 degrees per step until its whole-degree yaw reaches or
-                // passes the open angle. From 0 to 55 that is 11 steps.
-                if ((int)leftDoor.transform.localEulerAngles.y != leftDoor_OpenAngle && (int)leftDoor.transform.localEulerAngles.y < leftDoor_OpenAngle)
+                // passes the open angle. From 0 to 55 that is 11 steps. The yaw is read as -180 to
+                // 180, so a closed door left a hair below zero reads 0, not 359.
+                if ((int)Mathf.DeltaAngle(0f, leftDoor.transform.localEulerAngles.y) != leftDoor_OpenAngle && (int)Mathf.DeltaAngle(0f, leftDoor.transform.localEulerAngles.y) < leftDoor_OpenAngle)
                 {
                     leftDoor.transform.Rotate(Vector3.up * 5);
                 }
@@ -146,9 +147,9 @@ namespace EVP
             }
             if (closeLeftDoor)
             {
-                // Closing mirrors opening: 5 degrees per step until the yaw is at or below the
-                // close angle.
-                if ((int)leftDoor.transform.localEulerAngles.y != leftDoor_CloseAngle && (int)leftDoor.transform.localEulerAngles.y > leftDoor_CloseAngle)
+                // Closing mirrors opening: 5 degrees per step until the yaw, read the same way, is
+                // at or below the close angle.
+                if ((int)Mathf.DeltaAngle(0f, leftDoor.transform.localEulerAngles.y) != leftDoor_CloseAngle && (int)Mathf.DeltaAngle(0f, leftDoor.transform.localEulerAngles.y) > leftDoor_CloseAngle)
                 {
                     leftDoor.transform.Rotate(-Vector3.up * 5);
                 }

@@ -40,6 +40,9 @@ namespace EVP
 			if (!isWaypoint) {
 				targetTransform = SingeltonBase<GameManager>.Instance.gameplayScript.playerHandler.transform;
 			}
+			// Disabling the component leaves its coroutine running, so the loop of an earlier
+			// enable is stopped before a new one starts.
+			StopAllCoroutines ();
 			StartCoroutine (ResetNavMeshPath());
 		}
 

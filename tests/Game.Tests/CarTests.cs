@@ -56,6 +56,35 @@ public class CarTests
     }
 
     [Fact]
+    public void GoingStraightFromOnePedalToTheOtherDropsTheFirst()
+    {
+        Session game = GetIn(1);
+        VehicleController controller = Car.GetComponent<VehicleController>();
+        game.Run("send HUD onPressAccelerateForward", "frames 60", "send HUD onReleaseAccelerateForward", "send HUD onPressBrake", "frames 10");
+        Assert.Equal(0f, controller.throttleInput);
+
+        // Braked to a stop, then straight onto the throttle: the car drives forward.
+        game.Run("frames 50", "send HUD onReleaseBrake", "send HUD onPressAccelerateForward", "frames 60");
+        Assert.True(Speed > 1f);
+    }
+
+    [Fact]
+    public void TheLeftDoorClosesAtZeroAfterDriftAndOpensAgain()
+    {
+        Session game = GetIn(1);
+        Transform door = Car.Find("LeftDoor");
+        door.localEulerAngles = new Vector3(0f, 54.999f, 0f);
+        game.Run("send Player PlayerAnimEventListener 1", "frames 30");
+        float closed = door.localEulerAngles.y;
+        Assert.InRange(Mathf.DeltaAngle(0f, closed), -1f, 1f);
+        game.Run("frames 30");
+        Assert.Equal(closed, door.localEulerAngles.y);
+
+        game.Run("send HUD onPressDriveButton", "frames 30");
+        Assert.InRange(door.localEulerAngles.y, 55f, 60f);
+    }
+
+    [Fact]
     public void ShotsAndHitsLowerTheHealthUntilTheCarBlowsUpIntoItsWreck()
     {
         Session game = Session.Play(1);
@@ -72,6 +101,19 @@ public class CarTests
         game.Run("send HUD press_Attack", "frames 10", "send HUD release_Attack");
         Assert.False(health.gameObject.activeSelf);
         Assert.Equal(at, GameObject.Find("CarWreck(Clone)").transform.position);
+    }
+
+    [Fact]
+    public void ACarWithoutSmokeOrFireBlowsUpCleanly()
+    {
+        Session game = Session.Play(1);
+        VehicleHealth health = Car.GetComponent<VehicleHealth>();
+        health.smoke = null;
+        health.fire = null;
+        Vector3 at = Car.position;
+        string hits = game.Run("move Player " + at.x + " 0 " + (at.z - 3f), "send Player MeleeDamageEnemy 0", "send Player MeleeDamageEnemy 0");
+        Assert.False(health.gameObject.activeSelf);
+        Assert.DoesNotContain("Exception", hits);
     }
 
     [Fact]
@@ -137,7 +179,7 @@ public class CarTests
     {
         Session game = GetIn(15);
         string caught = game.Run("send HUD onPressAccelerateForward", "frames 360", "send HUD onReleaseAccelerateForward");
-        Assert.Contains("GangsterEvent:CopCaught:Level15", caught);
+        Assert.Single(System.Text.RegularExpressions.Regex.Matches(caught, "GangsterEvent:CopCaught:Level15"));
         Assert.True(GameObject.Find("CatchCamera").activeSelf);
 
         game.Run("frames 330");
