@@ -14,11 +14,15 @@ public class BombRunaway : MonoBehaviour
     public GameObject explosionEffect;
     public float bombTime = 10;
     public bool levelCompleteOnEnd = true;
+    private bool countdownStarted;
 
     void OnTriggerEnter(Collider col)
     {
-        if(col.CompareTag("Player"))
+        // Only the first entry starts the countdown; re-entering, or a second collider of the
+        // player, starts no second one.
+        if(col.CompareTag("Player") && !countdownStarted)
         {
+            countdownStarted = true;
             SingeltonBase<SoundManager>.Instance.BombTimer();
             // The HUD countdown and the explosion delay both use bombTime, so the two stay in
             // step.

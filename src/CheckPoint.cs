@@ -149,8 +149,8 @@ public class CheckPoint : MonoBehaviour
         if(donTrigger)
             return;
 
-        // Runs for any collider, before the tag check below.
-        if (DisableWeapon)
+        // Only the player, or a vehicle when isForVehicle is set, as for the effects below.
+        if (DisableWeapon && (col.CompareTag("Player") || (col.CompareTag("Vehicle") && isForVehicle)))
         {
             FindObjectOfType<PlayerFightHandler>().DisableWeapon();
         }
@@ -229,9 +229,9 @@ public class CheckPoint : MonoBehaviour
                         SingeltonBase<GameManager>.Instance.gameplayScript.hudListner.onPressDriveButton();
                         SingeltonBase<GameManager>.Instance.gameplayScript.tutorialManger.ShowHud();
                         col.transform.parent.parent.GetComponent<Rigidbody>().isKinematic = true;
-                        // The coroutine runs on this object, so it only starts while this object
-                        // is still active, which requires dontDisable.
-                        StartCoroutine(stopKineCar(col));
+                        // The coroutine runs on the gameplay script, since this object is already
+                        // inactive unless dontDisable is set.
+                        SingeltonBase<GameManager>.Instance.gameplayScript.StartCoroutine(stopKineCar(col));
                         break;
                     // Same as exitCar, but the car stays kinematic.
                     case CheckPointType.exitCarKinematic:

@@ -131,6 +131,19 @@ public class MissionTests
     }
 
     [Fact]
+    public void AStopForTheCarThatGoesOutStillReleasesTheCar()
+    {
+        Session game = GetIn(3);
+        InLevel(3, "Checkpoint").GetComponent<CheckPoint>().dontDisable = false;
+        Rigidbody car = GameObject.Find("Car").GetComponent<Rigidbody>();
+        game.Run("touch Car/Colliders/Body Checkpoint", "frames 1");
+        Assert.True(car.isKinematic);
+        Assert.False(InLevel(3, "Checkpoint").activeSelf);
+        game.Run("frames 91");
+        Assert.False(car.isKinematic);
+    }
+
+    [Fact]
     public void TheRouteDrivenInOrderMovesTheMarkerOnAndItsLastPointEndsTheLevel()
     {
         Session game = GetIn(7);
@@ -179,6 +192,16 @@ public class MissionTests
         Assert.False(InLevel(12, "BossCar/Body").activeSelf);
         Assert.Equal("explosionSound", Session.Find<AudioSource>("SoundManager/Effects").lastOneShot?.name);
         Assert.Contains("state: LEVELCOMPLETE", game.Run("frames 180", "show"));
+    }
+
+    [Fact]
+    public void EnteringTheRunawayTriggerAgainStartsNoSecondCountdown()
+    {
+        Session game = Play(12);
+        game.Run("touch Player Checkpoint", "touch Player BossCar", "touch Player RunAway", "frames 60", "leave Player RunAway");
+        Assert.Contains("HUD/timerLabel: 0 : 08", game.Run("touch Player RunAway", "frames 60", "show"));
+        game.Run("frames 600");
+        Assert.Equal(10000f / 1200f, InLevel(12, "BossCar").GetComponent<Rigidbody>().velocity.y, 3);
     }
 
     [Fact]
