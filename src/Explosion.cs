@@ -53,9 +53,10 @@ public class Explosion : MonoBehaviour {
 				GameObject effect = Instantiate (explosionEffect, transform.position, Quaternion.identity) as GameObject;
 				effect.transform.parent = this.gameObject.transform.GetChild (0);
 				// WaitForSeconds runs on scaled time, so at 0.2 the restore takes about 10 real
-				// seconds.
+				// seconds. It runs on the gameplay script, since this object is destroyed at the
+				// same moment.
 				Time.timeScale = 0.2F;
-				StartCoroutine(RestoreTime());
+				SingeltonBase<GameManager>.Instance.gameplayScript.StartCoroutine(RestoreTime());
 				isExploded = true;
 			} else {
 				Instantiate (explosionEffect, transform.position, Quaternion.identity);
@@ -72,10 +73,10 @@ public class Explosion : MonoBehaviour {
 						continue;
 					}
 				} else if(objCol.tag!="Player"){
-					// Only untagged-by-role objects with a Rigidbody are pushed, then removed
-					// after objDestroyTime.
+					// Only untagged-by-role objects with a Rigidbody are pushed away from the
+					// blast, then removed after objDestroyTime.
 					if (objCol.GetComponent<Rigidbody> ()) {
-						objCol.GetComponent<Rigidbody> ().AddExplosionForce (explosionForce, objCol.transform.position, explosionRadius);
+						objCol.GetComponent<Rigidbody> ().AddExplosionForce (explosionForce, transform.position, explosionRadius);
 						Destroy (objCol.gameObject, objDestroyTime);
 					}
 				}

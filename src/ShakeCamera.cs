@@ -10,7 +10,8 @@ public class ShakeCamera : MonoBehaviour {
     private Quaternion originRotation;
     public float shake_decay;
     public bool isDriverViewCam;
-    public bool isShaked;
+    // Starts true, so nothing shakes until Shake is called.
+    public bool isShaked = true;
 
     // Update is called once per frame
     void LateUpdate () {

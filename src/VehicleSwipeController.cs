@@ -223,6 +223,10 @@ public class VehicleSwipeController : MonoBehaviour
 		        }
 		    }
 
+			// Outside the area, or with the button up, the press point follows the pointer, so a
+			// press that drags in from outside is measured from where it came in.
+			_firstPressPos = new Vector2(Input.mousePosition.x, Input.mousePosition.y);
+
 			// Reached when the button is not held. It drops rotationTime by 1.4 per frame and
 			// keeps spinning at 10.5 °/s or more until the value goes negative. For example, 200
 			// coasts for about 143 frames.

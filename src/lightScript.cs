@@ -18,8 +18,8 @@ public class lightScript : MonoBehaviour {
 	void Update () {
 		//lignt movements
 		if (Impact) {//if cannon bullet impacted value becomes true
-			// At deltaTime 0.02 this removes 50 * 49 * 0.0001 = 0.245 per frame.
-			gameObject.GetComponent<Light> ().intensity -= (1 / Time.deltaTime) * Sqr * 0.0001f;
+			// 49 * 0.25 = 12.25 per second: at deltaTime 0.02 that is 0.245 per frame.
+			gameObject.GetComponent<Light> ().intensity -= Time.deltaTime * Sqr * 0.25f;
 			if (gameObject.GetComponent<Light> ().intensity <= 0) {
 				Destroy (gameObject);
 			}

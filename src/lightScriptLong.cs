@@ -18,8 +18,8 @@ public class lightScriptLong : MonoBehaviour {
 	void Update () {
 		//lignt movements
 		if (Impact) {//if cannon bullet impacted value becomes true
-			// At deltaTime 0.02 this removes 50 * 25 * 0.00005 = 0.0625 per frame.
-			gameObject.GetComponent<Light> ().intensity -= (1 / Time.deltaTime) * Sqr * 0.00005f;
+			// 25 * 0.125 = 3.125 per second: at deltaTime 0.02 that is 0.0625 per frame.
+			gameObject.GetComponent<Light> ().intensity -= Time.deltaTime * Sqr * 0.125f;
 			if (gameObject.GetComponent<Light> ().intensity <= 0) {
 				Destroy (gameObject);
 			}

@@ -111,7 +111,8 @@ public class GrappleTests
         Assert.Equal(0, Session.Find<HealthEnemy>("level1Gangster").health);
         Assert.False(car.activeSelf);
         Assert.Equal(car.transform.position, GameObject.Find("ParkedCarWreck(Clone)").transform.position);
-        Assert.True(crate.velocity.y > 5f);
+        // The crate stands 8 units on the blast's -x side: it is pushed away from it.
+        Assert.True(crate.velocity.x < -1f);
         game.Run("frames 130");
         Assert.True(tnt == null && crate == null);
     }
@@ -135,7 +136,7 @@ public class GrappleTests
         Rigidbody crate = Session.Find<Rigidbody>("Crate");
         Throw(game, "105 0.8 8");
         Assert.True(GameObject.Find("ParkedCar").activeSelf);
-        Assert.True(crate.velocity.y > 5f);
+        Assert.True(crate.velocity.x < -1f);
         game.Run("frames 130");
         Assert.True(GameObject.Find("TNTRamp/TNT") == null);
     }
