@@ -1,4 +1,5 @@
 using UnityEngine;
+using System.Collections;
 
 using iTSMain;
 
@@ -45,9 +46,11 @@ public class LevelCompleteMenuLocalize : MonoBehaviour {
 
 	/// <summary>
 	/// HasSound records whether sound was muted here, so only that case restores full volume later.
+	/// It waits in real time, as the popup stops scaled time.
 	/// </summary>
-	void puasesound()
+	IEnumerator puasesound()
 	{
+		yield return new WaitForSecondsRealtime(3);
 		HasSound = false;
 		if (AudioListener.volume != 0f) {
 			HasSound = true;
@@ -62,7 +65,7 @@ public class LevelCompleteMenuLocalize : MonoBehaviour {
 	void Start () {
 		Debug.LogError (UserPrefs.currentLevel);
 		SingeltonBase<SoundManager>.Instance.LevelSuccessSound1 ();
-		Invoke ("puasesound", 3);
+		StartCoroutine ("puasesound");
 
 		if (GameObject.FindGameObjectWithTag ("MiniMapCamera")) {
 			GameObject.FindGameObjectWithTag ("MiniMapCamera").SetActive (false);
@@ -164,6 +167,7 @@ public class LevelCompleteMenuLocalize : MonoBehaviour {
 		}
 		Time.timeScale = 1f;
 		SingeltonBase<GameManager>.Instance.ChangeState( GameManager.GameState.SHOWAD);
+		int completedLevel = UserPrefs.currentLevel;
 		if (UserPrefs.currentLevel != 24) { 
 			UserPrefs.currentLevel++;
         }
@@ -171,9 +175,7 @@ public class LevelCompleteMenuLocalize : MonoBehaviour {
 
 		SubMenusManager.Instance.DestroyHud();
 		Resources.UnloadUnusedAssets();
-		// After the increment, currentLevel minus one names the level just completed, except on
-		// level 24, where the log shows 23.
-		GAManager.Instance.LogDesignEvent("LevelComplete:Level"+(UserPrefs.currentLevel-1)+":Home");
+		GAManager.Instance.LogDesignEvent("LevelComplete:Level"+completedLevel+":Home");
 		SingeltonBase<GameManager>.Instance.ChangeState( GameManager.GameState.GAMEPLAYEXIT);
 		SingeltonBase<GameManager>.Instance.ChangeState(GameManager.SoundState.BUTTONCLICKSOUND, GameManager.GameState.MAINMENU);
 		

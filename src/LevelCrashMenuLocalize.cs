@@ -1,6 +1,7 @@
 using UnityEngine;
 
 using System;
+using System.Collections;
 
 
 
@@ -20,11 +21,12 @@ public class LevelCrashMenuLocalize : MonoBehaviour {
 	{
 	}
 	/// <summary>
-	/// This name matches the Invoke string below, so sound is muted three seconds after the fail
-	/// sound starts.
+	/// Started by name below; it waits in real time, as the popup stops scaled time, so sound is
+	/// muted three seconds after the fail sound starts.
 	/// </summary>
-	void pausesound()
+	IEnumerator pausesound()
 	{
+		yield return new WaitForSecondsRealtime(3);
 		HasSound = false;
 		if (AudioListener.volume != 0f) {
 			HasSound = true;
@@ -36,7 +38,7 @@ public class LevelCrashMenuLocalize : MonoBehaviour {
 	// Use this for initialization
 	void Start () {
 		SingeltonBase<SoundManager>.Instance.LevelFailSound1 ();
-		Invoke ("pausesound", 3);
+		StartCoroutine ("pausesound");
 
 		if (GameObject.FindGameObjectWithTag ("MiniMapCamera")) {
 			GameObject.FindGameObjectWithTag ("MiniMapCamera").SetActive (false);
@@ -135,8 +137,7 @@ public class LevelCrashMenuLocalize : MonoBehaviour {
 			DebugNew.Log("Retry Button Clicked!");
 			Camera.main. GetComponent <AudioListener> ().enabled = true;
 			Resources.UnloadUnusedAssets ();
-			// This failure action is logged under the LevelComplete prefix.
-			GAManager.Instance.LogDesignEvent("LevelComplete:Level"+UserPrefs.currentLevel+":Revive");
+			GAManager.Instance.LogDesignEvent("LevelFail:Level"+UserPrefs.currentLevel+":Revive");
 		}
 
 		public void ShowAd()
@@ -151,15 +152,17 @@ public class LevelCrashMenuLocalize : MonoBehaviour {
 	
 	
 	public void bttnHomeClicked() {
+		if (HasSound) {
+			AudioListener.volume = 1f;
+		}
 		Time.timeScale = 1f;
 		SingeltonBase<GameManager>.Instance.ChangeState( GameManager.GameState.SHOWAD);
 		UserPrefs.Save();
 		
 		SingeltonBase<SubMenusManager>.Instance.DestroyHud();
 		Resources.UnloadUnusedAssets();	
-		// Subtracting one here logs the level before the one that failed, because currentLevel was
-		// never advanced.
-		GAManager.Instance.LogDesignEvent("LevelFail:Level"+(UserPrefs.currentLevel-1)+":Home");
+		// currentLevel was never advanced, so it names the level that failed.
+		GAManager.Instance.LogDesignEvent("LevelFail:Level"+UserPrefs.currentLevel+":Home");
 		SingeltonBase<GameManager>.Instance.ChangeState( GameManager.GameState.GAMEPLAYEXIT);
 		SingeltonBase<GameManager>.Instance.ChangeState(GameManager.SoundState.BUTTONCLICKSOUND, GameManager.GameState.MAINMENU);
 		

@@ -9,8 +9,12 @@ public class OutOfTimeEventListner : MonoBehaviour {
 
 	void OnDestroy()
 	{
-		// The HUD is enabled again however the popup closes.
+		// The HUD and, if this popup muted it, sound come back however the popup closes.
 		SubMenusManager.Instance.EnableHud ();
+		if (UserPrefs.isAudioDisabled) {
+			UserPrefs.isSound = true;
+			UserPrefs.isAudioDisabled = false;
+		}
 	}
 	// Use this for initialization
 	void Start () {
@@ -35,7 +39,7 @@ public class OutOfTimeEventListner : MonoBehaviour {
 	
 	public void btnFuel25Clicked() {
 		purchaseFuel(150, 20);
-		if (UserPrefs.isAudioDisabled) {
+		if (UserPrefs.isAudioDisabled && SingeltonBase<GameManager>.Instance.GetCurrentGameState() == GameManager.GameState.GAMEPLAY) {
 			UserPrefs.isSound = true;
 			UserPrefs.isAudioDisabled = false;
 		}
@@ -43,7 +47,7 @@ public class OutOfTimeEventListner : MonoBehaviour {
 	
 	public void btnFuel50Clicked() {
 		purchaseFuel(300, 50);
-		if (UserPrefs.isAudioDisabled) {
+		if (UserPrefs.isAudioDisabled && SingeltonBase<GameManager>.Instance.GetCurrentGameState() == GameManager.GameState.GAMEPLAY) {
 			UserPrefs.isSound = true;
 			UserPrefs.isAudioDisabled = false;
 		}
@@ -51,7 +55,7 @@ public class OutOfTimeEventListner : MonoBehaviour {
 	
 	public void btnFuel75Clicked() {
 		purchaseFuel(500, 90);
-		if (UserPrefs.isAudioDisabled) {
+		if (UserPrefs.isAudioDisabled && SingeltonBase<GameManager>.Instance.GetCurrentGameState() == GameManager.GameState.GAMEPLAY) {
 			UserPrefs.isSound = true;
 			UserPrefs.isAudioDisabled = false;
 		}
