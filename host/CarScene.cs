@@ -79,6 +79,12 @@ public static partial class Scenes
         catchScene.HasDialogues = false;
         catchScene.EndTime = 2f;
 
+        // The HUD's arrows to an off-screen waypoint (OffscreenLocator): pointer 0 a uGUI image, 1 and 2 NGUI textures.
+        hud.OffscreenPointer = Make("OffscreenPointer", hud.transform, false);
+        hud.OffscreenPointer.AddComponent<Image>();
+        hud.OffscreenPointer1 = Make("OffscreenPointer1", hud.transform, false);
+        hud.OffscreenPointer1.AddComponent<UITexture>();
+
         // Level 10: a race over four waypoints against two racers, which wait until the player passes the first.
         RacerWayPointsHandler race = Make("Race", levels[9]).AddComponent<RacerWayPointsHandler>();
         race.isRace = true;

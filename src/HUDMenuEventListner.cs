@@ -469,8 +469,8 @@ public class HUDMenuEventListner : MonoBehaviour {
             if(timerText)
             {
                 // Shows whole minutes and remaining seconds. For example, 75.4 s gives "1 : 15".
-                // The seconds are not floored, so the format rounds them: 59.6 s shows "0 : 60".
-                timerText.text = string.Format("{0:0} : {1:00}", Mathf.Floor(bombtime / 60), (bombtime % 60));
+                // The seconds are floored too, so 59.6 s shows "0 : 59".
+                timerText.text = string.Format("{0:0} : {1:00}", Mathf.Floor(bombtime / 60), Mathf.Floor(bombtime % 60));
             }
             
 
@@ -487,7 +487,7 @@ public class HUDMenuEventListner : MonoBehaviour {
             time = time - Time.deltaTime;
             // Uses the same minutes and seconds format as the bomb timer. For example, 125 s shows
             // "2 : 05".
-            timerLabel.text = string.Format("{0:0} : {1:00}", Mathf.Floor(time / 60), (time % 60));
+            timerLabel.text = string.Format("{0:0} : {1:00}", Mathf.Floor(time / 60), Mathf.Floor(time % 60));
             // Turning isCountdownTime off first makes TimeOutHandling run only once per countdown.
             if (time <= 0)
             {
@@ -499,17 +499,21 @@ public class HUDMenuEventListner : MonoBehaviour {
         }
 
         // Mode 2 is the button steering. Each fixed step that a side is held moves
-        // steerPressedTime by factor (0.025). No bound is applied here, so holding a side for 40
-        // steps moves it by 1.0.
+        // steerPressedTime by factor (0.025), up to a full lock of 1 after 40 steps; releasing
+        // both sides centres it again.
         if (UserPrefs.accelerometerFactor == 2)
         {
             if (isLeft)
             {
-                steerPressedTime -= factor;
+                steerPressedTime = Mathf.Max(steerPressedTime - factor, -1f);
             }
             else if (isRight)
             {
-                steerPressedTime += factor;
+                steerPressedTime = Mathf.Min(steerPressedTime + factor, 1f);
+            }
+            else
+            {
+                steerPressedTime = 0;
             }
         }
         // Mode 0 reads the on-screen steering wheel. Mode 1 reads device tilt. Either one
@@ -1281,7 +1285,7 @@ public class HUDMenuEventListner : MonoBehaviour {
 		}
 
 		else if (objText == null){
-			objText.transform.parent.gameObject.SetActive(false);
+			deactivateObjectivesPanel();
         }
     }
 

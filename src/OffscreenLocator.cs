@@ -47,7 +47,18 @@ public class OffscreenLocator : MonoBehaviour
 
     void OnDisable()
     {
-        hmel.NoOffscreen();
+        if (enemyNum == 0)
+        {
+            hmel.NoOffscreen();
+        }
+        else if (enemyNum == 1)
+        {
+            hmel.NoOffscreen1();
+        }
+        else if (enemyNum == 2)
+        {
+            hmel.NoOffscreen2();
+        }
     }
     // Update is called once per frame
     void Update()
@@ -58,11 +69,11 @@ public class OffscreenLocator : MonoBehaviour
             screenPos = camera.WorldToViewportPoint(transform.position);
             if (screenPos.z <= 0)
             {
-                // Points behind the camera come back mirrored, so x and y are flipped to keep the
-                // arrow on the correct side.
-                screenPos = new Vector3(screenPos.x * -1, screenPos.y * -1, screenPos.z);
+                // Points behind the camera come back mirrored about the centre, so x and y are
+                // flipped about 0.5 to keep the arrow on the correct side.
+                screenPos = new Vector3(1 - screenPos.x, 1 - screenPos.y, screenPos.z);
             }
-            if (screenPos.x >= 0 && screenPos.x <= 1 && screenPos.y >= 0 && screenPos.y <= 1 && camDist < 70)
+            if (screenPos.z > 0 && screenPos.x >= 0 && screenPos.x <= 1 && screenPos.y >= 0 && screenPos.y <= 1 && camDist < 70)
             {
                 if (enemyNum == 0)
                 {
