@@ -364,8 +364,8 @@ public class GameManager : SingeltonBase<GameManager>
 				TimeSpan diff = now.Subtract (last);
 				
 				
-				print ("Difference: " + diff + "Minuts: " + diff.Minutes);
-				if (diff.Minutes >= Constants.TIME_TO_SHOW_AD ) {
+				print ("Difference: " + diff + "Minuts: " + diff.TotalMinutes);
+				if (diff.TotalMinutes >= Constants.TIME_TO_SHOW_AD ) {
 					return true;
 				} else {
 					return false;

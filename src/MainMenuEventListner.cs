@@ -48,6 +48,7 @@ public class MainMenuEventListner : MonoBehaviour
         {
             FreelockSprite.SetActive(false);
             FreeSprite.SetActive(true);
+            KidslockSprite.SetActive(false);
         }
     }
 

@@ -87,7 +87,7 @@ public class PlayerData
 		PlayerRank = PlayerRank + value;
 	}
 	public void setPlayerMedKits(int value){
-		if(PlayerMedKits > 0)
+		if(PlayerMedKits + value >= 0)
 			PlayerMedKits = PlayerMedKits + value;
 	}
 	public void setPlayerGernades(int value){

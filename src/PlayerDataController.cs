@@ -85,9 +85,14 @@ public class PlayerDataController : SingeltonBase<PlayerDataController>
 			BinaryFormatter bf = new BinaryFormatter();
 
 			FileStream fileStream = File.Open(Application.persistentDataPath+DataFileName, FileMode.Open);
-			playerData = (PlayerData)bf.Deserialize(fileStream);
-
-			fileStream.Close ();
+			try {
+				playerData = (PlayerData)bf.Deserialize(fileStream);
+			} catch (System.Exception) {
+				// A corrupt or incompatible file starts afresh, as a missing one does.
+				SetDefaultData();
+			} finally {
+				fileStream.Close ();
+			}
 			RestoreData();
 		}else{
 			SetDefaultData();

@@ -11,9 +11,9 @@ public class UIToWorldSpace : MonoBehaviour {
 	
 	// Update is called once per frame
 	void Update () {
-        // The viewport point (0–1 across the screen) is written back as this object's world
+        // The target's viewport point (0–1 across the screen) is written as this object's world
         // position every frame.
-        var viewportPoint = Camera.main.WorldToViewportPoint(transform.position);
+        var viewportPoint = Camera.main.WorldToViewportPoint(target.position);
         transform.position = viewportPoint;
     }
 }
