@@ -167,4 +167,36 @@ public class CarTests
         game.Run("frames 200");
         Assert.Equal("CRASHED", State);
     }
+
+    [Fact]
+    public void TheSteerButtonsTurnUpToFullLockAndCentreOnRelease()
+    {
+        Session game = GetIn(1);
+        UserPrefs.accelerometerFactor = 2;
+        game.Run("send HUD onPressTurnLeft", "frames 120");
+        Assert.Equal(-1f, HUDMenuEventListner.steerPressedTime);
+        game.Run("send HUD onReleaseTurnLeft", "frames 2");
+        Assert.Equal(0f, HUDMenuEventListner.steerPressedTime);
+    }
+
+    [Fact]
+    public void AWaypointBehindTheCameraIsPointedAtOnItsSideAndEachArrowHidesOnlyItsOwn()
+    {
+        Session game = Session.Play(10);
+        Transform view = GameObject.Find("MainCamera").transform, arrow = GameObject.Find("HUD").transform;
+        Vector3 behindRight = view.position - view.forward * 20f + view.right * 10f;
+        OffscreenLocator first = Session.Find<OffscreenLocator>("WP2"), second = Session.Find<OffscreenLocator>("WP3");
+        first.enabled = true;
+        game.Run("move WP2 " + behindRight.x + " " + behindRight.y + " " + behindRight.z, "frames 1");
+        Assert.True(first.hmel.OffscreenPointer.activeSelf);
+        Assert.True(first.hmel.OffscreenPointer.transform.localPosition.x > 0f);
+
+        second.enemyNum = 1;
+        second.enabled = true;
+        game.Run("frames 1");
+        Assert.True(first.hmel.OffscreenPointer1.activeSelf);
+        second.enabled = false;
+        Assert.False(first.hmel.OffscreenPointer1.activeSelf);
+        Assert.True(first.hmel.OffscreenPointer.activeSelf);
+    }
 }

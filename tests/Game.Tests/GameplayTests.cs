@@ -46,9 +46,19 @@ public class GameplayTests
     public void ATimedLevelCountsDownOnTheHud()
     {
         Session game = Session.Play(10);
-        Assert.Contains("HUD/timerLabel: 1 : 56", game.Run("show"));
-        Assert.Contains("HUD/timerLabel: 1 : 46", game.Run("frames 600", "show"));
+        Assert.Contains("HUD/timerLabel: 1 : 55", game.Run("show"));
+        Assert.Contains("HUD/timerLabel: 1 : 45", game.Run("frames 600", "show"));
         Assert.DoesNotContain("timerLabel", Session.Play(9).Run("show"));
+    }
+
+    [Fact]
+    public void TheOutOfTimePopupMutesSoundUntilItIsSkipped()
+    {
+        Session game = Session.Play(1);
+        game.Run("send HUD OnPressObjectiveOK", "send Gameplay OutofTime", "frames 1");
+        Assert.False(UserPrefs.isSound);
+        Assert.Contains("HUD/", game.Run("send LevelOutOfTime(Clone) btnSkipClicked", "frames 1", "show"));
+        Assert.True(UserPrefs.isSound);
     }
 
     [Fact]
@@ -110,14 +120,14 @@ public class GameplayTests
         string paused = game.Run("send HUD onClickPauseButton", "axis VerticalJoystick 1", "frames 120", "axis VerticalJoystick 0", "show");
         Assert.Contains("state: PAUSED", paused);
         Assert.Contains("PauseMenu(Clone)", paused);
-        Assert.Contains("HUD/timerLabel: 1 : 56", paused);
+        Assert.Contains("HUD/timerLabel: 1 : 55", paused);
         Assert.Equal(at, Player.position);
         Assert.True(MusicMuted);
 
         string resumed = game.Run("send PauseMenu(Clone) Resume", "frames 60", "show");
         Assert.Contains("state: GAMEPLAY", resumed);
         Assert.DoesNotContain("PauseMenu(Clone)", resumed);
-        Assert.Contains("HUD/timerLabel: 1 : 55", resumed);
+        Assert.Contains("HUD/timerLabel: 1 : 54", resumed);
         Assert.False(MusicMuted);
         Assert.Contains("state: PAUSED", game.Run("send HUD onClickPauseButton", "show"));
     }

@@ -70,6 +70,16 @@ public class MissionTests
     }
 
     [Fact]
+    public void WithoutItsTextTheNextObjectiveHidesItsPanel()
+    {
+        Session game = Play(1);
+        Session.Find<HUDMenuEventListner>("HUD").objText = null;
+        string next = game.Run("touch Player Checkpoint", "show");
+        Assert.DoesNotContain("Exception", next);
+        Assert.DoesNotContain("HUD/Objective", next);
+    }
+
+    [Fact]
     public void EachCheckpointRunsItsAction()
     {
         Session game = Play(5);
@@ -173,7 +183,7 @@ public class MissionTests
         Assert.Contains("GangsterEvent:BombPlantedOnCorrectCar:Level12", planted);
         Assert.Contains("HUD/Objective/objText: Run away before the bomb goes off", planted);
 
-        Assert.Contains("HUD/timerLabel: 0 : 09", game.Run("touch Player RunAway", "frames 60", "show"));
+        Assert.Contains("HUD/timerLabel: 0 : 08", game.Run("touch Player RunAway", "frames 60", "show"));
         game.Run("frames 545");
         Assert.True(InLevel(12, "BossCar").GetComponent<Rigidbody>().velocity.y > 0f);
         Assert.False(InLevel(12, "BossCar/Body").activeSelf);
@@ -319,6 +329,24 @@ public class MissionTests
         string home = game.Run("send LevelCrashMenuNew(Clone) bttnHomeClicked", "frames 2", "show");
         Assert.Contains("state: MAINMENU", home);
         Assert.Contains("ModeSelection/title", game.Run("send MainMenu Play", "show"));
+    }
+
+    [Fact]
+    public void TheCrashMenuMutesThreeSecondsOnAndRetryOrHomeRestoresSound()
+    {
+        AudioListener.volume = 1f;
+        Session game = Play(1);
+        Fail(game, 0);
+        game.Run("frames 120");
+        Assert.Equal(1f, AudioListener.volume);
+        game.Run("frames 70");
+        Assert.Equal(0f, AudioListener.volume);
+        game.Run("send LevelCrashMenuNew(Clone) bttnRetry", "frames 61", "frames 250");
+        Assert.Equal(1f, AudioListener.volume);
+
+        Fail(game, 0);
+        game.Run("frames 190", "send LevelCrashMenuNew(Clone) bttnHomeClicked", "frames 2");
+        Assert.Equal(1f, AudioListener.volume);
     }
 
     [Fact]
