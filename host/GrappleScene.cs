@@ -32,7 +32,7 @@ public static partial class Scenes
         hook.GrapplingDistance = 40f;
         hook.MaximumWeight = 50f;
         hook.ObjectPullForce = 60f;
-        hook.FlySpeed = 0.5f;
+        hook.FlySpeed = 30f;
 
         Transform level = gameplay.levelSpawnHandler.levels[0].transform;
         Vector3 start = level.GetComponent<LevelData>().StartPosition.position;

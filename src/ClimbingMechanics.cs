@@ -77,7 +77,10 @@ public class ClimbingMechanics : MonoBehaviour {
 		// Climbing only stops by itself when there is no wall ahead and the player stands on
 		// ground.
 		if(!CanClimb&groundCheck.isGrounded)
+		{
 			IsClimbing=false;
+			SingeltonBase<GameManager>.Instance.gameplayScript.hudListner.flyBtn_Status(true);
+		}
 		}
 		else
 		{
@@ -107,6 +110,7 @@ public class ClimbingMechanics : MonoBehaviour {
 			// Pushing down while on the ground leaves the climb and gives gravity back.
 			if (IsClimbing&groundCheck.isGrounded) {			
 				IsClimbing=false;
+				SingeltonBase<GameManager>.Instance.gameplayScript.hudListner.flyBtn_Status(true);
 				animationManager.SetClimbDown();
                 grapplingManager.EnableGravityEffect(true);
             }

@@ -75,8 +75,8 @@ public class GangsterSpwanner : MonoBehaviour
             if (hitColliders[i].gameObject.CompareTag("GangsterPoint") &&
                 Vector3.Distance(hitColliders[i].transform.position, transform.position) > GetComponent<SphereCollider>().radius)
                 points.Add(hitColliders[i].gameObject);
-        // With no colliders found, retries every 2 seconds until some appear.
-        if (hitColliders.Length == 0)
+        // With no spawn point found, retries every 2 seconds until one appears.
+        if (points.Count == 0)
         {
             Debug.Log("Again Checking!");
             StartCoroutine(CheckSpawnAgainAfterTime(person));

@@ -79,6 +79,8 @@ public class GrapplingHook : MonoBehaviour {
         // it.
         if (Physics.Raycast(playerFightHandler.fireRaycastStartPoint.position,playerFightHandler.AimDirection(), out GrapplingRaycaster, GrapplingDistance))
         {
+			// A release still pending from the last hook must not clear this one.
+			CancelInvoke("NullifyGrapple");
 			GrapplingPoint = GrapplingRaycaster.point;
 			GrapplingObject = GrapplingRaycaster.transform.gameObject;
 				SingeltonBase<SoundManager>.Instance.GrappleSound();
@@ -221,7 +223,8 @@ public class GrapplingHook : MonoBehaviour {
 				switch (grappleMovementType) {
 		
 				case GrappleMovement.None:
-					Invoke ("NullifyGrapple",0.2f);
+					if(!IsInvoking("NullifyGrapple"))
+						Invoke ("NullifyGrapple",0.2f);
 						break;
 
 				case GrappleMovement.Drag:
@@ -236,9 +239,8 @@ public class GrapplingHook : MonoBehaviour {
 				EnableGravityEffect (false);
 
 				
-				// FlySpeed is a per-frame step, not per second, so flight speed follows frame
-				// rate.
-				transform.position =Vector3.MoveTowards (transform.position, GrapplingPoint, FlySpeed);
+				// FlySpeed is in units per second.
+				transform.position =Vector3.MoveTowards (transform.position, GrapplingPoint, FlySpeed * Time.deltaTime);
 				animationManager.SetFlying (true);
 						// Arrival is counted within DistanceThreshold, e.g. 0.4 units.
 						if(Vector3.Distance(GrapplingPoint,transform.position)<= DistanceThreshold)

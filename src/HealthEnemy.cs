@@ -273,9 +273,13 @@ public class HealthEnemy : MonoBehaviour
 			return;
 		}
 		// Unlike the other damage paths, a car hit counts the death here before checking isAlive
-		// and ignores the damage amount: any hit on a living target kills it.
-		DeadCountHandling();
-		if (isAlive)
+		// and ignores the damage amount: any hit on a living target kills it, unless neverDie has
+		// zeroed the damage.
+		if (damage > 0)
+		{
+			DeadCountHandling();
+		}
+		if (isAlive && damage > 0)
 		{
 			if (isPedestrian && GetComponent<PedistrianScript>().isLady)
 			{
@@ -425,11 +429,10 @@ public class HealthEnemy : MonoBehaviour
 		m_Animator.SetBool("isPistol", false);
 		m_Animator.SetBool("isRifle", false);
 		m_Animator.SetInteger("Health", totalhealth);
-		// Firing the trigger again while it is still set is meant to consume the pending GetDamage
-		// so it does not play on respawn.
+		// A GetDamage still pending is cleared so it does not play on respawn.
 		if (m_Animator.GetBool("GetDamage"))
 		{
-			m_Animator.SetTrigger("GetDamage");
+			m_Animator.ResetTrigger("GetDamage");
 		}
 	}
 

@@ -28,9 +28,7 @@ public class JetPackCoolDown : MonoBehaviour
         }
     }
 	void Start () {
-        // Start runs after the first OnEnable, so on first enable it discards the time computed
-        // there.
-        remainingTime = 0;
+        // Start runs after the first OnEnable and keeps the time computed there.
 	}
 	
 	// Update is called once per frame

@@ -44,14 +44,14 @@ public class JetPackCountDown : MonoBehaviour
         
         
         
-        // When time runs out, flight and the shooting camera are turned off and currentTime resets
-        // to 0. The fill below then becomes 1, leaving FlyTime full.
+        // When time runs out, flight and the shooting camera are turned off and currentTime stays
+        // at the full fly time. The fill below then becomes 0, leaving FlyTime empty.
         if (currentTime <= JetpackFlyTime)
         {
             currentTime += Time.deltaTime;
             if (currentTime >= JetpackFlyTime)
             {
-                currentTime = 0;               
+                currentTime = JetpackFlyTime;               
                 SingeltonBase<GameManager>.Instance.gameplayScript.hudListner.OnPressFly(false);
                 SingeltonBase<GameManager>.Instance.gameplayScript.mainCamera.GetComponent<PlayerCamera>().ShootingCamera_Status(false);
                                 

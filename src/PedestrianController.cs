@@ -28,8 +28,8 @@ public class PedestrianController : MonoBehaviour
 
 	void UpdateSpeed(out float carSpeed)
 	{
-		// The world-space z velocity is reported to the AI as speed.
-		carSpeed = body.velocity.z;
+		// The walking speed is reported to the AI as speed.
+		carSpeed = body.velocity.magnitude;
 	}
 
 	void OnAIUpdate(float steering, float brake, float throttle, bool isUpSideDown)

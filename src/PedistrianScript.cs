@@ -146,8 +146,8 @@ public class PedistrianScript : MonoBehaviour {
 
 
 			// Random.Range on ints excludes the upper bound, giving 0 to 5. Values 0 and 1 reverse
-			// the path, so about one time in three.
-			if (Random.Range (0, 6) <= 1)
+			// the path (when the parent has one), so about one time in three.
+			if (Random.Range (0, 6) <= 1 && other.transform.parent.GetComponent<SWS.PathManager>())
 			{
 				other.transform.parent.GetComponent<SWS.PathManager> ().InverseDirection ();
 				pointsObject = other.transform.parent.GetComponent<SWS.PathManager> ().GetPathPointsGameobjects (false);

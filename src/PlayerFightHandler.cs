@@ -623,6 +623,9 @@ public class PlayerFightHandler : MonoBehaviour
         if (currentWeapon + 1 > maxWeapons)
         {
             currentWeapon = 0;
+            SingeltonBase<GameManager>.Instance.gameplayScript.hudListner.GrappleBtn_Status(true);
+            iK.hasWeapon = false;
+            SingeltonBase<GameManager>.Instance.gameplayScript.mainCamera.GetComponent<PlayerCamera>().ShootingCamera_Status(false);
         }
         else
         { 

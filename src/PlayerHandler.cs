@@ -319,11 +319,11 @@ public class PlayerHandler : MonoBehaviour
 
             activateBribeBtn();
         }
-        // The gangster found by the bribe check is used when present. Otherwise the BribeGangster
-        // is taken from this collider's parent.
+        // The BribeGangster is taken from this collider's parent when it has one. Otherwise the
+        // gangster found by the bribe check is used.
         if (gangster.tag == "backCollider")
         {
-            if (bribeGangsterScript == null)
+            if (gangster.transform.parent.GetComponent<BribeGangster>() != null)
             {
                 bribeGangsterScript = gangster.transform.parent.GetComponent<BribeGangster>();
             }
@@ -334,7 +334,7 @@ public class PlayerHandler : MonoBehaviour
         }
         if (gangster.tag == "DialogueTrigger")
         {
-            if (bribeGangsterScript == null)
+            if (gangster.transform.parent.GetComponent<BribeGangster>() != null)
             {
                 bribeGangsterScript = gangster.transform.parent.GetComponent<BribeGangster>();
             }

@@ -65,6 +65,30 @@ public class FightTests
     }
 
     [Fact]
+    public void NextWeaponFromTheGatlingBackToTheFistsLeavesTheGunPose()
+    {
+        Session game = Level1();
+        game.Run("send HUD NextWeapon", "send HUD NextWeapon", "send HUD NextWeapon");
+        Assert.True(Session.Find<IKControl>("Player").hasWeapon);
+        game.Run("send HUD NextWeapon");
+        Assert.Equal(0, Fight.currentWeapon);
+        Assert.False(Session.Find<IKControl>("Player").hasWeapon);
+    }
+
+    [Fact]
+    public void ACarHitsATargetThatNeverDiesWithoutKillingIt()
+    {
+        Session game = Level1();
+        Gangster.neverDie = true;
+        game.Run("touch Player Door", "send HUD onPressDriveButton", "frames 60",
+            "send Player PlayerAnimEventListener 5", "send Player PlayerAnimEventListener 1", "frames 100",
+            "send HUD onPressAccelerateForward", "frames 60", "touch level1Gangster VehicleHitTrigger", "frames 1");
+        Assert.True(Gangster.isAlive);
+        Assert.Equal(100, Gangster.health);
+        Assert.Equal(0, Gameplay.enemiesKilled);
+    }
+
+    [Fact]
     public void AKilledGangsterDiesAndCounts()
     {
         Session game = Level1();

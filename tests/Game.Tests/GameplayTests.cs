@@ -80,7 +80,7 @@ public class GameplayTests
 
         game.Run("frames 10");
         Assert.False(Flying);
-        Assert.Equal(1f, FuelBar.fillAmount);
+        Assert.Equal(0f, FuelBar.fillAmount);
         game.Run("frames 120");
         Assert.Equal(0f, Player.position.y, 3);
     }

@@ -91,6 +91,16 @@ public class GrappleTests
     }
 
     [Fact]
+    public void TheFlightToTheHookPointCoversFlySpeedUnitsASecond()
+    {
+        Session game = Level1();
+        Vector3 start = Player.transform.position;
+        Throw(game, "100 9 29");
+        game.Run("frames 30");
+        Assert.InRange(Vector3.Distance(start, Player.transform.position), 14f, 16f);
+    }
+
+    [Fact]
     public void ReachingTheWallOnTheGroundReleasesTheHookWithoutClimbing()
     {
         Session game = Level1();

@@ -39,6 +39,18 @@ public class PedestrianTests
     }
 
     [Fact]
+    public void APointWhosePathHasNoManagerKeepsThePedestriansPath()
+    {
+        Session game = Session.Play(1);
+        game.Run("touch Pedestrian1 PedestrianPath1/Point1", "leave Pedestrian1 PedestrianPath1/Point1");
+        Object.DestroyImmediate(Find("PedestrianPath2").GetComponent<SWS.PathManager>());
+        // A third of the points reached roll for the reversal of their path.
+        for (int i = 0; i < 20; i++) game.Run("touch Pedestrian1 PedestrianPath2/Point1", "leave Pedestrian1 PedestrianPath2/Point1");
+        Assert.DoesNotContain("Exception", game.Output);
+        Assert.Equal(PathPoints("PedestrianPath1").OrderBy(p => p.name), TargetPoints("Pedestrian1").OrderBy(p => p.name));
+    }
+
+    [Fact]
     public void ACarFasterThanWalkingKillsAPedestrianWhoComesBackAtAPathPoint()
     {
         Session game = Session.Play(1);
