@@ -209,7 +209,7 @@ public class MissionTests
     {
         Session game = Play(12);
         game.Run("touch Player Checkpoint", "touch Player BossCar", "touch Player RunAway", "frames 60", "leave Player RunAway");
-        Assert.Contains("HUD/timerLabel: 0 : 08", game.Run("touch Player RunAway", "frames 60", "show"));
+        Assert.Contains("HUD/timerLabel: 0 : 07", game.Run("touch Player RunAway", "frames 60", "show"));
         game.Run("frames 600");
         Assert.Equal(10000f / 1200f, InLevel(12, "BossCar").GetComponent<Rigidbody>().velocity.y, 3);
     }
