@@ -270,7 +270,7 @@ public class GameManager : SingeltonBase<GameManager>
 	public void AddCoins(int coins)
 	{
 		UserPrefs.totalCoins += coins;	
-		UserPrefs.coinsCollected += (coins);	
+		UserPrefs.coinsCollected += coins;	
 		UserPrefs.Save();
 	}
 
@@ -359,8 +359,7 @@ public class GameManager : SingeltonBase<GameManager>
 				DateTime now = System.DateTime.Now;
 				DateTime last;
 				
-				Int64 temp = System.Convert.ToInt64 (UserPrefs.adLastTime);
-				last = System.DateTime.FromBinary (temp);			
+				last = System.DateTime.FromBinary (System.Convert.ToInt64 (UserPrefs.adLastTime));			
 				TimeSpan diff = now.Subtract (last);
 				
 				
@@ -421,10 +420,10 @@ public class GameManager : SingeltonBase<GameManager>
 			case GameState.LOCKEDLEVELUNLOCK:
 				UserPrefs.unlockLevelsArrays[UserPrefs.currentEpisode-1]++;
 				UserPrefs.Save();
-				LevelSelectionMenuListnerNew[] scripts = FindObjectsOfType<LevelSelectionMenuListnerNew>() as LevelSelectionMenuListnerNew[];	
-				foreach(LevelSelectionMenuListnerNew temp in scripts)
+				LevelSelectionMenuListnerNew[] levelButtons = FindObjectsOfType<LevelSelectionMenuListnerNew>();	
+				foreach(LevelSelectionMenuListnerNew levelButton in levelButtons)
 				{
-					temp.RefreshStatus();
+					levelButton.RefreshStatus();
 				}
 				break;
 
