@@ -65,8 +65,7 @@ public class LevelSelectionMenuManager : MonoBehaviour
         if (UserPrefs.unlockLevelsArrays[0] == 24)
             unlockAllBtn.SetActive(false);
         //refresh the panels
-        int currentPanel = (int)((UserPrefs.unlockLevelsArrays[0] - 1) / levelsPerPanel);
-        this.currentPanel = currentPanel;
+        currentPanel = (UserPrefs.unlockLevelsArrays[0] - 1) / levelsPerPanel;
 		
 	}
 
@@ -98,7 +97,7 @@ public class LevelSelectionMenuManager : MonoBehaviour
         panels[currentPanel].SetActive(false);
 
         // Wraps from the first panel to the last.
-        currentPanel = currentPanel == 0 ? currentPanel = panels.Length - 1 : currentPanel - 1;
+        currentPanel = currentPanel == 0 ? panels.Length - 1 : currentPanel - 1;
 
         panels[currentPanel].SetActive(true);
         // The panel is reset to the centre before MoveFrom, so it slides in from 700 units to the
@@ -119,7 +118,7 @@ public class LevelSelectionMenuManager : MonoBehaviour
         panels[currentPanel].SetActive(false);
 
         // Wraps from the last panel back to the first.
-        currentPanel = currentPanel == panels.Length - 1 ? currentPanel = 0 : currentPanel + 1;
+        currentPanel = currentPanel == panels.Length - 1 ? 0 : currentPanel + 1;
 
         panels[currentPanel].SetActive(true);
         panels[currentPanel].transform.localPosition = new Vector3(0, 0, 0);
