@@ -21,13 +21,13 @@ public class LevelSelectionMenuListnerNew : MonoBehaviour {
 		// Any star count of 1 or more lights all three stars, so the star objects never show a
 		// partial rating.
 		if (UserPrefs.starsAgainstLevel [int.Parse (this.gameObject.name) - 1] >= 1) {
-            Stars[(0)].SetActive(true);
-            Stars[(1)].SetActive(true);
-            Stars[(2)].SetActive(true);
+            Stars[0].SetActive(true);
+            Stars[1].SetActive(true);
+            Stars[2].SetActive(true);
         } else {
-            Stars[(0)].SetActive(false);
-            Stars[(1)].SetActive(false);
-            Stars[(2)].SetActive(false);
+            Stars[0].SetActive(false);
+            Stars[1].SetActive(false);
+            Stars[2].SetActive(false);
         }
 		if(UserPrefs.currentLevel == int.Parse(this.gameObject.name)){
             SelectedSprite.SetActive(true);
