@@ -25,10 +25,10 @@ public class ShowcaseGUI : MonoBehaviour
     void OnLevelWasLoaded(int level)
     {
         // Turns every child of Floor_Tile back on.
-        GameObject ti = GameObject.Find("Floor_Tile");
-        if (ti)
+        GameObject floorTile = GameObject.Find("Floor_Tile");
+        if (floorTile)
         {
-            foreach (Transform t in ti.transform)
+            foreach (Transform t in floorTile.transform)
             	t.gameObject.SetActive(true);
         }
     }
