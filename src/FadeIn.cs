@@ -5,8 +5,8 @@ public class FadeIn : MonoBehaviour {
     public RawImage Img;
     public Text ImgText;
     public bool lastScript;
-    Color col;
-    Color col1;
+    Color imgColor;
+    Color textColor;
     public GameObject NextScript;
     public GameObject ParentCanvas;
 
@@ -15,8 +15,8 @@ public class FadeIn : MonoBehaviour {
 
     // Use this for initialization
     void Start () {
-        col = Img.color;
-        col1 = ImgText.color;
+        imgColor = Img.color;
+        textColor = ImgText.color;
     }
 	
 	// Update is called once per frame
@@ -34,12 +34,12 @@ public class FadeIn : MonoBehaviour {
     {
         if (Img.color.a < 1.5f)
         {
-            col = Img.color;
-            Img.color = new Color(col.r, col.g, col.b, col.a + Time.fixedDeltaTime / FadeTime);
+            imgColor = Img.color;
+            Img.color = new Color(imgColor.r, imgColor.g, imgColor.b, imgColor.a + Time.fixedDeltaTime / FadeTime);
 
            
             // Text alpha follows the image alpha, so both fade in together.
-            ImgText.color = new Color(col1.r, col1.g, col1.b, col.a + Time.fixedDeltaTime / FadeTime);
+            ImgText.color = new Color(textColor.r, textColor.g, textColor.b, imgColor.a + Time.fixedDeltaTime / FadeTime);
         }
     }
 
