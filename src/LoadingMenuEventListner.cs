@@ -60,11 +60,11 @@ public class LoadingMenuEventListner : MonoBehaviour {
 
     private IEnumerator LoadingScene()
     {
-     int levelToLoad=UserPrefs.currentEpisode;
+     int episodeToLoad=UserPrefs.currentEpisode;
        
                 // Only episode 1 has a scene. For any other value async stays null, and the yield
                 // then just waits one frame.
-                switch (levelToLoad)
+                switch (episodeToLoad)
                 {
                     case 1:
                         async = SceneManager.LoadSceneAsync("0_1Gangster_sim 3_new 1");
