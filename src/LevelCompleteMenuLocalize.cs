@@ -48,7 +48,7 @@ public class LevelCompleteMenuLocalize : MonoBehaviour {
 	/// HasSound records whether sound was muted here, so only that case restores full volume later.
 	/// It waits in real time, as the popup stops scaled time.
 	/// </summary>
-	IEnumerator puasesound()
+	IEnumerator pausesound()
 	{
 		yield return new WaitForSecondsRealtime(3);
 		HasSound = false;
@@ -65,7 +65,7 @@ public class LevelCompleteMenuLocalize : MonoBehaviour {
 	void Start () {
 		Debug.LogError (UserPrefs.currentLevel);
 		SingeltonBase<SoundManager>.Instance.LevelSuccessSound1 ();
-		StartCoroutine ("puasesound");
+		StartCoroutine ("pausesound");
 
 		if (GameObject.FindGameObjectWithTag ("MiniMapCamera")) {
 			GameObject.FindGameObjectWithTag ("MiniMapCamera").SetActive (false);
