@@ -1364,14 +1364,14 @@ public class HUDMenuEventListner : MonoBehaviour {
     /// <summary>
     /// Coins change only in memory here and are not saved. The label is refreshed right away.
     /// </summary>
-    public void addCoins(int x){
-		UserPrefs.totalCoins += x;
+    public void addCoins(int amount){
+		UserPrefs.totalCoins += amount;
 		cash.text = "" + UserPrefs.totalCoins;
     }
 
-    public void subtractCoins(int x){
+    public void subtractCoins(int amount){
 		// Nothing stops the total from going below zero.
-		UserPrefs.totalCoins -= x;
+		UserPrefs.totalCoins -= amount;
 		cash.text = "" + UserPrefs.totalCoins;
     }
 

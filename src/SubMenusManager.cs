@@ -155,9 +155,9 @@ public class SubMenusManager : SingeltonBase<SubMenusManager>{
 					hud.SetActive(false);
     }
 
-    public void SetHud(GameObject temp)
+    public void SetHud(GameObject hudObject)
     {
-        hud = temp;
+        hud = hudObject;
         hudScript = hud.GetComponent<HUDMenuEventListner>();
     }
 
