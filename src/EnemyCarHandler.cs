@@ -45,8 +45,7 @@ public class EnemyCarHandler : MonoBehaviour
     /// </summary>
     public GameObject Instantiate_rEnemy(int i)
     {
-        GameObject tmpEnemy = (GameObject)Instantiate(SingeltonBase<GameManager>.Instance.gameplayScript.vehiclesHandler.policeVehicle, carSpawnPoint[i].position, carSpawnPoint[i].rotation);
-        return tmpEnemy;
+        return Instantiate(SingeltonBase<GameManager>.Instance.gameplayScript.vehiclesHandler.policeVehicle, carSpawnPoint[i].position, carSpawnPoint[i].rotation);
     }
 
     public void SetEnemyCarsSounds(bool val)
