@@ -66,13 +66,13 @@ public class VehiclesHandler : MonoBehaviour
 	
 	#region Local calls
     /// <summary>
-    /// The point choice depends only on player position and array order, so all x cars spawn at the
-    /// same point. An x of 0 returns an empty array.
+    /// The point choice depends only on player position and array order, so all count cars spawn at
+    /// the same point. A count of 0 returns an empty array.
     /// </summary>
-    public GameObject[] InstantiateMultipleEnemyCars(int x)
+    public GameObject[] InstantiateMultipleEnemyCars(int count)
     {
-        GameObject[] cars = new GameObject[x];
-        for (int i = 0; i < x; i++)
+        GameObject[] cars = new GameObject[count];
+        for (int i = 0; i < count; i++)
         {
             cars[i] = Instantiate_rPoliceCar(SingeltonBase<GameManager>.Instance.gameplayScript.playerHandler.transform);
         }
@@ -101,8 +101,7 @@ public class VehiclesHandler : MonoBehaviour
     public GameObject Instantiate_rPoliceCar(Transform player)
     {
         FinalizePoliceRespawnPoint(player);
-        GameObject policeCar= (GameObject)Instantiate(policeVehicle, final_PoliceRespawnPoint.position,final_PoliceRespawnPoint.rotation);
-        return policeCar;
+        return Instantiate(policeVehicle, final_PoliceRespawnPoint.position,final_PoliceRespawnPoint.rotation);
     }
 
     /// <summary>
