@@ -91,8 +91,8 @@ public class VehicleHealth : MonoBehaviour
     {
         // CloneCar must be set here, since this path has no null check. The camera is moved to the
         // wreck before this object is deactivated.
-        GameObject thisCar = (GameObject)Instantiate(CloneCar, transform.position, transform.rotation);
-       SingeltonBase<GameManager>.Instance.gameplayScript.vehiclesHandler.m_VehicleCameraController.target = thisCar.transform;
+        GameObject wreck = Instantiate(CloneCar, transform.position, transform.rotation);
+       SingeltonBase<GameManager>.Instance.gameplayScript.vehiclesHandler.m_VehicleCameraController.target = wreck.transform;
 
         gameObject.SetActive(false);
         SingeltonBase<GameManager>.Instance.gameplayScript.LevelFailWithDelay();
