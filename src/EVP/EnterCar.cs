@@ -289,7 +289,7 @@ namespace EVP
         public void ThrowDriverOutHandling()
         {
 
-            GameObject t_driver = Instantiate(SingeltonBase<GameManager>.Instance.gameplayScript.vehiclesHandler.GetRandomDriver(), trafficDriverOutPosition.position, trafficDriverOutPosition.rotation) as GameObject;
+            GameObject t_driver = Instantiate(SingeltonBase<GameManager>.Instance.gameplayScript.vehiclesHandler.GetRandomDriver(), trafficDriverOutPosition.position, trafficDriverOutPosition.rotation);
             SingeltonBase<SoundManager>.Instance.ManShouting();
             // The pulled-out driver is removed after 3 seconds.
             Destroy(t_driver, 3);
