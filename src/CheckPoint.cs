@@ -93,7 +93,7 @@ public class CheckPoint : MonoBehaviour
 		// Static cache shared by all checkpoints. A destroyed manager tests false, so a reloaded
 		// scene looks it up again.
 		if (!mTutorialManager)
-			mTutorialManager = FindObjectOfType<TutorialManager> () as TutorialManager;
+			mTutorialManager = FindObjectOfType<TutorialManager> ();
 
 
 		// Every checkpoint sets the tutorial box on its first Start, so one without ShowTutorial
@@ -182,7 +182,7 @@ public class CheckPoint : MonoBehaviour
             if(isLookAt && col.CompareTag("Player"))
             {
 
-                col.transform.LookAt(LookAtTgt.transform.transform);
+                col.transform.LookAt(LookAtTgt.transform);
 
             }
             if (exitCar)
