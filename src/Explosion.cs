@@ -50,7 +50,7 @@ public class Explosion : MonoBehaviour {
 			SingeltonBase<GameManager>.Instance.gameplayScript.hudListner.DisableTargetIcon();
 			exploded = true;
 			if (!isExploded && isCrashCar) {
-				GameObject effect = Instantiate (explosionEffect, transform.position, Quaternion.identity) as GameObject;
+				GameObject effect = Instantiate (explosionEffect, transform.position, Quaternion.identity);
 				effect.transform.parent = this.gameObject.transform.GetChild (0);
 				// WaitForSeconds runs on scaled time, so at 0.2 the restore takes about 10 real
 				// seconds. It runs on the gameplay script, since this object is destroyed at the
