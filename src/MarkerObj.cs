@@ -23,11 +23,11 @@ public class MarkerObj : MonoBehaviour {
 			}
 		}
 		//marker calculation
-		Vector2 C1 = new Vector2 (MapCam.transform.position.x, MapCam.transform.position.z);
-		Vector2 C2 = new Vector2 (MyParent.transform.position.x, MyParent.transform.position.z);
+		Vector2 mapCamPos = new Vector2 (MapCam.transform.position.x, MapCam.transform.position.z);
+		Vector2 markerPos = new Vector2 (MyParent.transform.position.x, MyParent.transform.position.z);
 		// With radius 90 around (0,0), a parent at (120,160), distance 200, is placed at (54,72).
-		ClampPositionToCircle (C1, 90, ref C2);
-		transform.position = new Vector3 (C2.x, transform.position.y, C2.y);
+		ClampPositionToCircle (mapCamPos, 90, ref markerPos);
+		transform.position = new Vector3 (markerPos.x, transform.position.y, markerPos.y);
 	}
 	//calculating the position of minimap marker according to circle. circle is the boundary for the camera
 	public void ClampPositionToCircle(Vector2 center, float radius, ref Vector2 position) 
