@@ -1,7 +1,7 @@
 using UnityEngine;
 
 public class DirectionArrows : MonoBehaviour {
-	private float val;
+	private float offset;
 	public float speed = 0.01f;
 	private Renderer rend;
 	// Use this for initialization
@@ -12,7 +12,7 @@ public class DirectionArrows : MonoBehaviour {
 	// Update is called once per frame
 	void Update () {
 		// Offset grows by speed every frame, so scroll rate follows frame rate.
-		val += speed;
-		rend.material.mainTextureOffset = new Vector2(val, 0);
+		offset += speed;
+		rend.material.mainTextureOffset = new Vector2(offset, 0);
 	}
 }
