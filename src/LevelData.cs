@@ -21,9 +21,9 @@ public class LevelData : MonoBehaviour {
 
 		currentCutScene = 0;
 
-		foreach (Transform temp in NoParentObjects) {
-			temp.parent = null;
-			temp.gameObject.SetActive(true);
+		foreach (Transform noParentObject in NoParentObjects) {
+			noParentObject.parent = null;
+			noParentObject.gameObject.SetActive(true);
 		}
 		SingeltonBase<GameManager>.Instance.gameplayScript.gangsterHandler.InitGangsterHandler(gangstersPrefab);
 
