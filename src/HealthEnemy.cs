@@ -483,25 +483,25 @@ public class HealthEnemy : MonoBehaviour
 
 	private void InstantiateRagdoll(bool IsGrappleKill = false)
 	{
-		int num = 1;
+		int pushDirection = 1;
 		if (IsGrappleKill)
 		{
-			num = -1;
+			pushDirection = -1;
 		}
 		if ((bool)ragdoll)
 		{
 			if (isWounded)
 			{
 				ragdoll.SetActive(value: true);
-				GameObject gameObject = (GameObject)Object.Instantiate(ragdoll, base.transform.position, Quaternion.identity);
-				gameObject.transform.position = base.transform.position;
-				gameObject.SetActive(value: true);
-				gameObject.GetComponent<AddForce>().Initialize(-base.transform.forward * -1f, 50);
+				GameObject ragdollInstance = (GameObject)Object.Instantiate(ragdoll, base.transform.position, Quaternion.identity);
+				ragdollInstance.transform.position = base.transform.position;
+				ragdollInstance.SetActive(value: true);
+				ragdollInstance.GetComponent<AddForce>().Initialize(-base.transform.forward * -1f, 50);
 			}
 			else
 			{
-				GameObject gameObject2 = (GameObject)Object.Instantiate(ragdoll, base.transform.position, Quaternion.identity);
-				gameObject2.GetComponent<AddForce>().Initialize(-base.transform.forward * -1f / 4f, 8);
+				GameObject ragdollInstance = (GameObject)Object.Instantiate(ragdoll, base.transform.position, Quaternion.identity);
+				ragdollInstance.GetComponent<AddForce>().Initialize(-base.transform.forward * -1f / 4f, 8);
 			}
 		}
 		else
@@ -512,20 +512,20 @@ public class HealthEnemy : MonoBehaviour
 
 	private void InstantiateRagdoll(Transform attacker, int force, bool IsGrappleKill = false)
 	{
-		int num = 1;
+		int pushDirection = 1;
 		if (IsGrappleKill)
 		{
-			num = -1;
+			pushDirection = -1;
 		}
 		if ((bool)ragdoll)
 		{
 			// The ragdoll faces the attacker and is pushed along its negative forward, away from
-			// the attacker; a grapple kill flips num and pushes it toward the attacker.
+			// the attacker; a grapple kill flips pushDirection and pushes it toward the attacker.
 			Quaternion rotation = Quaternion.LookRotation(attacker.position - base.transform.position);
-			GameObject gameObject = (GameObject)Object.Instantiate(ragdoll, base.transform.position, rotation);
-			if ((bool)gameObject.GetComponent<AddForce>())
+			GameObject ragdollInstance = (GameObject)Object.Instantiate(ragdoll, base.transform.position, rotation);
+			if ((bool)ragdollInstance.GetComponent<AddForce>())
 			{
-				gameObject.GetComponent<AddForce>().Initialize(-gameObject.transform.forward * (float)num, force);
+				ragdollInstance.GetComponent<AddForce>().Initialize(-ragdollInstance.transform.forward * (float)pushDirection, force);
 			}
 		}
 		else
@@ -541,8 +541,8 @@ public class HealthEnemy : MonoBehaviour
 		{
 			robotDriver.gameObject.SetActive(value: false);
 			Quaternion rotation = Quaternion.LookRotation(attacker.position - base.transform.position);
-			GameObject gameObject = (GameObject)Object.Instantiate(ragdoll, robotDriver.position, rotation);
-			gameObject.GetComponent<AddForce>().Initialize(-gameObject.transform.forward, force);
+			GameObject ragdollInstance = (GameObject)Object.Instantiate(ragdoll, robotDriver.position, rotation);
+			ragdollInstance.GetComponent<AddForce>().Initialize(-ragdollInstance.transform.forward, force);
 		}
 		Object.Destroy(base.gameObject, 3f);
 	}
