@@ -96,7 +96,7 @@ public class HealthEnemy : MonoBehaviour
 		{
 			pedestrianBehavior.SetVariableValue("IsEmergency", val);
 		}
-		if ((bool)mAgent && val)
+		if (mAgent && val)
 		{
 			mAgent.speed = 0f;
 		}
@@ -167,11 +167,10 @@ public class HealthEnemy : MonoBehaviour
 		if (!isPedestrian && targetAttackerOnDamage)
 		{
 			GetComponent<BehaviorTree>().enabled = true;
-			GameObject[] array = fellows;
-			for (int i = 0; i < array.Length; i++)
+			for (int i = 0; i < fellows.Length; i++)
 			{
-				array[i].GetComponent<BehaviorTree>().enabled = true;
-				array[i].GetComponent<GangsterScript>().SetNewtarget(attacker);
+				fellows[i].GetComponent<BehaviorTree>().enabled = true;
+				fellows[i].GetComponent<GangsterScript>().SetNewtarget(attacker);
 			}
 			if (isRobot)
 			{
@@ -350,7 +349,7 @@ public class HealthEnemy : MonoBehaviour
 
 	private IEnumerator Dead(Transform attacker, int force, bool ragdoll, bool GrappleKill = false)
 	{
-		if ((bool)SingeltonBase<GameManager>.Instance.gameplayScript.hudListner.targetIcon && SingeltonBase<GameManager>.Instance.gameplayScript.hudListner.targetIcon.transform.parent != null && SingeltonBase<GameManager>.Instance.gameplayScript.hudListner.targetIcon.transform.parent.gameObject == PlayerFightHandler.targetedObject)
+		if (SingeltonBase<GameManager>.Instance.gameplayScript.hudListner.targetIcon && SingeltonBase<GameManager>.Instance.gameplayScript.hudListner.targetIcon.transform.parent != null && SingeltonBase<GameManager>.Instance.gameplayScript.hudListner.targetIcon.transform.parent.gameObject == PlayerFightHandler.targetedObject)
 		{
 			SingeltonBase<GameManager>.Instance.gameplayScript.hudListner.DisableTargetIcon();
 		}
@@ -441,20 +440,18 @@ public class HealthEnemy : MonoBehaviour
 		if (!isRobot)
 		{
 			GetComponent<BoxCollider>().enabled = false;
-			mesh.SetActive(value: false);
+			mesh.SetActive(false);
 			// Bouncer Guard objects have extra renderers outside mesh, and they are hidden by
 			// name.
 			if (base.gameObject.name.Contains("Bouncer Guard"))
 			{
-				MeshRenderer[] componentsInChildren = GetComponentsInChildren<MeshRenderer>();
-				foreach (MeshRenderer meshRenderer in componentsInChildren)
+				foreach (MeshRenderer meshRenderer in GetComponentsInChildren<MeshRenderer>())
 				{
-					meshRenderer.gameObject.SetActive(value: false);
+					meshRenderer.gameObject.SetActive(false);
 				}
-				SkinnedMeshRenderer[] componentsInChildren2 = GetComponentsInChildren<SkinnedMeshRenderer>();
-				foreach (SkinnedMeshRenderer skinnedMeshRenderer in componentsInChildren2)
+				foreach (SkinnedMeshRenderer skinnedMeshRenderer in GetComponentsInChildren<SkinnedMeshRenderer>())
 				{
-					skinnedMeshRenderer.gameObject.SetActive(value: false);
+					skinnedMeshRenderer.gameObject.SetActive(false);
 				}
 			}
 		}
@@ -466,7 +463,7 @@ public class HealthEnemy : MonoBehaviour
 
 	public void EnableEnemy()
 	{
-		mesh.SetActive(value: true);
+		mesh.SetActive(true);
 	}
 
 	private void Hidebody()
@@ -477,7 +474,7 @@ public class HealthEnemy : MonoBehaviour
 		}
 		else
 		{
-			base.gameObject.SetActive(value: false);
+			base.gameObject.SetActive(false);
 		}
 	}
 
@@ -488,14 +485,14 @@ public class HealthEnemy : MonoBehaviour
 		{
 			pushDirection = -1;
 		}
-		if ((bool)ragdoll)
+		if (ragdoll)
 		{
 			if (isWounded)
 			{
-				ragdoll.SetActive(value: true);
+				ragdoll.SetActive(true);
 				GameObject ragdollInstance = (GameObject)Object.Instantiate(ragdoll, base.transform.position, Quaternion.identity);
 				ragdollInstance.transform.position = base.transform.position;
-				ragdollInstance.SetActive(value: true);
+				ragdollInstance.SetActive(true);
 				ragdollInstance.GetComponent<AddForce>().Initialize(-base.transform.forward * -1f, 50);
 			}
 			else
@@ -517,15 +514,15 @@ public class HealthEnemy : MonoBehaviour
 		{
 			pushDirection = -1;
 		}
-		if ((bool)ragdoll)
+		if (ragdoll)
 		{
 			// The ragdoll faces the attacker and is pushed along its negative forward, away from
 			// the attacker; a grapple kill flips pushDirection and pushes it toward the attacker.
 			Quaternion rotation = Quaternion.LookRotation(attacker.position - base.transform.position);
 			GameObject ragdollInstance = (GameObject)Object.Instantiate(ragdoll, base.transform.position, rotation);
-			if ((bool)ragdollInstance.GetComponent<AddForce>())
+			if (ragdollInstance.GetComponent<AddForce>())
 			{
-				ragdollInstance.GetComponent<AddForce>().Initialize(-ragdollInstance.transform.forward * (float)pushDirection, force);
+				ragdollInstance.GetComponent<AddForce>().Initialize(-ragdollInstance.transform.forward * pushDirection, force);
 			}
 		}
 		else
@@ -537,9 +534,9 @@ public class HealthEnemy : MonoBehaviour
 	private void RobotDestruction(Transform attacker, int force)
 	{
 		Object.Instantiate(GetComponent<RobotFightHandler>().bulletHitEffect, base.transform.position, Quaternion.identity);
-		if ((bool)robotDriver)
+		if (robotDriver)
 		{
-			robotDriver.gameObject.SetActive(value: false);
+			robotDriver.gameObject.SetActive(false);
 			Quaternion rotation = Quaternion.LookRotation(attacker.position - base.transform.position);
 			GameObject ragdollInstance = (GameObject)Object.Instantiate(ragdoll, robotDriver.position, rotation);
 			ragdollInstance.GetComponent<AddForce>().Initialize(-ragdollInstance.transform.forward, force);
@@ -569,9 +566,9 @@ public class HealthEnemy : MonoBehaviour
 	public IEnumerator ShowCheckPoint()
 	{
 		yield return new WaitForSeconds(WaitBeforeWayPointShowing);
-		if ((bool)NextCP)
+		if (NextCP)
 		{
-			NextCP.SetActive(value: true);
+			NextCP.SetActive(true);
 		}
 	}
 
