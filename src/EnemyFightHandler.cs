@@ -74,14 +74,14 @@ public class EnemyFightHandler : MonoBehaviour
 	}
 
 	/// <summary>
-	/// Random.Range with ints excludes the upper bound, so num is 0 to 8: 5 of 9 rolls add 0.2 and
+	/// Random.Range with ints excludes the upper bound, so roll is 0 to 8: 5 of 9 rolls add 0.2 and
 	/// 4 add 0.4. For example, 0.4 + 0.4 + 0.4 gives 1.2, which resets to 0, so AttackMode stays in
 	/// [0, 1).
 	/// </summary>
 	public void GetRandomAttackType()
 	{
-		int num = Random.Range(0, 9);
-		if (num < 5)
+		int roll = Random.Range(0, 9);
+		if (roll < 5)
 		{
 			_AttackMode += 0.2f;
 		}
