@@ -99,7 +99,7 @@ public class GangsterScript : MonoBehaviour
 
             }
         }
-        if (target == null && (int) gangsterState == (int) gangsterType.isKiller)
+        if (target == null && gangsterState == gangsterType.isKiller)
         {
             time += Time.deltaTime;
             if (time > 2f)

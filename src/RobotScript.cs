@@ -62,7 +62,7 @@ public class RobotScript : MonoBehaviour
     {
         // Only killers search on their own; robbers and player killers keep whatever target they
         // were given.
-        if (target == null && (int) gangsterState == (int) gangsterType.isKiller)
+        if (target == null && gangsterState == gangsterType.isKiller)
         {
             time += Time.deltaTime;
             // Rescans at most every two seconds because OverlapSphere with a 500 unit radius is
