@@ -67,7 +67,7 @@ public class PedistriansPool : MonoBehaviour {
             {
                 if (item.shouldExpand)
                 {
-                    GameObject obj = (GameObject)Instantiate(item.objectToPool);
+                    GameObject obj = Instantiate(item.objectToPool);
                     obj.SetActive(false);
                     pooledObjects.Add(obj);
                     Debug.LogError("Self:Expanded Happend!");

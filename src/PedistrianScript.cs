@@ -52,9 +52,9 @@ public class PedistrianScript : MonoBehaviour {
         repeatCheck = false; 
         if (pedestrianBehavior)
         {
-            pedestrianBehavior.SetVariableValue("Target", (object) target);
-            pedestrianBehavior.SetVariableValue("Self", (object) self);
-            pedestrianBehavior.SetVariableValue("Weapon", (object) weapon);
+            pedestrianBehavior.SetVariableValue("Target", target);
+            pedestrianBehavior.SetVariableValue("Self", self);
+            pedestrianBehavior.SetVariableValue("Weapon", weapon);
         }
 	}
 
