@@ -42,11 +42,11 @@ public class GangsterPool : MonoBehaviour
         foreach (var poolItem in itemsToPool)
             if (poolItem.objectToPool.tag == tag && poolItem.shouldExpand)
             {
-                var gameObject = Instantiate(poolItem.objectToPool);
-                gameObject.SetActive(false);
-                pooledGangsterObjects.Add(gameObject);
+                var newObject = Instantiate(poolItem.objectToPool);
+                newObject.SetActive(false);
+                pooledGangsterObjects.Add(newObject);
                 Debug.LogError("Self:Expanded Happend!");
-                return gameObject;
+                return newObject;
             }
 
         return null;
