@@ -6,10 +6,6 @@ using BehaviorDesigner.Runtime.Tasks;
 /// </summary>
 public class civilianDeath : MonoBehaviour
 {
-  public civilianDeath()
-  {
-  }
-
   private void OnCollisionEnter(Collision coll)
   {
   }

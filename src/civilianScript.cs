@@ -6,10 +6,6 @@ public class civilianScript : MonoBehaviour
 
     public Transform target;
 
-    public civilianScript()
-    {
-    }
-
     void Start()
     {
         // Falls back to the scene object named "RunawayPos" when no target is assigned in the
