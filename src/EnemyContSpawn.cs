@@ -26,7 +26,7 @@ public class EnemyContSpawn : MonoBehaviour
 	IEnumerator StartSpawning()
 	{
 		yield return new WaitForSeconds(15);
-		GameObject go = (GameObject)Instantiate(Enemy, pos.position, pos.rotation);
+		GameObject go = Instantiate(Enemy, pos.position, pos.rotation);
 		go.SetActive(true);
 		StartCoroutine(StartSpawning());
 	}

@@ -490,14 +490,14 @@ public class HealthEnemy : MonoBehaviour
 			if (isWounded)
 			{
 				ragdoll.SetActive(true);
-				GameObject ragdollInstance = (GameObject)Object.Instantiate(ragdoll, base.transform.position, Quaternion.identity);
+				GameObject ragdollInstance = Object.Instantiate(ragdoll, base.transform.position, Quaternion.identity);
 				ragdollInstance.transform.position = base.transform.position;
 				ragdollInstance.SetActive(true);
 				ragdollInstance.GetComponent<AddForce>().Initialize(-base.transform.forward * -1f, 50);
 			}
 			else
 			{
-				GameObject ragdollInstance = (GameObject)Object.Instantiate(ragdoll, base.transform.position, Quaternion.identity);
+				GameObject ragdollInstance = Object.Instantiate(ragdoll, base.transform.position, Quaternion.identity);
 				ragdollInstance.GetComponent<AddForce>().Initialize(-base.transform.forward * -1f / 4f, 8);
 			}
 		}
@@ -519,7 +519,7 @@ public class HealthEnemy : MonoBehaviour
 			// The ragdoll faces the attacker and is pushed along its negative forward, away from
 			// the attacker; a grapple kill flips pushDirection and pushes it toward the attacker.
 			Quaternion rotation = Quaternion.LookRotation(attacker.position - base.transform.position);
-			GameObject ragdollInstance = (GameObject)Object.Instantiate(ragdoll, base.transform.position, rotation);
+			GameObject ragdollInstance = Object.Instantiate(ragdoll, base.transform.position, rotation);
 			if (ragdollInstance.GetComponent<AddForce>())
 			{
 				ragdollInstance.GetComponent<AddForce>().Initialize(-ragdollInstance.transform.forward * pushDirection, force);
@@ -538,7 +538,7 @@ public class HealthEnemy : MonoBehaviour
 		{
 			robotDriver.gameObject.SetActive(false);
 			Quaternion rotation = Quaternion.LookRotation(attacker.position - base.transform.position);
-			GameObject ragdollInstance = (GameObject)Object.Instantiate(ragdoll, robotDriver.position, rotation);
+			GameObject ragdollInstance = Object.Instantiate(ragdoll, robotDriver.position, rotation);
 			ragdollInstance.GetComponent<AddForce>().Initialize(-ragdollInstance.transform.forward, force);
 		}
 		Object.Destroy(base.gameObject, 3f);

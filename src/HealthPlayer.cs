@@ -69,7 +69,7 @@ public class HealthPlayer : MonoBehaviour
                 // The live player is hidden and a ragdoll is spawned at the same pose, and the
                 // camera follows the ragdoll from then on.
                 gameObject.SetActive(false);
-                GameObject ragd = (GameObject)Instantiate(ragdoll, transform.position, transform.rotation);
+                GameObject ragd = Instantiate(ragdoll, transform.position, transform.rotation);
                 SingeltonBase<GameManager>.Instance.gameplayScript.mainCamera.GetComponent<PlayerCamera>().target = ragd.transform;
             }
         }
