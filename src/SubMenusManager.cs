@@ -38,23 +38,23 @@ public class SubMenusManager : SingeltonBase<SubMenusManager>{
                 SingeltonBase<GameManager>.Instance.ChangeState(GameManager.SoundState.MUTESOUND);
                 // Paths are relative to a Resources folder; a missing prefab makes the cast yield
                 // null before Instantiate.
-                currentPopup = Instantiate(Resources.Load("MenusNew/SubMenusNew/LevelComplete") as GameObject) as GameObject;
+                currentPopup = Instantiate(Resources.Load("MenusNew/SubMenusNew/LevelComplete") as GameObject);
                 break;
             case GameManager.GameState.CRASHED:
                 SingeltonBase<GameManager>.Instance.ChangeState(GameManager.SoundState.MUTESOUND);
-                currentPopup = Instantiate(Resources.Load("MenusNew/SubMenusNew/LevelCrashMenuNew") as GameObject) as GameObject;
+                currentPopup = Instantiate(Resources.Load("MenusNew/SubMenusNew/LevelCrashMenuNew") as GameObject);
                 break;
             case GameManager.GameState.NEWVEHICLEUNLOCKED:
-                currentPopup = Instantiate(Resources.Load("MenusNew/SubMenusNew/NewVehicleUnlocked") as GameObject) as GameObject;
+                currentPopup = Instantiate(Resources.Load("MenusNew/SubMenusNew/NewVehicleUnlocked") as GameObject);
                 break;
             case GameManager.GameState.OUTOFCOINS:
-                currentPopup = Instantiate(Resources.Load("MenusNew/SubMenusNew/OutOfCoins") as GameObject) as GameObject;
+                currentPopup = Instantiate(Resources.Load("MenusNew/SubMenusNew/OutOfCoins") as GameObject);
                 break;
             case GameManager.GameState.LEVELOUTOFTIME:
-                currentPopup = Instantiate(Resources.Load("MenusNew/SubMenusNew/LevelOutOfTime") as GameObject) as GameObject;
+                currentPopup = Instantiate(Resources.Load("MenusNew/SubMenusNew/LevelOutOfTime") as GameObject);
                 break;
                 case GameManager.GameState.UNLOCKMODES:
-                  currentPopup = Instantiate(Resources.Load ("MenusNew/SubMenusNew/UnlockModes") as GameObject) as GameObject;
+                  currentPopup = Instantiate(Resources.Load ("MenusNew/SubMenusNew/UnlockModes") as GameObject);
                 break;
 
 
@@ -63,77 +63,77 @@ public class SubMenusManager : SingeltonBase<SubMenusManager>{
                 // Enjoy, rate us and pause also stop the engine loop, which muting alone does not
                 // do here.
                 SingeltonBase<SoundManager>.Instance.StopVehicleSound();
-                currentPopup = Instantiate(Resources.Load("MenusNew/SubMenusNew/LevelEnjoy") as GameObject) as GameObject;
+                currentPopup = Instantiate(Resources.Load("MenusNew/SubMenusNew/LevelEnjoy") as GameObject);
                 break;
             case GameManager.GameState.RATEUS:
                 SingeltonBase<GameManager>.Instance.ChangeState(GameManager.SoundState.MUTESOUND);
                 SingeltonBase<SoundManager>.Instance.StopVehicleSound();
-                currentPopup = Instantiate(Resources.Load("MenusNew/SubMenusNew/LevelRateUs") as GameObject) as GameObject;
+                currentPopup = Instantiate(Resources.Load("MenusNew/SubMenusNew/LevelRateUs") as GameObject);
                 break;
             case GameManager.GameState.LEVELSETTINGS:
-                currentPopup = Instantiate(Resources.Load("MenusNew/LevelSettings") as GameObject) as GameObject;
+                currentPopup = Instantiate(Resources.Load("MenusNew/LevelSettings") as GameObject);
                 break;
 
              case GameManager.GameState.EPISODEUNLOCK:
                 // Episode unlock and locked level unlock share this prefab.
-                currentPopup = Instantiate(Resources.Load("MenusNew/SubMenusNew/UnlockLevelMenuNew") as GameObject) as GameObject;
+                currentPopup = Instantiate(Resources.Load("MenusNew/SubMenusNew/UnlockLevelMenuNew") as GameObject);
                 break;
 			case GameManager.GameState.VEHICLEUNLOCK:
                 // Vehicle unlock and all five upgrade confirmations share one prefab.
-                currentPopup = Instantiate(Resources.Load("MenusNew/SubMenusNew/VehicleUpgradeConfirmation") as GameObject) as GameObject;
+                currentPopup = Instantiate(Resources.Load("MenusNew/SubMenusNew/VehicleUpgradeConfirmation") as GameObject);
                 break;
             case GameManager.GameState.STORE:
-                    currentPopup = Instantiate(Resources.Load("MenusNew/StoreMenu") as GameObject) as GameObject;
+                    currentPopup = Instantiate(Resources.Load("MenusNew/StoreMenu") as GameObject);
 				break;
             case GameManager.GameState.UNLOCKALLLEVELS:
-                currentPopup = Instantiate(Resources.Load("MenusNew/SubMenusNew/UnlockAllLevelsPopup") as GameObject) as GameObject;
+                currentPopup = Instantiate(Resources.Load("MenusNew/SubMenusNew/UnlockAllLevelsPopup") as GameObject);
                 break;
             case GameManager.GameState.LOCKEDLEVELUNLOCK:
-                currentPopup = Instantiate(Resources.Load("MenusNew/SubMenusNew/UnlockLevelMenuNew") as GameObject) as GameObject;
+                currentPopup = Instantiate(Resources.Load("MenusNew/SubMenusNew/UnlockLevelMenuNew") as GameObject);
                 break;
 
             case GameManager.GameState.PAUSED:
                 SingeltonBase<GameManager>.Instance.ChangeState(GameManager.SoundState.MUTESOUND);
                 SingeltonBase<SoundManager>.Instance.StopVehicleSound();
-                currentPopup = Instantiate(Resources.Load("MenusNew/SubMenusNew/PauseMenu") as GameObject) as GameObject;
+                currentPopup = Instantiate(Resources.Load("MenusNew/SubMenusNew/PauseMenu") as GameObject);
                 break;
 
             case GameManager.GameState.CONFIRMENGINEUPGRADE:
-                currentPopup = Instantiate(Resources.Load("MenusNew/SubMenusNew/VehicleUpgradeConfirmation") as GameObject) as GameObject;                
+                currentPopup = Instantiate(Resources.Load("MenusNew/SubMenusNew/VehicleUpgradeConfirmation") as GameObject);                
                 break;
             case GameManager.GameState.CONFIRMSTEERINGUPGRADE:
-                currentPopup = Instantiate(Resources.Load("MenusNew/SubMenusNew/VehicleUpgradeConfirmation") as GameObject) as GameObject;
+                currentPopup = Instantiate(Resources.Load("MenusNew/SubMenusNew/VehicleUpgradeConfirmation") as GameObject);
                 break;
             case GameManager.GameState.CONFIRMBRAKESUPGRADE:
-                currentPopup = Instantiate(Resources.Load("MenusNew/SubMenusNew/VehicleUpgradeConfirmation") as GameObject) as GameObject;
+                currentPopup = Instantiate(Resources.Load("MenusNew/SubMenusNew/VehicleUpgradeConfirmation") as GameObject);
                 break;
             case GameManager.GameState.CONFIRMCOLORUPGRADE:
-                currentPopup = Instantiate(Resources.Load("MenusNew/SubMenusNew/VehicleUpgradeConfirmation") as GameObject) as GameObject;
+                currentPopup = Instantiate(Resources.Load("MenusNew/SubMenusNew/VehicleUpgradeConfirmation") as GameObject);
                 break;
             case GameManager.GameState.CONFIRMWHEELUPGRADE:
-                currentPopup = Instantiate(Resources.Load("MenusNew/SubMenusNew/VehicleUpgradeConfirmation") as GameObject) as GameObject;
+                currentPopup = Instantiate(Resources.Load("MenusNew/SubMenusNew/VehicleUpgradeConfirmation") as GameObject);
                 break;
             case GameManager.GameState.OUTOFCOINSWHEELUPGRADE:
-                currentPopup = Instantiate(Resources.Load("MenusNew/SubMenusNew/LevelBuyCoin") as GameObject) as GameObject;
+                currentPopup = Instantiate(Resources.Load("MenusNew/SubMenusNew/LevelBuyCoin") as GameObject);
                 break;
             case GameManager.GameState.UNLOCKALL:
-                currentPopup = Instantiate(Resources.Load("MenusNew/SubMenusNew/UnlockAllPopup") as GameObject) as GameObject;
+                currentPopup = Instantiate(Resources.Load("MenusNew/SubMenusNew/UnlockAllPopup") as GameObject);
                 break;
                 case GameManager.GameState.TWEETDAILOG:
             	break;
             case GameManager.GameState.MODEUNLOCKED:
-                currentPopup = Instantiate(Resources.Load("MenusNew/SubMenusNew/ModeUnlocked") as GameObject) as GameObject;
+                currentPopup = Instantiate(Resources.Load("MenusNew/SubMenusNew/ModeUnlocked") as GameObject);
 				break;
 
             case GameManager.GameState.EPISODELOCKED:
-                currentPopup = Instantiate(Resources.Load("MenusNew/SubMenusNew/EpisodeLocked") as GameObject) as GameObject;
+                currentPopup = Instantiate(Resources.Load("MenusNew/SubMenusNew/EpisodeLocked") as GameObject);
                 break; 
 
 			case GameManager.GameState.NEWEPISODEUNLOCKED:
-                    currentPopup = Instantiate(Resources.Load("MenusNew/SubMenusNew/NewEpisodeUnlocked") as GameObject) as GameObject;
+                    currentPopup = Instantiate(Resources.Load("MenusNew/SubMenusNew/NewEpisodeUnlocked") as GameObject);
                     break; 
 			case GameManager.GameState.LEVELNOTUNLOCKED:
-                    currentPopup = Instantiate(Resources.Load("MenusNew/SubMenusNew/LevelNotUnLocked") as GameObject) as GameObject;
+                    currentPopup = Instantiate(Resources.Load("MenusNew/SubMenusNew/LevelNotUnLocked") as GameObject);
                     break;
             default:
                 break;
